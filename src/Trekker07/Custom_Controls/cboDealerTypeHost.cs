@@ -1,0 +1,48 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+
+namespace Trekker07.Custom_Controls
+{
+ /// <summary>
+ /// Ribbon item that puts a cboDealerType inside the host's ComboBoxRibbon and shows it beside a
+ /// label of the given width.
+ /// </summary>
+ public class cboDealerTypeHost : SwilControls.SwilComboBoxHost
+ {
+  private System.ComponentModel.IContainer components = null;
+  public cboDealerTypeHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth, Boolean Visible)
+   : base()
+  {
+   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDealerType());
+   base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible, 0);
+  }
+
+  /// <summary>
+  /// Same as the overload above, except the host is always created visible.
+  /// </summary>
+  public cboDealerTypeHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth)
+   : base()
+  {
+   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDealerType());
+   base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true, 0);
+  }
+
+  /// <summary> 
+  /// Clean up any resources being used.
+  /// </summary>
+  protected override void Dispose(bool disposing)
+  {
+   if (disposing && (components != null))
+   {
+    components.Dispose();
+   }
+   base.Dispose(disposing);
+  }
+  private void InitializeComponent()
+  {
+   this.components = new System.ComponentModel.Container();
+  }
+ }
+}
