@@ -8,7 +8,7 @@ using System.Xml;
 using System.IO;
 using System.Text;
 using System.Management;
-using SWDataControl;
+using BrironexDataControls;
 using System.Xml.Serialization;
 using C1.C1Preview;
 using C1.C1Report;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 using System.Xml;
 using wsTrekkerWinServices;
@@ -107,7 +107,7 @@ namespace BaseForms
             {
                 // Marking runs only when the first contact row's Party is empty. Otherwise, and
                 // when dsContact has no rows, Selected stays as it came from the fetch.
-                if (GeneralClass.SwilConvert.ToString(dsContact.Tables[0].Rows[0]["Party"]) == "")
+                if (GeneralClass.BrironexConvert.ToString(dsContact.Tables[0].Rows[0]["Party"]) == "")
                 {
                     // Each party row is marked Selected on its first contact row with the same
                     // FKPartyID and Flag. Non-matching contact rows clear it only until that first
@@ -117,8 +117,8 @@ namespace BaseForms
                         bool Chkflag1 = true;
                         foreach (DataRow Dr1 in dsContact.Tables[0].Rows)
                         {
-                            if (GeneralClass.SwilConvert.ToString(Dr["FKPartyID"]) == GeneralClass.SwilConvert.ToString(Dr1["FKPartyID"])
-                                && GeneralClass.SwilConvert.ToString(Dr["Flag"]) == GeneralClass.SwilConvert.ToString(Dr1["Flag"]))
+                            if (GeneralClass.BrironexConvert.ToString(Dr["FKPartyID"]) == GeneralClass.BrironexConvert.ToString(Dr1["FKPartyID"])
+                                && GeneralClass.BrironexConvert.ToString(Dr["Flag"]) == GeneralClass.BrironexConvert.ToString(Dr1["Flag"]))
                             {
                                 if (Chkflag1)
                                 {
@@ -173,25 +173,25 @@ namespace BaseForms
                 {
                     // Only the flags C, V, R, A and B are routed. A selected row with any other
                     // flag is dropped.
-                    if (GeneralClass.SwilConvert.ToBoolean(dr["Selected"]))
+                    if (GeneralClass.BrironexConvert.ToBoolean(dr["Selected"]))
                     {
-                        if (GeneralClass.SwilConvert.ToChar( dr["Flag"])=='C')
+                        if (GeneralClass.BrironexConvert.ToChar( dr["Flag"])=='C')
                         {
                             AddRowIndsxml(dr, dsFilterXMLCustomer);
                         }
-                        else if (GeneralClass.SwilConvert.ToChar( dr["Flag"])=='V')
+                        else if (GeneralClass.BrironexConvert.ToChar( dr["Flag"])=='V')
                         {
                             AddRowIndsxml(dr, dsFilterXMLVendor);
                         }
-                        else if (GeneralClass.SwilConvert.ToChar( dr["Flag"])=='R')
+                        else if (GeneralClass.BrironexConvert.ToChar( dr["Flag"])=='R')
                         {
                             AddRowIndsxml(dr, dsFilterXMLReferBy);
                         }
-                        else if (GeneralClass.SwilConvert.ToChar( dr["Flag"])=='A')
+                        else if (GeneralClass.BrironexConvert.ToChar( dr["Flag"])=='A')
                         {
                             AddRowIndsxml(dr, dsFilterXMLAccount);
                         }
-                        else if (GeneralClass.SwilConvert.ToChar(dr["Flag"]) == 'B')
+                        else if (GeneralClass.BrironexConvert.ToChar(dr["Flag"]) == 'B')
                         {
                             AddRowIndsxml(dr, dsFilterXMLAddress);
                         }

@@ -12,7 +12,7 @@ namespace BaseForms
 	{
 		private global::System.ComponentModel.IContainer components;
 
-		private global::SwilControls.SwilCheckBox chkDiscontinue;
+		private global::BrironexControls.BrironexCheckBox chkDiscontinue;
 
 		private wsTrekkerWinServices.wsGeneralService objGenreal = new wsTrekkerWinServices.wsGeneralService();
 
@@ -63,7 +63,7 @@ namespace BaseForms
 			// same object that BaseClosed stores back.
 			base.dsParty = SystemClass.General.gbldsFilterVendor;
 			// "Disc" is written as a string by BaseClosed, so it is read back through ToBoolean.
-			this.chkDiscontinue.Checked = GeneralClass.SwilConvert.ToBoolean(SystemClass.General.gbldsFilterVendor.ExtendedProperties["Disc"]);
+			this.chkDiscontinue.Checked = GeneralClass.BrironexConvert.ToBoolean(SystemClass.General.gbldsFilterVendor.ExtendedProperties["Disc"]);
 			if (base.dsParty.Tables.Count > 0)
 			{
 				this.dgParty.SetDataBinding(base.dsParty, base.dsParty.Tables[0].TableName, false);
@@ -309,7 +309,7 @@ namespace BaseForms
 				treeNode10
 			});
 			this.tvParty.NodeMouseClick += this.tvParty_NodeMouseClick;
-			this.chkDiscontinue = new global::SwilControls.SwilCheckBox();
+			this.chkDiscontinue = new global::BrironexControls.BrironexCheckBox();
 			this.chkDiscontinue.AutoSize = true;
 			this.chkDiscontinue.Location = new global::System.Drawing.Point(73, 441);
 			this.chkDiscontinue.Name = "chkDiscontinue";

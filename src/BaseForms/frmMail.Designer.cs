@@ -21,7 +21,7 @@ namespace BaseForms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMail));
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.lstWordList = new SwilControls.SwilListBox(this.components);
+            this.lstWordList = new BrironexControls.BrironexListBox(this.components);
             this.btnContactList = new System.Windows.Forms.Button();
             this.btnspellChk = new System.Windows.Forms.Button();
             this.btnOptions = new System.Windows.Forms.Button();
@@ -34,11 +34,11 @@ namespace BaseForms
             this.lblFrom = new System.Windows.Forms.Label();
             this.txtMessage = new System.Windows.Forms.RichTextBox();
             this.txtAttachment = new System.Windows.Forms.TextBox();
-            this.txtSubject = new SwilControls.SwilRichTextBox();
-            this.txtBCC = new SwilControls.SwilRichTextBox();
-            this.txtCC = new SwilControls.SwilRichTextBox();
-            this.txtTo = new SwilControls.SwilRichTextBox();
-            this.txtFrom = new SwilControls.SwilRichTextBox();
+            this.txtSubject = new BrironexControls.BrironexRichTextBox();
+            this.txtBCC = new BrironexControls.BrironexRichTextBox();
+            this.txtCC = new BrironexControls.BrironexRichTextBox();
+            this.txtTo = new BrironexControls.BrironexRichTextBox();
+            this.txtFrom = new BrironexControls.BrironexRichTextBox();
             this.btnSend = new System.Windows.Forms.Button();
             this.btnDiscard = new System.Windows.Forms.Button();
             this.dlgOpen = new System.Windows.Forms.OpenFileDialog();
@@ -348,11 +348,11 @@ namespace BaseForms
         #endregion
 
         private System.Windows.Forms.Button btnSend;
-        private SwilControls.SwilRichTextBox txtFrom;
-        public SwilControls.SwilRichTextBox txtTo;
-        private SwilControls.SwilRichTextBox txtCC;
-        private SwilControls.SwilRichTextBox txtBCC;
-        private SwilControls.SwilRichTextBox txtSubject;
+        private BrironexControls.BrironexRichTextBox txtFrom;
+        public BrironexControls.BrironexRichTextBox txtTo;
+        private BrironexControls.BrironexRichTextBox txtCC;
+        private BrironexControls.BrironexRichTextBox txtBCC;
+        private BrironexControls.BrironexRichTextBox txtSubject;
         private System.Windows.Forms.TextBox txtAttachment;
         private System.Windows.Forms.RichTextBox txtMessage;
         private System.Windows.Forms.Label lblFrom;
@@ -367,7 +367,7 @@ namespace BaseForms
         private System.Windows.Forms.Button btnspellChk;
         private System.Windows.Forms.Button btnDiscard;
         private System.Windows.Forms.Button btnContactList;
-        private SwilControls.SwilListBox lstWordList;
+        private BrironexControls.BrironexListBox lstWordList;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
     }

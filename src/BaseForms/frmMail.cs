@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Net.Mime;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using C1.Win.C1SpellChecker;
 using GeneralClass;
 using System.Diagnostics;
@@ -12,7 +12,7 @@ using System.Runtime.Remoting;
 using System.Net.Mail;
 namespace BaseForms
 {
-    public partial class frmMail : SwilForm
+    public partial class frmMail : BrironexForm
     {
         C1SpellChecker spellChecker = new C1SpellChecker();
         EMail.SendEmail objSendEmail = new EMail.SendEmail();
@@ -36,7 +36,7 @@ namespace BaseForms
         long FKPartyID;
         long FKSeriesID;
         long NuID;
-        SwilRichTextBox rtxtTemp;
+        BrironexRichTextBox rtxtTemp;
         string Word;
         DataSet dsEmails;
 
@@ -51,7 +51,7 @@ namespace BaseForms
             }
             txtFrom.Text = objSendEmail.MailFrom;
             // The signature becomes the whole body, so any text set earlier is replaced.
-            if (GeneralClass.SwilConvert.ToString(objSendEmail.StrMailSign).Length > 0)
+            if (GeneralClass.BrironexConvert.ToString(objSendEmail.StrMailSign).Length > 0)
                 txtMessage.Text = "\n\n" + objSendEmail.StrMailSign;
         }
 
@@ -66,7 +66,7 @@ namespace BaseForms
                 objSendEmail.SetMailSettings(dsEMailDetails.Tables[0].Rows[0]["EMail"].ToString(), SystemClass.General.Decrypt(dsEMailDetails.Tables[0].Rows[0]["EMailPWD"].ToString()), dsEMailDetails.Tables[0].Rows[0]["MailServer"].ToString(), dsEMailDetails.Tables[0].Rows[0]["MailSign"].ToString());
             }
             txtFrom.Text = objSendEmail.MailFrom;
-            if (GeneralClass.SwilConvert.ToString(objSendEmail.StrMailSign).Length > 0)
+            if (GeneralClass.BrironexConvert.ToString(objSendEmail.StrMailSign).Length > 0)
                 this.txtMessage.Text = "\n\n" + objSendEmail.StrMailSign.Trim();
         }
 
@@ -88,7 +88,7 @@ namespace BaseForms
                     objSendEmail.SetMailSettings(dsEMailDetails.Tables[0].Rows[0]["EMail"].ToString(), SystemClass.General.Decrypt(dsEMailDetails.Tables[0].Rows[0]["EMailPWD"].ToString()), dsEMailDetails.Tables[0].Rows[0]["MailServer"].ToString(), dsEMailDetails.Tables[0].Rows[0]["MailSign"].ToString());
                 }
                 txtFrom.Text = objSendEmail.MailFrom;
-                if (GeneralClass.SwilConvert.ToString(objSendEmail.StrMailSign).Length > 0)
+                if (GeneralClass.BrironexConvert.ToString(objSendEmail.StrMailSign).Length > 0)
                     this.txtMessage.Text = "\n\n" + objSendEmail.StrMailSign.Trim();
             }
             else
@@ -138,7 +138,7 @@ namespace BaseForms
                     objSendEmail.SetMailSettings(dsEMailDetails.Tables[0].Rows[0]["EMail"].ToString(), SystemClass.General.Decrypt(dsEMailDetails.Tables[0].Rows[0]["EMailPWD"].ToString()), dsEMailDetails.Tables[0].Rows[0]["MailServer"].ToString(), dsEMailDetails.Tables[0].Rows[0]["MailSign"].ToString());
                 }
                 txtFrom.Text = objSendEmail.MailFrom;
-                if (GeneralClass.SwilConvert.ToString(objSendEmail.StrMailSign).Length > 0)
+                if (GeneralClass.BrironexConvert.ToString(objSendEmail.StrMailSign).Length > 0)
                     this.txtMessage.Text = "\n\n" + objSendEmail.StrMailSign.Trim();
             }
             // Stored so that SendEmail picks SendDirectMail over SendMail.
@@ -388,7 +388,7 @@ namespace BaseForms
             int result = spellChecker.CheckControl(txtMessage);
             if (result >= 0)
             {
-                SystemClass.MessageClass.Show("Spell", SwilConvert.ToString(result), "Spell Checker");
+                SystemClass.MessageClass.Show("Spell", BrironexConvert.ToString(result), "Spell Checker");
             }
         }
 
@@ -574,11 +574,11 @@ namespace BaseForms
             string EmailCC = "";
             foreach (DataRow d in dr)
             {
-                Email = Email + GeneralClass.SwilConvert.ToString(d["Email"]) + " ,";
+                Email = Email + GeneralClass.BrironexConvert.ToString(d["Email"]) + " ,";
                 // Contacts without a CC address add nothing to the CC list.
-                if (GeneralClass.SwilConvert.ToString(d["EmailCC"]).Length > 0)
+                if (GeneralClass.BrironexConvert.ToString(d["EmailCC"]).Length > 0)
                 {
-                    EmailCC = EmailCC + GeneralClass.SwilConvert.ToString(d["EmailCC"]) + " ,";
+                    EmailCC = EmailCC + GeneralClass.BrironexConvert.ToString(d["EmailCC"]) + " ,";
                 }
             }
             // Every address is followed by " ,". TrimEnd removes only the comma, so "a@x ,b@y ,"
@@ -612,7 +612,7 @@ namespace BaseForms
             int keyValue = e.KeyValue;
             if (keyValue == Convert.ToInt32(Keys.Enter))
             {
-                if (lstWordList.SelectedItem != null && SwilConvert.ToString(lstWordList.SelectedItem) != "")
+                if (lstWordList.SelectedItem != null && BrironexConvert.ToString(lstWordList.SelectedItem) != "")
                 {
                     UIGeneral.ReplaceCurrentWord(rtxtTemp, lstWordList);
                     rtxtTemp.Focus();
@@ -627,7 +627,7 @@ namespace BaseForms
 
         private void lstWordList_MouseClick(object sender, MouseEventArgs e)
         {
-            if ((SwilConvert.ToString(lstWordList.SelectedItem) != "") && (lstWordList.SelectedItem != null))
+            if ((BrironexConvert.ToString(lstWordList.SelectedItem) != "") && (lstWordList.SelectedItem != null))
             {
                 UIGeneral.ReplaceCurrentWord(rtxtTemp, lstWordList);
                 rtxtTemp.Focus();
@@ -640,7 +640,7 @@ namespace BaseForms
             string CurWord;
             // To, CC, BCC and From share this handler. The box that raised it becomes the target
             // for suggestions.
-            rtxtTemp = (SwilRichTextBox)sender;
+            rtxtTemp = (BrironexRichTextBox)sender;
             int keyValue = e.KeyValue;
             if (keyValue == Convert.ToInt32(Keys.Escape)) //Escape
             {

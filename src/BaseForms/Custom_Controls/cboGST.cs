@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
 using wsTrekkerWinServices;
-using SwilControls;
-using SwilDataControls;
+using BrironexControls;
+using BrironexDataControls;
 using GeneralClass;
 
 namespace BaseForms.Custom_Controls
 {
-    public class cboGST : SwilComboBox
+    public class cboGST : BrironexComboBox
     {
         private wsGST objwsGST;
         public cboGST(int x, int y, int width, int height, String Name, int TabIndex, bool TabStop)

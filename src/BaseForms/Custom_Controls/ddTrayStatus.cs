@@ -2,12 +2,12 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 
 namespace BaseForms.Custom_Controls
 {
-    public class ddTrayStatus : SwilDropDown
+    public class ddTrayStatus : BrironexDropDown
     {
         private IContainer components;
 

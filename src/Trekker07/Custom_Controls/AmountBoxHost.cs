@@ -1,4 +1,4 @@
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 
 
@@ -7,7 +7,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Numeric text box whose decimal places come from the system amount rounding setting.
     /// </summary>
-    public class AmountBoxHost : SwilTextBoxHost
+    public class AmountBoxHost : BrironexTextBoxHost
     {
         private System.ComponentModel.IContainer components;
 
@@ -38,8 +38,8 @@ namespace Trekker07.Custom_Controls
         {
             InitializeComponent();
             this.SetProperties(Name, Label, LabelWidth, ControlWidth, true, 0);
-            ((SwilControls.TextBoxRibbon)this.Control).TextBox.DecimalPlace = SystemClass.General.objSystemDef.AmountRoundOfFactor;
-            ((SwilControls.TextBoxRibbon)this.Control).TextBox.IsNumeric = true;
+            ((BrironexControls.TextBoxRibbon)this.Control).TextBox.DecimalPlace = SystemClass.General.objSystemDef.AmountRoundOfFactor;
+            ((BrironexControls.TextBoxRibbon)this.Control).TextBox.IsNumeric = true;
         }
 
         #endregion

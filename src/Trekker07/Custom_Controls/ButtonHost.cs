@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using System;
 
 namespace Trekker07.Custom_Controls
@@ -7,7 +7,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Summary description for ButtonLayout.
 	/// </summary>
-	public class ButtonHost : SwilButtonHost
+	public class ButtonHost : BrironexButtonHost
 	{
 		private System.ComponentModel.IContainer components = null;
         

@@ -1,13 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 namespace Trekker07.Custom_Controls
 {
 	/// <summary>
 	/// Summary description for CheckBoxLayout.
 	/// </summary>
-	public class CheckBoxHost : SwilCheckBoxHost
+	public class CheckBoxHost : BrironexCheckBoxHost
 	{
 		private System.ComponentModel.IContainer components =null;
         

@@ -1,11 +1,11 @@
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 namespace Trekker07.Custom_Controls
 {
 	/// <summary>
 	/// Summary description for ComboBoxHost.
 	/// </summary>
-	public class ComboBoxHost : SwilComboBoxHost
+	public class ComboBoxHost : BrironexComboBoxHost
 	{                
 		protected override void OnPaint(PaintEventArgs pe)
 		{

@@ -1,5 +1,5 @@
 using GeneralClass;
-using SwilControls;
+using BrironexControls;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -12,7 +12,7 @@ namespace Trekker07.Custom_Controls
     /// Labelled text box host. The four-argument constructor passes the name, label and widths
     /// straight to SetProperties.
     /// </summary>
-    public class TextBoxHost : SwilTextBoxHost
+    public class TextBoxHost : BrironexTextBoxHost
     {
         private System.ComponentModel.IContainer components;
 
@@ -55,7 +55,7 @@ namespace Trekker07.Custom_Controls
     /// Combo box whose list is refilled from the web service with rows that start with the typed
     /// prefix.
     /// </summary>
-    public class txtAutoComplete : BaseForms.SwilComboBox
+    public class txtAutoComplete : BaseForms.BrironexComboBox
     {
         #region Instances
         /// <summary>

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Data;
-using SwilControls;
+using BrironexControls;
 
 namespace Trekker07.Custom_Controls
 {
@@ -12,7 +12,7 @@ namespace Trekker07.Custom_Controls
     /// Button that opens the contact list dialog and keeps one table for each of its five selection
     /// kinds: customer, vendor, refer-by, account and address.
     /// </summary>
-    public class btnContactList : SwilButton
+    public class btnContactList : BrironexButton
     {
 
         #region FILTER
@@ -101,7 +101,7 @@ namespace Trekker07.Custom_Controls
     /// Host wrapper that exposes the contact list button's five tables to the report and query
     /// code.
     /// </summary>
-    public class btnContactListHost : SwilButtonHost
+    public class btnContactListHost : BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 
@@ -159,7 +159,7 @@ namespace Trekker07.Custom_Controls
     /// Customer filter button. The tree strings hold the dialog's last choices so the next click
     /// can reopen it with them.
     /// </summary>
-    public class btnCustomerFilter : SwilButton
+    public class btnCustomerFilter : BrironexButton
     {
         #region FILTER
         public System.Data.DataTable dtFilter;
@@ -262,7 +262,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Host wrapper that forwards the customer filter string, table and flag to the wrapped button.
     /// </summary>
-    public class btnCustomerFilterHost : SwilButtonHost
+    public class btnCustomerFilterHost : BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 
@@ -346,7 +346,7 @@ namespace Trekker07.Custom_Controls
     /// Employee filter button. It has the same shape as the customer filter but adds a department
     /// tree.
     /// </summary>
-    public class btnEmployeeFilter : SwilButton
+    public class btnEmployeeFilter : BrironexButton
     {
         #region FILTER
         public System.Data.DataTable dtFilter;
@@ -432,7 +432,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Host wrapper that forwards the employee filter string and table to the wrapped button.
     /// </summary>
-    public class btnEmployeeFilterHost : SwilButtonHost
+    public class btnEmployeeFilterHost : BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 
@@ -517,7 +517,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Button that loads a chosen spreadsheet into a data set and stores that data set as XML text.
     /// </summary>
-    public class btnExcelFileDataDialog : SwilButton
+    public class btnExcelFileDataDialog : BrironexButton
     {
         OpenFileDialog dlgFileDialog;
         public string Data = "";
@@ -549,7 +549,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Button that reads a whole file as text into Data.
     /// </summary>
-    public class btnFileDataDialog : SwilButton
+    public class btnFileDataDialog : BrironexButton
     {
         OpenFileDialog dlgFileDialog;
         public string Data = "";
@@ -578,7 +578,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Button that stores only the chosen file's path. The file itself is not read.
     /// </summary>
-    public class btnFilePathDialog : SwilButton
+    public class btnFilePathDialog : BrironexButton
     {
         OpenFileDialog dlgFileDialog;
         public string Path = "";
@@ -628,7 +628,7 @@ namespace Trekker07.Custom_Controls
     /// Button that keeps the chosen font as a FontConverter string in SetFont so it can be stored
     /// and restored as text.
     /// </summary>
-    public class btnFontDialog : SwilButton
+    public class btnFontDialog : BrironexButton
     {
         FontDialog dlgFntDialog;
         public string SetFont = "";
@@ -686,7 +686,7 @@ namespace Trekker07.Custom_Controls
     /// Host button that lets the user pick form numbers for the FromDate to ToDate range and
     /// FormType. It keeps the checked numbers as XML.
     /// </summary>
-    public class btnFormNoHost:SwilButtonHost
+    public class btnFormNoHost:BrironexButtonHost
     {
         public DateTime FromDate;
         public DateTime ToDate;
@@ -846,7 +846,7 @@ namespace Trekker07.Custom_Controls
     /// Product attribute filter button. The selection is kept both as XML in strFilterInvProdAttr
     /// and as a PKID table in dtFilter.
     /// </summary>
-    public class btnInvProdAttribute : SwilButton
+    public class btnInvProdAttribute : BrironexButton
     {
         #region FILTER VARIABLE
 
@@ -1050,7 +1050,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Host wrapper that forwards the attribute filter methods and state to the wrapped button.
     /// </summary>
-    public class btnInvProdAttributeHost : SwilButtonHost
+    public class btnInvProdAttributeHost : BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 

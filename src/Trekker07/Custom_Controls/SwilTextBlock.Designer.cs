@@ -16,7 +16,7 @@ namespace Trekker07.Custom_Controls
         private void InitializeComponent()
         {
             this.pctIcon = new System.Windows.Forms.PictureBox();
-            this.textBox = new SwilControls.SwilTextBox();
+            this.textBox = new BrironexControls.BrironexTextBox();
             ((System.ComponentModel.ISupportInitialize)(this.pctIcon)).BeginInit();
             this.SuspendLayout();
             // 
@@ -63,6 +63,6 @@ namespace Trekker07.Custom_Controls
         }
 
         private System.Windows.Forms.PictureBox pctIcon;
-        private SwilControls.SwilTextBox textBox;
+        private BrironexControls.BrironexTextBox textBox;
     }
 }

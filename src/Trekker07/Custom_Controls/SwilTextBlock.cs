@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Trekker07.Custom_Controls
 {
-    public partial class SwilTextBlock : SwilControls.SwilUserControl
+    public partial class SwilTextBlock : BrironexControls.BrironexUserControl
     {
         public bool StartSelection = false;
 

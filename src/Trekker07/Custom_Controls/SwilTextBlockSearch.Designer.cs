@@ -4,7 +4,7 @@ namespace Trekker07.Custom_Controls
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.PictureBox pctIcon;
-        public SwilControls.SwilTextBox textBox;
+        public BrironexControls.BrironexTextBox textBox;
 
         protected override void Dispose(bool disposing)
         {
@@ -17,7 +17,7 @@ namespace Trekker07.Custom_Controls
 
         private void InitializeComponent()
         {
-            this.textBox = new SwilControls.SwilTextBox();
+            this.textBox = new BrironexControls.BrironexTextBox();
             this.pctIcon = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pctIcon)).BeginInit();
             this.SuspendLayout();

@@ -1,4 +1,4 @@
-using SwilControls;
+using BrironexControls;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,8 +1,8 @@
-using SystemClass.General;
+using static SystemClass.General;
 
 namespace Trekker07.Custom_Controls
 {
-    public partial class SwilUserControl : SwilControls.SwilUserControl
+    public partial class SwilUserControl : BrironexControls.BrironexUserControl
     {
         public SwilUserControl()
         {

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 
 
@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Wraps a btnAccountFilter and exposes its XML filter and table.
     /// </summary>
-    public class btnAccountFilterHost : SwilControls.SwilButtonHost
+    public class btnAccountFilterHost : BrironexControls.BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using wsTrekkerWinServices;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 namespace Trekker07.Custom_Controls
 {
@@ -11,7 +11,7 @@ namespace Trekker07.Custom_Controls
     /// Button that opens a multi-select list of batches for strFilterProduct. It keeps the choice
     /// as XML in strFilterBatch and as a table in dtFilter.
     /// </summary>
-    public class btnBatchFilter : SwilButton
+    public class btnBatchFilter : BrironexButton
     {
         private System.ComponentModel.IContainer components;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 
 namespace Trekker07.Custom_Controls
@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Wraps a btnBatchFilter. The wrapped button loads batches for its strFilterProduct, so set
     /// that before the user clicks.
     /// </summary>
-    public class btnBatchFilterHost : SwilControls.SwilButtonHost
+    public class btnBatchFilterHost : BrironexControls.BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 

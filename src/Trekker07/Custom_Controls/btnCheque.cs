@@ -2,14 +2,14 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using wsTrekkerWinServices;
-using SwilControls;
+using BrironexControls;
 namespace Trekker07.Custom_Controls
 {
     /// <summary>
     /// Button that lists cheque numbers for PKBankAccountID and keeps the chosen ones as XML in
     /// strFilterCheque.
     /// </summary>
-    public class btnCheque : SwilControls.SwilButton
+    public class btnCheque : BrironexControls.BrironexButton
     {
         private System.ComponentModel.IContainer components;
 

@@ -1,5 +1,5 @@
 using System;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 using wsTrekkerWinServices;
 using System.Drawing;
@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Button that picks a colour and keeps it in strColor as a ColorConverter string, for example
     /// "Red" or "255, 128, 0".
     /// </summary>
-    public class btnColorDialog :   SwilControls.SwilButton
+    public class btnColorDialog :   BrironexControls.BrironexButton
     {
         private ColorDialog dlgColorDialog;
         private System.ComponentModel.IContainer components;

@@ -3,14 +3,14 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using wsTrekkerWinServices;
-using SwilControls;
+using BrironexControls;
 namespace Trekker07.Custom_Controls
 {
     /// <summary>
     /// Button that opens a multi-select list of colours. The choice is kept as XML in
     /// strFilterColor and as a table in dtFilter.
     /// </summary>
-    public class btnColorFilter : SwilControls.SwilButton
+    public class btnColorFilter : BrironexControls.BrironexButton
     {
         private System.ComponentModel.IContainer components;
 

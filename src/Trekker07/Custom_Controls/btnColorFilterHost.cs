@@ -1,5 +1,5 @@
 using System.Data;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 
 
@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Wraps a btnColorFilter, and exposes its XML and table results.
     /// </summary>
-    public class btnColorFilterHost : SwilControls.SwilButtonHost
+    public class btnColorFilterHost : BrironexControls.BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 

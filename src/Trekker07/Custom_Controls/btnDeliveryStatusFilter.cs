@@ -3,14 +3,14 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using wsTrekkerWinServices;
-using SwilControls;
+using BrironexControls;
 namespace Trekker07.Custom_Controls
 {
     /// <summary>
     /// Button that lists delivery statuses from tblStatus_Mas and keeps the chosen ones as XML and
     /// as a table.
     /// </summary>
-    public class btnDeliveryStatusFilter : SwilControls.SwilButton
+    public class btnDeliveryStatusFilter : BrironexControls.BrironexButton
     {
         private System.ComponentModel.IContainer components;
 

@@ -1,5 +1,5 @@
 using System.Data;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 
 
@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Wraps a btnDeliveryStatusFilter and exposes its XML and table results.
     /// </summary>
-    public class btnDeliveryStatusFilterHost : SwilControls.SwilButtonHost
+    public class btnDeliveryStatusFilterHost : BrironexControls.BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 

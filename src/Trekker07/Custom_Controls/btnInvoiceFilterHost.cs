@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 
 
@@ -7,10 +7,10 @@ using System.Windows.Forms;
 namespace Trekker07.Custom_Controls
 {
     /// <summary>
-    /// Wraps a btnInvoiceFilter in a SwilButtonHost so it can sit on a report screen. Every member
+    /// Wraps a btnInvoiceFilter in a BrironexButtonHost so it can sit on a report screen. Every member
     /// casts Control back to btnInvoiceFilter.
     /// </summary>
-    public class btnInvoiceFilterHost : SwilControls.SwilButtonHost
+    public class btnInvoiceFilterHost : BrironexControls.BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 

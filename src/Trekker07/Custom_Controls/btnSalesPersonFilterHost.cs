@@ -1,14 +1,14 @@
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 using System.Data;
 
 namespace Trekker07.Custom_Controls
 {
     /// <summary>
-    /// Hosts a btnSalesPersonFilter inside a SwilButtonHost and forwards its filter members, so
+    /// Hosts a btnSalesPersonFilter inside a BrironexButtonHost and forwards its filter members, so
     /// forms can place it like the other filter buttons.
     /// </summary>
-    public class btnSalesPersonFilterHost : SwilButtonHost
+    public class btnSalesPersonFilterHost : BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
         public btnSalesPersonFilterHost() : base(new btnSalesPersonFilter())

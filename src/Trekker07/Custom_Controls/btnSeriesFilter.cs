@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 using System.Data;
 using GeneralClass;
@@ -14,7 +14,7 @@ namespace Trekker07.Custom_Controls
     /// is kept in strFilterSeries as a comma list of IDs; otherwise it is DataSet XML with one PKID
     /// per ticked series, with the same IDs also in dtFilter.
     /// </summary>
-    public class btnSeriesFilter : SwilButton
+    public class btnSeriesFilter : BrironexButton
     {
         private System.ComponentModel.IContainer components;
 
@@ -71,7 +71,7 @@ namespace Trekker07.Custom_Controls
                                 strFilterSeries = "";
                                 for (int i = 0; i < frmMultiSelectionBase.dsList.Tables[0].Rows.Count; i++)
                                 {
-                                    if (SwilConvert.ToBoolean(frmMultiSelectionBase.dsList.Tables[0].Rows[i]["CheckIt"]))
+                                    if (BrironexConvert.ToBoolean(frmMultiSelectionBase.dsList.Tables[0].Rows[i]["CheckIt"]))
                                     {
                                         // Each ID is padded to 12 characters, so 15 is stored as
                                         // "15" followed by ten spaces. The leading comma is
@@ -250,7 +250,7 @@ namespace Trekker07.Custom_Controls
                             foreach (DataRow dr in dsPartXML.Tables[0].Rows)
                             {
                                 // PKID values of 0 or below are skipped.
-                                if (SwilConvert.ToInt64(dr["PKID"]) > 0)
+                                if (BrironexConvert.ToInt64(dr["PKID"]) > 0)
                                 {
                                     DataRow[] drPart = dsSeries.Tables[0].Select("PKSeriesID='" + dr["PKID"] + "'");
                                     if (drPart.Length > 0)
@@ -392,7 +392,7 @@ namespace Trekker07.Custom_Controls
                             // aliases are always ticked, whatever their PostInAc.
                             if (TranAlias.Contains("SRTN") || TranAlias.Contains("PRTN"))
                             {
-                                if (SwilConvert.ToString(dr["TranAlias"]) == "SRTN" || SwilConvert.ToString(dr["TranAlias"]) == "PRTN")
+                                if (BrironexConvert.ToString(dr["TranAlias"]) == "SRTN" || BrironexConvert.ToString(dr["TranAlias"]) == "PRTN")
                                 {
                                     dr[0] = true;
                                     continue;
@@ -401,7 +401,7 @@ namespace Trekker07.Custom_Controls
                             // The same rule applies to SPSL and PPSL rows.
                             if (TranAlias.Contains("SPSL") || TranAlias.Contains("PPSL"))
                             {
-                                if (SwilConvert.ToString(dr["TranAlias"]) == "SPSL" || SwilConvert.ToString(dr["TranAlias"]) == "PPSL")
+                                if (BrironexConvert.ToString(dr["TranAlias"]) == "SPSL" || BrironexConvert.ToString(dr["TranAlias"]) == "PPSL")
                                 {
                                     dr[0] = true;
                                     continue;
@@ -409,7 +409,7 @@ namespace Trekker07.Custom_Controls
                             }
                             // Rows of DocumentType T or M are always ticked. Other rows follow
                             // PostInAc.
-                            if ((SwilConvert.ToChar(dr["DocumentType"]) == 'T' || SwilConvert.ToChar(dr["DocumentType"]) == 'M'))
+                            if ((BrironexConvert.ToChar(dr["DocumentType"]) == 'T' || BrironexConvert.ToChar(dr["DocumentType"]) == 'M'))
                             {
                                 dr[0] = true;
                             }

@@ -1,14 +1,14 @@
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 using System.Data;
 
 namespace Trekker07.Custom_Controls
 {
     /// <summary>
-    /// Wraps a btnSeriesFilter in a SwilButtonHost and exposes its settings. Every member reads or
+    /// Wraps a btnSeriesFilter in a BrironexButtonHost and exposes its settings. Every member reads or
     /// writes the inner control directly, so there is no separate copy on the host.
     /// </summary>
-    public class btnSeriesFilterHost : SwilButtonHost
+    public class btnSeriesFilterHost : BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
         public btnSeriesFilterHost() : base(new btnSeriesFilter())

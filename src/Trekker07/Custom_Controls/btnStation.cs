@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using wsTrekkerWinServices;
 namespace Trekker07.Custom_Controls
 {
-    public partial class btnStation : SwilControls.SwilButton
+    public partial class btnStation : BrironexControls.BrironexButton
     {
         #region Constructor
 

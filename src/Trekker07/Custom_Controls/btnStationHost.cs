@@ -1,5 +1,5 @@
 using System.Data;
-using SwilControls;
+using BrironexControls;
 using System.Windows.Forms;
 
 
@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Wraps a btnStation. The selection is read back through strFilterStation (XML) or dtFilter
     /// (table).
     /// </summary>
-    public class btnStationHost : SwilControls.SwilButtonHost
+    public class btnStationHost : BrironexControls.BrironexButtonHost
     {
         private System.ComponentModel.IContainer components;
 

@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
 	/// Lists vendor account groups from wsReports, showing AccountGroup and using PKAccGrpID as the
 	/// selected value.
 	/// </summary>
-	public class cboCrAccGroup : BrironexComboBox
+	public class cboCrAccGroup : BaseForms.BrironexComboBox
 	{
 		#region Component Designer generated code
 		wsReports objwsAccGroup;

@@ -6,7 +6,7 @@ using GeneralClass;
 using wsTrekkerWinServices;
 namespace Trekker07.Custom_Controls
 {
-	public class cboCriteria : BrironexComboBox
+	public class cboCriteria : BaseForms.BrironexComboBox
 	{
 		#region Component Designer generated code
 		private void AddItems()

@@ -8,13 +8,13 @@ namespace Trekker07.Custom_Controls
  /// Ribbon item that puts a cboDayBook inside the host's ComboBoxRibbon and shows it beside a label
  /// of the given width.
  /// </summary>
- public class cboDayBookHost : SwilControls.SwilComboBoxHost
+ public class cboDayBookHost : BrironexControls.BrironexComboBoxHost
  {
   private System.ComponentModel.IContainer components = null;
   public cboDayBookHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth, Boolean Visible)
    : base()
   {
-   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDayBook());
+   ((BrironexControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDayBook());
    base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible, 0);
   }
   /// <summary>
@@ -23,7 +23,7 @@ namespace Trekker07.Custom_Controls
   public cboDayBookHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth)
    : base()
   {
-   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDayBook());
+   ((BrironexControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDayBook());
    base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true, 0);
   }
 

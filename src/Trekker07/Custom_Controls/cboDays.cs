@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
 	/// Period unit picker. The selected value is the one-letter code D, M or Y, not the word the
 	/// user sees.
 	/// </summary>
-	public class cboDays : BaseForms.SwilComboBox
+	public class cboDays : BaseForms.BrironexComboBox
 	{
 		private IContainer components = null;
 		public cboDays()

@@ -7,7 +7,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Summary description for cboDealerType.
 	/// </summary>
-	public class cboDealerType : SwilControls.SwilComboBox
+	public class cboDealerType : BrironexControls.BrironexComboBox
 	{
 		/// <summary> 
 		/// Required designer variable.

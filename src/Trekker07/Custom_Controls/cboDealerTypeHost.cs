@@ -9,13 +9,13 @@ namespace Trekker07.Custom_Controls
  /// Ribbon item that puts a cboDealerType inside the host's ComboBoxRibbon and shows it beside a
  /// label of the given width.
  /// </summary>
- public class cboDealerTypeHost : SwilControls.SwilComboBoxHost
+ public class cboDealerTypeHost : BrironexControls.BrironexComboBoxHost
  {
   private System.ComponentModel.IContainer components = null;
   public cboDealerTypeHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth, Boolean Visible)
    : base()
   {
-   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDealerType());
+   ((BrironexControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDealerType());
    base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible, 0);
   }
 
@@ -25,7 +25,7 @@ namespace Trekker07.Custom_Controls
   public cboDealerTypeHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth)
    : base()
   {
-   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDealerType());
+   ((BrironexControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDealerType());
    base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true, 0);
   }
 

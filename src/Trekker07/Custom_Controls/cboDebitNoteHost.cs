@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
  /// Ribbon item that puts a cboDebitNote inside the host's ComboBoxRibbon and shows it beside a
  /// label of the given width.
  /// </summary>
- public class cboDebitNoteHost : SwilControls.SwilComboBoxHost
+ public class cboDebitNoteHost : BrironexControls.BrironexComboBoxHost
  {
   private System.ComponentModel.IContainer components = null;
   /// <summary>
@@ -19,13 +19,13 @@ namespace Trekker07.Custom_Controls
   public cboDebitNoteHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth)
    : base()
   {
-   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDebitNote());
+   ((BrironexControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDebitNote());
    base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true, 0);
   }
   public cboDebitNoteHost(String Name, String Label, Int32 LabelWidth, Int32 ComboBoxWidth, Boolean Visible)
    : base()
   {
-   ((SwilControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDebitNote());
+   ((BrironexControls.ComboBoxRibbon)base.Control).Controls.Add(new cboDebitNote());
    base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible, 0);
   }
 

@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Summary description for cboDecFormType.
 	/// </summary>
-	public class cboDecFormType : BaseForms.SwilComboBox
+	public class cboDecFormType : BaseForms.BrironexComboBox
 	{
 		/// <summary> 
 		/// Required designer variable.

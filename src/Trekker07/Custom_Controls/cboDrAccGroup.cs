@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
 	/// Lists customer account groups from wsReports, showing AccountGroup and using PKAccGrpID as
 	/// the selected value.
 	/// </summary>
-	public class cboDrAccGroup : BrironexComboBox
+	public class cboDrAccGroup : BaseForms.BrironexComboBox
 	{
 		#region Component Designer generated code
 		wsReports objwsAccGroup;

@@ -4,7 +4,7 @@ using BrironexControls;
 using BaseForms;
 namespace Trekker07.Custom_Controls
 {
-	public class cboFileType : BrironexComboBox
+	public class cboFileType : BaseForms.BrironexComboBox
 	{
 		private void AddItems()
 		{

@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon wrapper that puts a cboGenerateBasis picker inside the ribbon combo container, then
     /// applies name, label and widths.
     /// </summary>
-    public class cboGenerateBasisHost : SwilControls.SwilComboBoxHost
+    public class cboGenerateBasisHost : BrironexControls.BrironexComboBoxHost
     {
         private IContainer components;
 
@@ -19,13 +19,13 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         public cboGenerateBasisHost(String Name, String Label, int LabelWidth, int ComboBoxWidth)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasis());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasis());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true);
         }
 
         public cboGenerateBasisHost(String Name, String Label, int LabelWidth, int ComboBoxWidth, Boolean Visible)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasis());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasis());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible);
         }
 

@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Drop-down of three fixed choices. Column 0 holds the text shown and column 1 a one-letter
     /// code used as the value.
     /// </summary>
-    public class cboGenerateBasisVendor : SwilControls.SwilComboBox
+    public class cboGenerateBasisVendor : BrironexControls.BrironexComboBox
     { 
         private System.ComponentModel.IContainer components;
 

@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon wrapper that puts a cboGenerateBasisVendor picker inside the ribbon combo container,
     /// then applies name, label and widths.
     /// </summary>
-    public class cboGenerateBasisVendorHost : SwilControls.SwilComboBoxHost
+    public class cboGenerateBasisVendorHost : BrironexControls.BrironexComboBoxHost
     {
         private IContainer components;
 
@@ -19,13 +19,13 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         public cboGenerateBasisVendorHost(String Name, String Label, int LabelWidth, int ComboBoxWidth)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasisVendor());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasisVendor());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true);
         }
 
         public cboGenerateBasisVendorHost(String Name, String Label, int LabelWidth, int ComboBoxWidth, Boolean Visible)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasisVendor());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGenerateBasisVendor());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible);
         }
 

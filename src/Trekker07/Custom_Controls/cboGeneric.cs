@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Picker for generic drug masters, filled from the generic master web service.
     /// </summary>
-    public class cboGeneric : SwilComboBox
+    public class cboGeneric : BrironexComboBox
     {
         private wsTrekkerWinServices.wsGenericMaster objwsGeneric;
       

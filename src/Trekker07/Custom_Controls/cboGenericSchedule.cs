@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Picker for generic schedule masters, filled from the schedule master web service.
     /// </summary>
-    public class cboGenericSchedule : SwilComboBox
+    public class cboGenericSchedule : BrironexComboBox
     {
         private wsTrekkerWinServices.wsGenericScheduleMaster objwsGenericSchedule;
 

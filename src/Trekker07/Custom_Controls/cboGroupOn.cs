@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 
 
@@ -11,7 +11,7 @@ namespace Trekker07.Custom_Controls
     /// Fixed list of grouping options; each item is "text;code" and the one-letter code is the
     /// value.
     /// </summary>
-    public class cboGroupOn : SwilComboBox
+    public class cboGroupOn : BrironexComboBox
     {
         private IContainer components;
 

@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon wrapper that puts a cboGroupOn picker inside the ribbon combo container, then applies
     /// name, label and widths.
     /// </summary>
-    public class cboGroupOnHost : SwilControls.SwilComboBoxHost
+    public class cboGroupOnHost : BrironexControls.BrironexComboBoxHost
     {
         private IContainer components;
 
@@ -19,13 +19,13 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         public cboGroupOnHost(String Name, String Label, int LabelWidth, int ComboBoxWidth)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGroupOn());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGroupOn());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true);
         }
 
         public cboGroupOnHost(String Name, String Label, int LabelWidth, int ComboBoxWidth, Boolean Visible)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGroupOn());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboGroupOn());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible);
         }
 

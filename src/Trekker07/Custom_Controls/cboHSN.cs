@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Picker for HSN tax codes, filled from the HSN web service.
     /// </summary>
-    public class cboHSN : SwilComboBox
+    public class cboHSN : BrironexComboBox
     {
         private wsTrekkerWinServices.wsHsn objwsHSN;
         private IContainer components;

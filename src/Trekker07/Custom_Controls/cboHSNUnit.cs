@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Picker for HSN units. It has no components container, so it needs no Dispose override.
     /// </summary>
-    public class cboHSNUnit : SwilComboBox
+    public class cboHSNUnit : BrironexComboBox
     {
         private wsTrekkerWinServices.wsHsn objwsHSN;
      

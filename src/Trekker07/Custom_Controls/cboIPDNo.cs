@@ -12,7 +12,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Lists admission records from wsAdmissionDtl, showing IPDNo and returning PKID as the value.
 	/// </summary>
-	public class cboIPDNo : SwilComboBox
+	public class cboIPDNo : BrironexComboBox
 	{
         wsAdmissionDtl objwsAdmission;
         private System.ComponentModel.IContainer components;
@@ -23,7 +23,7 @@ namespace Trekker07.Custom_Controls
         {
             InitializeComponent();
             this.IsNewRequired = false;
-            this.ValueChange +=new SwilControls.SwilComboBox.MyEventHandlerOnValueChange(cboIPDNo_ValueChange);
+            this.ValueChange +=new BrironexControls.BrironexComboBox.MyEventHandlerOnValueChange(cboIPDNo_ValueChange);
         }
 
         void cboIPDNo_ValueChange(object sender, EventArgs e)

@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Picker for product attributes, filled from the product attribute web service.
     /// </summary>
-    public class cboInvProdAttribute : SwilComboBox
+    public class cboInvProdAttribute : BrironexComboBox
     {
         private wsTrekkerWinServices.wsInvProdAttr objwsInvProdAttr;
         private IContainer components;

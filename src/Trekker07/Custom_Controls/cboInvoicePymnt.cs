@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 
 
@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Fixed list of payment modes; "All" (code A) is selected by default.
     /// </summary>
-    public class cboInvoicePymnt : SwilComboBox
+    public class cboInvoicePymnt : BrironexComboBox
     {
         private IContainer components;
 

@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon wrapper that puts a cboInvoicePymnt picker inside the ribbon combo container, then
     /// applies name, label and widths.
     /// </summary>
-    public class cboInvoicePymntHost : SwilControls.SwilComboBoxHost
+    public class cboInvoicePymntHost : BrironexControls.BrironexComboBoxHost
     {
         private IContainer components;
 
@@ -19,13 +19,13 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         public cboInvoicePymntHost(String Name, String Label, int LabelWidth, int ComboBoxWidth)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboInvoicePymnt());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboInvoicePymnt());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true);
         }
 
         public cboInvoicePymntHost(String Name, String Label, int LabelWidth, int ComboBoxWidth, Boolean Visible)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboInvoicePymnt());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboInvoicePymnt());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible);
         }
 

@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Picker for job-work entries, shown by EntryNo and valued by PKInvID.
     /// </summary>
-    public class cboJobWork : SwilComboBox
+    public class cboJobWork : BrironexComboBox
     {
         private wsTrekkerWinServices.wsJobWork objJobWork;
 
@@ -49,7 +49,7 @@ namespace Trekker07.Custom_Controls
             base.SetDropDown();
             // Keeps the current selection across the reload. Only a value above zero is restored,
             // so an empty or zero selection stays cleared.
-            OldValue = SwilConvert.ToInt64(SelectedValue);
+            OldValue = BrironexConvert.ToInt64(SelectedValue);
             dtList = objJobWork.wsGetJobWorkData(FKPartyID, JobStatus, FKID, FKSeriesID);
             GetddList();
             // Cleared so an old index cannot land on a different row of the new list.

@@ -13,7 +13,7 @@ namespace Trekker07.Custom_Controls
    /// Picker for transport receipt numbers within DateFrom to DateUpto, with an "All" row at the
    /// top.
    /// </summary>
-   public class cboLRNo : SwilComboBox
+   public class cboLRNo : BrironexComboBox
     {
            private IContainer components;
            /// <summary>

@@ -3,14 +3,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using C1.Win.C1List;
-using SwilControls;
+using BrironexControls;
 
 namespace Trekker07.Custom_Controls
 {
     /// <summary>
     /// Ribbon host for a cboLRNo. The date range is kept on the inner combo, not on the host.
     /// </summary>
-    public class cboLRNoHost : SwilControls.SwilComboBoxHost
+    public class cboLRNoHost : BrironexControls.BrironexComboBoxHost
     {
         private System.ComponentModel.IContainer components;
 
@@ -26,7 +26,7 @@ namespace Trekker07.Custom_Controls
 
             // After setup, the inner combo is told its values are not integers.
             base.SetProperties(Name, Label,LabelWidth,ComboBoxWidth,Visible,0);
-        ((SwilComboBox)((ComboBoxRibbon)this.Control).Controls[1]).SelectedValueIsInt = false;
+        ((BrironexComboBox)((ComboBoxRibbon)this.Control).Controls[1]).SelectedValueIsInt = false;
         }
         /// <summary>
         /// Same as above, but always visible.
@@ -35,7 +35,7 @@ namespace Trekker07.Custom_Controls
         {
             ((ComboBoxRibbon)this.Control).Controls.Add(new cboLRNo());
             base.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true, 0);
-         ((SwilComboBox)((ComboBoxRibbon)this.Control).Controls[1]).SelectedValueIsInt =false;
+         ((BrironexComboBox)((ComboBoxRibbon)this.Control).Controls[1]).SelectedValueIsInt =false;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Localities, limited to one area when FKAreaID is greater than zero.
     /// </summary>
-    public class cboLocality : BaseForms.SwilComboBox
+    public class cboLocality : BaseForms.BrironexComboBox
     {
         wsLocality objwsLocality;
         /// <summary>

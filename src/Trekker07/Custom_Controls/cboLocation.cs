@@ -11,7 +11,7 @@ namespace Trekker07.Custom_Controls
     /// Stock locations from wsStockLocation, showing the service's unique column and returning
     /// PKLocationID.
     /// </summary>
-    public class cboLocation : BaseForms.SwilComboBox
+    public class cboLocation : BaseForms.BrironexComboBox
     {
         /// <summary>
         /// Passed to the service on every fill.

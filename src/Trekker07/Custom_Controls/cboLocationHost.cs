@@ -5,7 +5,7 @@ using System.Data.OleDb;
 using C1.Win.C1List;
 using wsTrekkerWinServices;
 using BaseForms;
-using SwilControls;
+using BrironexControls;
 
 namespace Trekker07.Custom_Controls
 {
@@ -13,7 +13,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon-hosted location picker. Admins get an unfiltered request, and other users are limited
     /// to their own location id.
     /// </summary>
-    public class cboLocationHost : SwilComboBoxHost
+    public class cboLocationHost : BrironexComboBoxHost
     {
         public bool IncNonSaleable;
         wsStockLocation objwsStockLocation;

@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Lot picker over tblProdLot_Dtl. PKLotID is both shown and returned.
     /// </summary>
-    public class cboLot : BaseForms.SwilComboBox
+    public class cboLot : BaseForms.BrironexComboBox
     {
         /// <summary>
         /// When greater than zero, lots are limited to this product. Otherwise all lots are listed.

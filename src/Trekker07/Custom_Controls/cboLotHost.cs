@@ -10,14 +10,14 @@ namespace Trekker07.Custom_Controls
     /// Ribbon wrapper that puts a cboLot picker inside the ribbon combo container, then applies
     /// name, label and widths.
     /// </summary>
-    public class cboLotHost : SwilControls.SwilComboBoxHost
+    public class cboLotHost : BrironexControls.BrironexComboBoxHost
     {
         private IContainer components;
 
        
         public cboLotHost(String Name, String Label, int LabelWidth, int ComboBoxWidth, Boolean Visible)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboLot());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboLot());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, Visible);
         }
 
@@ -26,7 +26,7 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         public cboLotHost(String Name, String Label, int LabelWidth, int ComboBoxWidth)
         {
-            ((SwilControls.ComboBoxRibbon)this.Control).Controls.Add(new cboLot());
+            ((BrironexControls.ComboBoxRibbon)this.Control).Controls.Add(new cboLot());
             this.SetProperties(Name, Label, LabelWidth, ComboBoxWidth, true);
         }
 

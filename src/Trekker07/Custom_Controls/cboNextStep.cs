@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Drop-down listing status records used as next steps.
 	/// </summary>
-	public class cboNextStep : BrironexComboBox
+	public class cboNextStep : BaseForms.BrironexComboBox
 	{
 		#region Component Designer generated code
 		/// <summary>

@@ -5,7 +5,7 @@ using C1.Win.C1List;
 
 namespace Trekker07.Custom_Controls
 {
-    public class cboProdStatus : SwilComboBox
+    public class cboProdStatus : BrironexComboBox
     {
         private System.ComponentModel.IContainer components;
 

@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Dropdown of scheme discount types from UIGeneral.GetSchemeDiscType. It shows the description
     /// and keeps the code as the value.
     /// </summary>
-    public class cboSchemeDiscType : SwilComboBox
+    public class cboSchemeDiscType : BrironexComboBox
     {
         private System.ComponentModel.IContainer components;
 

@@ -4,7 +4,7 @@ using C1.Win.C1List;
 
 namespace Trekker07.Custom_Controls
 {
-    public class cboStateType : SwilComboBox
+    public class cboStateType : BrironexComboBox
     {
         public cboStateType(int x, int y, int width, int height, string Name, int TabIndex, bool TabStop)
         {

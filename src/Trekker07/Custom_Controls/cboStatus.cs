@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Bill status dropdown: With Bill gives B, Without Bill gives W, Non Issue gives N. The codes
     /// are strings, not ints.
     /// </summary>
-    public class cboStatus : SwilComboBox
+    public class cboStatus : BrironexComboBox
     {
         private System.ComponentModel.IContainer components;
 

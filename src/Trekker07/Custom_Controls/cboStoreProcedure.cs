@@ -11,7 +11,7 @@ namespace Trekker07.Custom_Controls
     /// Lists stored procedure names from the query designer web service. The name is the display
     /// text, the value and the unique key.
     /// </summary>
-    public class cboStoreProcedure : SwilComboBox
+    public class cboStoreProcedure : BrironexComboBox
     {
         wsTrekkerWinServices.wsQueryDesigner objwsQuery;
         private System.ComponentModel.IContainer components;

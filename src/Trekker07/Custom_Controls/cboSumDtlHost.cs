@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 
 namespace Trekker07.Custom_Controls
 {
@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon host that places a cboSumDtl inside its ComboBoxRibbon control, beside a label of the
     /// given width.
     /// </summary>
-    public class cboSumDtlHost : SwilComboBoxHost
+    public class cboSumDtlHost : BrironexComboBoxHost
     {
         private System.ComponentModel.IContainer components;
 

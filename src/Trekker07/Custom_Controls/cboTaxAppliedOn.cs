@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Items here are "code;text", the reverse of the other lists: S is Sale Value, T is Tax Value,
     /// N is Sale Value + Tax Value, M is MRP.
     /// </summary>
-    public class cboTaxAppliedOn : SwilComboBox
+    public class cboTaxAppliedOn : BrironexComboBox
     {
         private System.ComponentModel.IContainer components;
 

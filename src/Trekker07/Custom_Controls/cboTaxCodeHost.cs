@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 
 namespace Trekker07.Custom_Controls
 {
@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon host that places a cboTaxDetail inside its ComboBoxRibbon control. Both overloads
     /// pass 600 as the last SetProperties argument.
     /// </summary>
-    public class cboTaxCodeHost : SwilComboBoxHost
+    public class cboTaxCodeHost : BrironexComboBoxHost
     {
         private System.ComponentModel.IContainer components;
 

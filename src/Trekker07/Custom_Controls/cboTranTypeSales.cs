@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SystemFunction;
 using C1.Win.C1Input;
-using SwilControls;
+using BrironexControls;
 using CtrlGrid;
 using LibPosWinAdmin;
 using SystemClass;
@@ -13,7 +13,7 @@ namespace Trekker07.Custom_Controls
     /// Drop-down of sales document types, one row per AddItem string; each string's
     /// semicolon-separated fields become the columns read by index below.
     /// </summary>
-    public class cboTranTypeSales : SwilComboBox
+    public class cboTranTypeSales : BrironexComboBox
     {
         private System.ComponentModel.IContainer components;
 

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SystemFunction;
 using C1.Win.C1Input;
-using SwilControls;
+using BrironexControls;
 using CtrlGrid;
 using LibPosWinAdmin;
 using SystemClass;
@@ -13,7 +13,7 @@ namespace Trekker07.Custom_Controls
     /// Detailed sales document picker; TranAlias limits the rows to one document family, and the
     /// pending rows are listed separately.
     /// </summary>
-    public class cboTranTypeSalesDtl : SwilComboBox
+    public class cboTranTypeSalesDtl : BrironexComboBox
     {
         private System.ComponentModel.IContainer components;
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 
 namespace Trekker07.Custom_Controls
@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Host that places a cboTranTypeSalesDtl inside its Control and passes selected values on from
     /// fixed column positions.
     /// </summary>
-    public class cboTranTypeSalesDtlHost : SwilComboBoxHost
+    public class cboTranTypeSalesDtlHost : BrironexComboBoxHost
     {
         private System.ComponentModel.IContainer components = null;
         public string TranAlias
@@ -40,11 +40,11 @@ namespace Trekker07.Custom_Controls
             base.GetSelectedValues();
             object[] obj;
             obj = new object[5];
-            obj[0] = SwilConvert.ToString(this.Columns[2].Value);
-            obj[1] = SwilConvert.ToString(this.Columns[3].Value);
-            obj[2] = SwilConvert.ToBoolean(this.Columns[5].Value);
-            obj[3] = SwilConvert.ToBoolean(this.Columns[6].Value);
-            obj[4] = SwilConvert.ToBoolean(this.Columns[7].Value);
+            obj[0] = BrironexConvert.ToString(this.Columns[2].Value);
+            obj[1] = BrironexConvert.ToString(this.Columns[3].Value);
+            obj[2] = BrironexConvert.ToBoolean(this.Columns[5].Value);
+            obj[3] = BrironexConvert.ToBoolean(this.Columns[6].Value);
+            obj[4] = BrironexConvert.ToBoolean(this.Columns[7].Value);
             return obj;
         }
 

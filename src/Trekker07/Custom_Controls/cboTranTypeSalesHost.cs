@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 namespace Trekker07.Custom_Controls
 {
@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
 	/// Host for a cboTranTypeSales. The four-argument constructor always shows it, and the
 	/// five-argument one takes Visible.
 	/// </summary>
-	public class cboTranTypeSalesHost : SwilComboBoxHost
+	public class cboTranTypeSalesHost : BrironexComboBoxHost
 	{
 		private System.ComponentModel.IContainer components = null;
 		public cboTranTypeSalesHost(string Name, string Label, int LabelWidth, int ComboBoxWidth)
@@ -32,7 +32,7 @@ namespace Trekker07.Custom_Controls
 			base.GetSelectedValues();
 			return new object[]
 			{
-				SwilConvert.ToString(this.Columns[0].Value)
+				BrironexConvert.ToString(this.Columns[0].Value)
 			}
 			;
 		}

@@ -11,7 +11,7 @@ namespace Trekker07.Custom_Controls
     /// Master-name picker filled from wsGetAllMaster. The Master column is displayed and ID is kept
     /// as a hidden string value.
     /// </summary>
-    public class cboTrialMastersName : SwilComboBox
+    public class cboTrialMastersName : BrironexComboBox
     {
         wsGeneralService objwsGeneral;
         DataSet ds = new DataSet();

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 
 namespace Trekker07.Custom_Controls
@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Host for a cboTrialMastersName. This constructor takes Visible, and the four-argument one
     /// always passes true.
     /// </summary>
-    public class cboTrialMastersNameHost : SwilComboBoxHost
+    public class cboTrialMastersNameHost : BrironexComboBoxHost
     {
         private System.ComponentModel.IContainer components = null;
 

@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Three-entry picker: InDirectCost, Add and Less. Their values are the strings "0", "1" and
     /// "2".
     /// </summary>
-    public class cboType : SwilComboBox
+    public class cboType : BrironexComboBox
     {
         private System.ComponentModel.IContainer components = null;
         public cboType(int x, int y, int width, int height, string Name, int TabIndex, bool TabStop)

@@ -5,7 +5,7 @@ using C1.Win.C1List;
 using GeneralClass;
 using BaseForms;
 using wsTrekkerWinServices;
-using SwilDataControls.DataSets;
+using BrironexDataControls.DataSets;
 
 
 namespace Trekker07.Custom_Controls
@@ -14,7 +14,7 @@ namespace Trekker07.Custom_Controls
     /// Unique-ID picker for one detail row of a dsPurchase. When conditions allow, a choice is
     /// written back into that row.
     /// </summary>
-    public class cboUniqueID : SwilComboBox
+    public class cboUniqueID : BrironexComboBox
     {
         wsTran objwsTran;
         dsPurchase dsTran;
@@ -63,10 +63,10 @@ namespace Trekker07.Custom_Controls
                     drDetail dr = dsTran.Detail[RowNo];
                     if (dsTran.Transaction[0].SingleUniqueID && (char)dr["StockFlag"] == 'O')
                     {
-                        dr["PKProdUniqueID"] = SwilConvert.ToInt64(Columns["PKProdUniqueID"].Value);
-                        dr["UniqueIDRemarks"] = SwilConvert.ToString(Columns["Remarks"].Value);
-                        dr.FKLotID = SwilConvert.ToInt64(Columns["FKLotID"].Value);
-                        dr["UniqueID"] = SwilConvert.ToString(Columns["UniqueID"].Value);
+                        dr["PKProdUniqueID"] = BrironexConvert.ToInt64(Columns["PKProdUniqueID"].Value);
+                        dr["UniqueIDRemarks"] = BrironexConvert.ToString(Columns["Remarks"].Value);
+                        dr.FKLotID = BrironexConvert.ToInt64(Columns["FKLotID"].Value);
+                        dr["UniqueID"] = BrironexConvert.ToString(Columns["UniqueID"].Value);
                     }
                 }
             }

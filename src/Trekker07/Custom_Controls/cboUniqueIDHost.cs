@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 
 
 namespace Trekker07.Custom_Controls
@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// Host for a cboUniqueID, without its own Dispose. The four-argument constructor always shows
     /// the combo.
     /// </summary>
-    public class cboUniqueIDHost : SwilComboBoxHost
+    public class cboUniqueIDHost : BrironexComboBoxHost
     {
         public cboUniqueIDHost(string Name, string Label, int LabelWidth, int ComboBoxWidth)
         {

@@ -7,7 +7,7 @@ using C1.Win.C1TrueDBGrid;
 using GeneralClass;
 using BaseForms;
 using wsTrekkerWinServices;
-using SwilControls;
+using BrironexControls;
 
 namespace Trekker07.Custom_Controls
 {
@@ -16,7 +16,7 @@ namespace Trekker07.Custom_Controls
     /// string "RateFactor:&lt;n&gt;", and RateUnit. Only UnitDesc is visible, and it is also the
     /// ValueMember. Two units with the same description therefore cannot be told apart by value.
     /// </summary>
-    public class cboUnit : SwilDropDown
+    public class cboUnit : BaseForms.BrironexDropDown
     {
         private System.ComponentModel.IContainer components = null;
         public cboUnit()
@@ -65,7 +65,7 @@ namespace Trekker07.Custom_Controls
         /// Extra rate units are offered only when the grid's current column is bound to
         /// RateUnitDesc.
         /// </summary>
-        public void SetDropDown(Int64 ProdID, SwilTrueDbGridNew ParentGrid)
+        public void SetDropDown(Int64 ProdID, BrironexTrueDbGridNew ParentGrid)
         {
             bool bExtraUnits = false;
             if (ParentGrid.Splits[0].DisplayColumns[ParentGrid.Col].DataColumn.DataField == "RateUnitDesc")
@@ -94,20 +94,20 @@ namespace Trekker07.Custom_Controls
                 DataRow dr = null;
                 // Unit 1 and unit 2 are listed only when the product names them. A product with
                 // neither gives a list with no rows unless extra units follow.
-                if (SwilConvert.ToString(ds.Tables[0].Rows[0]["Unit1"]) != "")
+                if (BrironexConvert.ToString(ds.Tables[0].Rows[0]["Unit1"]) != "")
                 {
                     dr = dt.NewRow();
                     dr["Unit"] = '1';
-                    dr["UnitDesc"] = SwilConvert.ToString(ds.Tables[0].Rows[0]["Unit1"]);
+                    dr["UnitDesc"] = BrironexConvert.ToString(ds.Tables[0].Rows[0]["Unit1"]);
                     dr["RateFactor"] = "RateFactor:" + 1;
                     dt.Rows.Add(dr);
                 }
 
-                if (SwilConvert.ToString(ds.Tables[0].Rows[0]["Unit2"]) != "")
+                if (BrironexConvert.ToString(ds.Tables[0].Rows[0]["Unit2"]) != "")
                 {
                     dr = dt.NewRow();
                     dr["Unit"] = '2';
-                    dr["UnitDesc"] = SwilConvert.ToString(ds.Tables[0].Rows[0]["Unit2"]);
+                    dr["UnitDesc"] = BrironexConvert.ToString(ds.Tables[0].Rows[0]["Unit2"]);
                     dr["RateFactor"] = "RateFactor:" + 1;
                     dt.Rows.Add(dr);
                 }
@@ -116,7 +116,7 @@ namespace Trekker07.Custom_Controls
                 // added in unit-number order.
                 if (ExtraUnits && SystemClass.General.objSystemDef.RateOnColourBasis == true)
                 {
-                    Decimal CaseLot = SwilConvert.ToDecimal(ds.Tables[0].Rows[0]["CaseLot"]);
+                    Decimal CaseLot = BrironexConvert.ToDecimal(ds.Tables[0].Rows[0]["CaseLot"]);
                     // The case-lot row needs a positive product CaseLot. Its factor is that
                     // CaseLot, so a CaseLot of 12 gives "RateFactor:12".
                     if (SystemClass.General.objSystemDef.UseCaseLotForExtRate &&
@@ -126,7 +126,7 @@ namespace Trekker07.Custom_Controls
                         dr = dt.NewRow();
                         dr["Unit"] = '3';
                         dr["UnitDesc"] = SystemClass.General.objSystemDef.UnitCaseLot;
-                        dr["RateFactor"] = "RateFactor:" + SwilConvert.ToString(CaseLot);
+                        dr["RateFactor"] = "RateFactor:" + BrironexConvert.ToString(CaseLot);
                         dr["RateUnit"] = SystemClass.General.objSystemDef.RateFlagRateUnitCaseLot;
                         dt.Rows.Add(dr);
                     }
@@ -137,7 +137,7 @@ namespace Trekker07.Custom_Controls
                         dr = dt.NewRow();
                         dr["Unit"] = '4';
                         dr["UnitDesc"] = SystemClass.General.objSystemDef.Unit4;
-                        dr["RateFactor"] = "RateFactor:" + SwilConvert.ToString(SystemClass.General.objSystemDef.Unit4RateFactor);
+                        dr["RateFactor"] = "RateFactor:" + BrironexConvert.ToString(SystemClass.General.objSystemDef.Unit4RateFactor);
                         dr["RateUnit"] = SystemClass.General.objSystemDef.RateFlagRateUnit4;
                         dt.Rows.Add(dr);
                     }
@@ -146,7 +146,7 @@ namespace Trekker07.Custom_Controls
                         dr = dt.NewRow();
                         dr["Unit"] = '5';
                         dr["UnitDesc"] = SystemClass.General.objSystemDef.Unit5;
-                        dr["RateFactor"] = "RateFactor:" + SwilConvert.ToString(SystemClass.General.objSystemDef.Unit5RateFactor);
+                        dr["RateFactor"] = "RateFactor:" + BrironexConvert.ToString(SystemClass.General.objSystemDef.Unit5RateFactor);
                         dr["RateUnit"] = SystemClass.General.objSystemDef.RateFlagRateUnit5;
                         dt.Rows.Add(dr);
                     }
@@ -155,7 +155,7 @@ namespace Trekker07.Custom_Controls
                         dr = dt.NewRow();
                         dr["Unit"] = '6';
                         dr["UnitDesc"] = SystemClass.General.objSystemDef.Unit6;
-                        dr["RateFactor"] = "RateFactor:" + SwilConvert.ToString(SystemClass.General.objSystemDef.Unit6RateFactor);
+                        dr["RateFactor"] = "RateFactor:" + BrironexConvert.ToString(SystemClass.General.objSystemDef.Unit6RateFactor);
                         dr["RateUnit"] = SystemClass.General.objSystemDef.RateFlagRateUnit6;
                         dt.Rows.Add(dr);
                     }
@@ -164,7 +164,7 @@ namespace Trekker07.Custom_Controls
                         dr = dt.NewRow();
                         dr["Unit"] = '7';
                         dr["UnitDesc"] = SystemClass.General.objSystemDef.Unit7;
-                        dr["RateFactor"] = "RateFactor:" + SwilConvert.ToString(SystemClass.General.objSystemDef.Unit7RateFactor);
+                        dr["RateFactor"] = "RateFactor:" + BrironexConvert.ToString(SystemClass.General.objSystemDef.Unit7RateFactor);
                         dr["RateUnit"] = SystemClass.General.objSystemDef.RateFlagRateUnit7;
                         dt.Rows.Add(dr);
                     }
@@ -173,7 +173,7 @@ namespace Trekker07.Custom_Controls
                         dr = dt.NewRow();
                         dr["Unit"] = '8';
                         dr["UnitDesc"] = SystemClass.General.objSystemDef.Unit8;
-                        dr["RateFactor"] = "RateFactor:" + SwilConvert.ToString(SystemClass.General.objSystemDef.Unit8RateFactor);
+                        dr["RateFactor"] = "RateFactor:" + BrironexConvert.ToString(SystemClass.General.objSystemDef.Unit8RateFactor);
                         dr["RateUnit"] = SystemClass.General.objSystemDef.RateFlagRateUnit8;
                         dt.Rows.Add(dr);
                     }
@@ -182,7 +182,7 @@ namespace Trekker07.Custom_Controls
                         dr = dt.NewRow();
                         dr["Unit"] = '9';
                         dr["UnitDesc"] = SystemClass.General.objSystemDef.Unit9;
-                        dr["RateFactor"] = "RateFactor:" + SwilConvert.ToString(SystemClass.General.objSystemDef.Unit9RateFactor);
+                        dr["RateFactor"] = "RateFactor:" + BrironexConvert.ToString(SystemClass.General.objSystemDef.Unit9RateFactor);
                         dr["RateUnit"] = SystemClass.General.objSystemDef.RateFlagRateUnit9;
                         dt.Rows.Add(dr);
                     }
@@ -209,7 +209,7 @@ namespace Trekker07.Custom_Controls
             {
                 foreach (DataRow dr in dtDetail.Rows)
                 {
-                    this.SetDropDown(SwilConvert.ToInt64(dr["FKProdID"]), true);
+                    this.SetDropDown(BrironexConvert.ToInt64(dr["FKProdID"]), true);
                 }
             }
             else

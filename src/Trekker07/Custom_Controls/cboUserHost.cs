@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 using GeneralClass;
 
 namespace Trekker07.Custom_Controls
@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// Host for a cboUser. This constructor always shows it, and the five-argument one takes
     /// Visible.
     /// </summary>
-    public class cboUserHost : SwilComboBoxHost
+    public class cboUserHost : BrironexComboBoxHost
     {
         private System.ComponentModel.IContainer components = null;
 

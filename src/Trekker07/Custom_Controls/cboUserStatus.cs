@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Status picker with the codes "A" and "I". The ListCount check fills it only once.
     /// </summary>
-    public class cboUserStatus : SwilComboBox
+    public class cboUserStatus : BrironexComboBox
     {
         private System.ComponentModel.IContainer components = null;
 

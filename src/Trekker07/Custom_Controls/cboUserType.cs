@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// User-type picker with the codes "E" (Employee) and "O" (Others), stored as strings.
     /// </summary>
-    public class cboUserType : SwilComboBox
+    public class cboUserType : BrironexComboBox
     {
         private System.ComponentModel.IContainer components = null;
 

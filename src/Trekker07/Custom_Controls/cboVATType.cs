@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// VAT entry type picker. The displayed descriptions map to the string codes CG, IC and OS.
     /// </summary>
-    public class cboVATType : SwilComboBox
+    public class cboVATType : BrironexComboBox
     {
         private System.ComponentModel.IContainer components = null;
 

@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Comparison-operator picker. The display is the operator text, and the value is a string code
     /// from "0" to "5" in list order.
     /// </summary>
-    public class cboValue : SwilComboBox
+    public class cboValue : BrironexComboBox
     {
         private System.ComponentModel.IContainer components = null;
         public cboValue(int x, int y, int width, int height, string Name, int TabIndex, bool TabStop)

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using SwilDataControls.DataSets;
+using BrironexDataControls.DataSets;
 
 namespace Trekker07.Custom_Controls
 {
@@ -11,7 +11,7 @@ namespace Trekker07.Custom_Controls
     {
 		private wsTrekkerWinServices.wsVendorServices objVendorServices;
 		private System.ComponentModel.IContainer components = null;
-		private SwilControls.SwilToolTip ttVendor;
+		private BrironexControls.BrironexToolTip ttVendor;
 
 		public cboVendor()
 		{
@@ -97,11 +97,11 @@ namespace Trekker07.Custom_Controls
 				if(this.SelectedValue.ToString()!="-1")
 				{
 					decimal currbal=0.0M;					
-					currbal=this.objVendorServices.wsGetVendorCurrBal(GeneralClass.SwilConvert.ToInt64(this.SelectedValue));
+					currbal=this.objVendorServices.wsGetVendorCurrBal(GeneralClass.BrironexConvert.ToInt64(this.SelectedValue));
 					if(currbal>=0)
-						return GeneralClass.SwilConvert.ToString(Math.Abs(currbal))+" Cr";
+						return GeneralClass.BrironexConvert.ToString(Math.Abs(currbal))+" Cr";
 					else
-						return GeneralClass.SwilConvert.ToString(Math.Abs(currbal))+" Dr";
+						return GeneralClass.BrironexConvert.ToString(Math.Abs(currbal))+" Dr";
 				}
 				else
 					return "0.00 Cr";
@@ -116,9 +116,9 @@ namespace Trekker07.Custom_Controls
 		{
 			decimal currbal=dsParty.Balance[0].CurrentBal;
 			if(currbal>=0)
-				return GeneralClass.SwilConvert.ToString(Math.Abs(currbal))+" Cr";
+				return GeneralClass.BrironexConvert.ToString(Math.Abs(currbal))+" Cr";
 			else
-				return GeneralClass.SwilConvert.ToString(Math.Abs(currbal))+" Dr";
+				return GeneralClass.BrironexConvert.ToString(Math.Abs(currbal))+" Dr";
 		}
 
 		/// <summary>
@@ -222,7 +222,7 @@ namespace Trekker07.Custom_Controls
 		/// on one line. Phone, mobile and each non-empty licence number follow on their own lines.
 		/// Empty when nothing is selected or the value is not positive.
 		/// </summary>
-		public override string Address(SwilDataControls.DataSets.dsParty dsParty)
+		public override string Address(BrironexDataControls.DataSets.dsParty dsParty)
 		{
 			/* Method Name : Address
 				* Note		: This method is used in combo box by the user
@@ -230,14 +230,14 @@ namespace Trekker07.Custom_Controls
 			*/
 			
 			string vendaddress="";
-			if(SelectedIndex!=-1 && GeneralClass.SwilConvert.ToInt64(this.SelectedValue)>0)
+			if(SelectedIndex!=-1 && GeneralClass.BrironexConvert.ToInt64(this.SelectedValue)>0)
 			{
 				vendaddress=Columns["Address"].Value.ToString();
 				if(Columns["Station"].Value.ToString()!="Not Define")
 				{
 					vendaddress=vendaddress+" "+Columns["Station"].Value.ToString();
 				}
-				if(GeneralClass.SwilConvert.ToInt32(Columns["Pincode"].Value)>0)
+				if(GeneralClass.BrironexConvert.ToInt32(Columns["Pincode"].Value)>0)
 				{
 					vendaddress=vendaddress+" "+Columns["Pincode"].Value.ToString();
 				}
@@ -272,14 +272,14 @@ namespace Trekker07.Custom_Controls
 			*/
 
 			string vendaddress = "";
-			if (SelectedIndex != -1 && GeneralClass.SwilConvert.ToInt64(this.SelectedValue) > 0)
+			if (SelectedIndex != -1 && GeneralClass.BrironexConvert.ToInt64(this.SelectedValue) > 0)
 			{
 				vendaddress = Columns["Address"].Value.ToString();
 				if (Columns["Station"].Value.ToString() != "Not Define")
 				{
 					vendaddress = vendaddress + " " + Columns["Station"].Value.ToString();
 				}
-				if (GeneralClass.SwilConvert.ToInt32(Columns["Pincode"].Value) > 0)
+				if (GeneralClass.BrironexConvert.ToInt32(Columns["Pincode"].Value) > 0)
 				{
 					vendaddress = vendaddress + " " + Columns["Pincode"].Value.ToString();
 				}
@@ -359,7 +359,7 @@ namespace Trekker07.Custom_Controls
 						this.Sort(field,C1.Win.C1List.SortDirEnum.Ascending);
 					}
 					// When several rows remain, the first row of the narrowed match is selected.
-					this.SelectedValue =GeneralClass.SwilConvert.ToInt64(cboRow[0]["PKID"]);
+					this.SelectedValue =GeneralClass.BrironexConvert.ToInt64(cboRow[0]["PKID"]);
 				}
 				else
 				{
@@ -399,13 +399,13 @@ namespace Trekker07.Custom_Controls
 		{
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Trekker07.Custom_Controls.cboVendor));
-            this.ttVendor = new SwilControls.SwilToolTip(this.components);
+            this.ttVendor = new BrironexControls.BrironexToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
 			// 
 			// cboVendor
 			// 
             this.Name = "cboVendor";
-			this.SetOtherValue += new SwilControls.SwilComboBox.MyEventHandlerSetOtherValue(this.CboVendor_SetOtherValue);
+			this.SetOtherValue += new BrironexControls.BrironexComboBox.MyEventHandlerSetOtherValue(this.CboVendor_SetOtherValue);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
 		}
 		#endregion

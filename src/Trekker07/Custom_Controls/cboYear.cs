@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BaseForms;
 using GeneralClass;
-using SwilDataControls.DataSets;
+using BrironexDataControls.DataSets;
 using wsTrekkerWinServices;
 
 namespace Trekker07.Custom_Controls
@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Summary description for cboYear.
 	/// </summary>
-	public class cboYear :  SwilComboBox
+	public class cboYear :  BrironexComboBox
 	{
 		private System.ComponentModel.IContainer components = null;
 
@@ -26,21 +26,21 @@ namespace Trekker07.Custom_Controls
 		/// </summary>
 		public override void SetDropDown()
 		{
-			int year = SwilConvert.ToInt16(System.DateTime.Today.Year);
+			int year = BrironexConvert.ToInt16(System.DateTime.Today.Year);
 			string strItem = "";
 
 			ClearItems();
 			this.DataMode =C1.Win.C1List.DataModeEnum.AddItem;
 			for (int i = year - 2000; i > 0; i--)
 			{
-				strItem = SwilConvert.ToString(year - i);
+				strItem = BrironexConvert.ToString(year - i);
 				AddItem(strItem);
 			}
 			
 			for ( int i = 0; i < 2; i++)
 			{
 				int nextYear = year + i;
-				strItem = SwilConvert.ToString(nextYear);
+				strItem = BrironexConvert.ToString(nextYear);
 				AddItem(strItem);
 			}
 

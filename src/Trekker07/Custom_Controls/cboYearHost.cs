@@ -1,13 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SwilControls;
+using BrironexControls;
 namespace Trekker07.Custom_Controls
 {
 	/// <summary>
 	/// Summary description for cboYearHost.
 	/// </summary>
-	public class cboYearHost : SwilComboBoxHost
+	public class cboYearHost : BrironexComboBoxHost
 	{
 		private System.ComponentModel.IContainer components = null;
 

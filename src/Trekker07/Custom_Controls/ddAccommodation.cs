@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Summary description for SwilDropDown1.
 	/// </summary>
-	public class ddAccommodation : SwilDropDown
+	public class ddAccommodation : BrironexDropDown
 	{
 		private wsAccommodation objwsAccom;
 		private System.ComponentModel.IContainer components = null;        

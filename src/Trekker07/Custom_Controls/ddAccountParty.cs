@@ -9,7 +9,7 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Summary description for SwilDropDown1.
 	/// </summary>
-	public class ddAccountParty : SwilDropDown
+	public class ddAccountParty : BrironexDropDown
 	{
 		private wsCustomerService objWsCustomer;
 		private System.ComponentModel.IContainer components = null;

@@ -12,7 +12,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Summary description for ddAccounts.
     /// </summary>
-    public class ddAccounts : BaseForms.SwilDropDown
+    public class ddAccounts : BaseForms.BrironexDropDown
     {
         private wsLedgerAccount objwsLedger;
         public bool IsBankAccounts;
@@ -91,15 +91,15 @@ namespace Trekker07.Custom_Controls
                 // Each excluded group ID is padded to 12 characters and followed by a comma. For
                 // example, "A" becomes "A" plus 11 spaces and ",".
                 if (!AllowCash)
-                    NAFKAccGrpID = NAFKAccGrpID + SwilConvert.ToString(SystemClass.General.objSystemDef.CashGroup).PadRight(12, ' ') + ",";
+                    NAFKAccGrpID = NAFKAccGrpID + BrironexConvert.ToString(SystemClass.General.objSystemDef.CashGroup).PadRight(12, ' ') + ",";
                 if (!AllowBank)
-                    NAFKAccGrpID = NAFKAccGrpID + SwilConvert.ToString(SystemClass.General.objSystemDef.BankGroup).PadRight(12, ' ') + ",";
+                    NAFKAccGrpID = NAFKAccGrpID + BrironexConvert.ToString(SystemClass.General.objSystemDef.BankGroup).PadRight(12, ' ') + ",";
                 if (!AllowBankOD)
-                    NAFKAccGrpID = NAFKAccGrpID + SwilConvert.ToString(SystemClass.General.objSystemDef.BankGroup).PadRight(12, ' ') + ",";
+                    NAFKAccGrpID = NAFKAccGrpID + BrironexConvert.ToString(SystemClass.General.objSystemDef.BankGroup).PadRight(12, ' ') + ",";
                 if (!AllowSundryCreditors)
-                    NAFKAccGrpID = NAFKAccGrpID + SwilConvert.ToString(SystemClass.General.objSystemDef.SundryCreditors).PadRight(12, ' ') + ",";
+                    NAFKAccGrpID = NAFKAccGrpID + BrironexConvert.ToString(SystemClass.General.objSystemDef.SundryCreditors).PadRight(12, ' ') + ",";
                 if (!AllowSundryDebtors)
-                    NAFKAccGrpID = NAFKAccGrpID + SwilConvert.ToString(SystemClass.General.objSystemDef.SundryDebtors).PadRight(12, ' ') + ",";
+                    NAFKAccGrpID = NAFKAccGrpID + BrironexConvert.ToString(SystemClass.General.objSystemDef.SundryDebtors).PadRight(12, ' ') + ",";
 
                 objwsLedger.wsGetAccountList(Prefix, RecordCount, NAFKAccGrpID,TranDate);
             }

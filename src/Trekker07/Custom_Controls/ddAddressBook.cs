@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Summary description for ddAddressBook.
     /// </summary>
-    public class ddAddressBook : BaseForms.SwilDropDown
+    public class ddAddressBook : BaseForms.BrironexDropDown
     {
         private wsAddressBook  objwsAddrBook;
         /// <summary> 
@@ -41,11 +41,11 @@ namespace Trekker07.Custom_Controls
             {
                 // Rows.Find looks up this control's Tag, so the rights table must have a primary
                 // key on that ID.
-                DataRow foundRow =  SystemClass.General.gbldsRights.Tables[0].Rows.Find(SwilConvert.ToInt32(this.Tag));
+                DataRow foundRow =  SystemClass.General.gbldsRights.Tables[0].Rows.Find(BrironexConvert.ToInt32(this.Tag));
                 if (foundRow != null)
                 {
                     // A user with no access, or without the add right, gets no "--New--" row.
-                    if (SwilConvert.ToBoolean(foundRow["RightNoAccess"]) || !SwilConvert.ToBoolean(foundRow["RightAdd"]))
+                    if (BrironexConvert.ToBoolean(foundRow["RightNoAccess"]) || !BrironexConvert.ToBoolean(foundRow["RightAdd"]))
                         IsNewRequired = false;
                 }
             }

@@ -1,10 +1,10 @@
 using System.ComponentModel;
-using SwilDataControls.DataSets;
+using BrironexDataControls.DataSets;
 using System.Windows.Forms;
 
 namespace Trekker07.Custom_Controls
 {
-    public class ddAdvanceAdj : BaseForms.SwilDropDown
+    public class ddAdvanceAdj : BaseForms.BrironexDropDown
     {
         /// <summary>
         /// This must be assigned before SetDropDown, which binds to its AdvanceAdjList table.

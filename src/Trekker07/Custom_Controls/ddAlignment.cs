@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Summary description for ddAlignment.
     /// </summary>
-    public class ddAlignment : BaseForms.SwilDropDown
+    public class ddAlignment : BaseForms.BrironexDropDown
     {
         /// <summary> 
         /// Required designer variable.
@@ -32,7 +32,7 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         public override void SetDropDown()
         {
-            SwilDataControls.SwilDataTable dtAlignment = new SwilDataControls.SwilDataTable();
+            BrironexDataControls.BrironexDataTable dtAlignment = new BrironexDataControls.BrironexDataTable();
             dtAlignment.TableName="dtAlignment";
             dtAlignment.Columns.Add("ValueMember",typeof(System.Int32));
             dtAlignment.Columns.Add("DisplayMember",typeof(System.String));

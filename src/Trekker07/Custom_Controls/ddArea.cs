@@ -8,7 +8,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Summary description for ddArea.
     /// </summary>
-    public class ddArea : BaseForms.SwilDropDown
+    public class ddArea : BaseForms.BrironexDropDown
     {
         private wsTrekkerWinServices.wsArea objwsArea;
         /// <summary>

@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using System.Data;
-using SwilDataControls.DataSets;
+using BrironexDataControls.DataSets;
 
 namespace Trekker07.Custom_Controls
 {
-    public class ddPriceListLineType : BaseForms.SwilDropDown
+    public class ddPriceListLineType : BaseForms.BrironexDropDown
     {
         /// <summary> 
         /// Required designer variable.

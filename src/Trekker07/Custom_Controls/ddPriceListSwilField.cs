@@ -1,11 +1,11 @@
 using System.ComponentModel;
 using System.Data;
-using SwilDataControls.DataSets;
+using BrironexDataControls.DataSets;
 using GeneralClass;
 
 namespace Trekker07.Custom_Controls
 {
-    public class ddPriceListSwilField : BaseForms.SwilDropDown
+    public class ddPriceListSwilField : BaseForms.BrironexDropDown
     {
         public bool ForGST;
 

@@ -6,7 +6,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Dropdown for Region.
     /// </summary>
-    public class ddRegion : BaseForms.SwilDropDown
+    public class ddRegion : BaseForms.BrironexDropDown
     {
         private wsTrekkerWinServices.wsRegion objwsRegion;
         /// <summary>

@@ -7,7 +7,7 @@ namespace Trekker07.Custom_Controls
     /// <summary>
     /// Dropdown for ReturnItem details.
     /// </summary>
-    public class ddReturn : BaseForms.SwilDropDown
+    public class ddReturn : BaseForms.BrironexDropDown
     {
         private System.ComponentModel.IContainer components;
 

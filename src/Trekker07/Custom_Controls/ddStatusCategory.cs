@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Data;
-using SwilDataControls;
+using BrironexDataControls;
 using System.Windows.Forms;
 
 namespace Trekker07.Custom_Controls
@@ -8,9 +8,9 @@ namespace Trekker07.Custom_Controls
 	/// <summary>
 	/// Summary description for ddStatusCategory.
 	/// </summary>
-	public class ddStatusCategory : BaseForms.SwilDropDown
+	public class ddStatusCategory : BaseForms.BrironexDropDown
 	{
-        private SwilDataSet dsStatusCategory;
+        private BrironexDataSet dsStatusCategory;
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
@@ -41,8 +41,8 @@ namespace Trekker07.Custom_Controls
 		{
             // Headers are hidden because the list has only one column.
             base.ColumnHeaders = false;
-			dsStatusCategory = new SwilDataSet();
-			SwilDataTable dtStatusCategory = new SwilDataTable();
+			dsStatusCategory = new BrironexDataSet();
+			BrironexDataTable dtStatusCategory = new BrironexDataTable();
 			dtStatusCategory.TableName="StatusCategory";
 			dtStatusCategory.Columns.Add("StatusCategory");
 			DataRow dr=dtStatusCategory.NewRow();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using BaseForms;
 namespace Trekker07.Custom_Controls
 {
-    public class ddVATType : SwilDropDown
+    public class ddVATType : BrironexDropDown
     {
         private System.ComponentModel.IContainer components;
 

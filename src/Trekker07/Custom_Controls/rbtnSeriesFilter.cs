@@ -10,7 +10,7 @@ namespace Trekker07.Custom_Controls
     /// Ribbon button that lets the user tick document series for a report. The ticked series IDs
     /// are stored as XML in strFilterSeries.
     /// </summary>
-    public class rbtnSeriesFilter : SwilControls.SwilRibbonButton
+    public class rbtnSeriesFilter : BrironexControls.BrironexRibbonButton
     {
         public string TranAlias = "";
         public string strFilterSeries;
@@ -257,7 +257,7 @@ namespace Trekker07.Custom_Controls
                     {
                         if (TranAlias.Contains("SRTN") || TranAlias.Contains("PRTN"))
                         {
-                            if (SwilConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "SRTN" || SwilConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "PRTN")
+                            if (BrironexConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "SRTN" || BrironexConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "PRTN")
                             {
                                 dsSeries.Tables[0].Rows[i][0] = true;
                                 continue;
@@ -266,7 +266,7 @@ namespace Trekker07.Custom_Controls
 
                         if (TranAlias.Contains("SPSL") || TranAlias.Contains("PPSL"))
                         {
-                            if (SwilConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "SPSL" || SwilConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "PPSL")
+                            if (BrironexConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "SPSL" || BrironexConvert.ToString(dsSeries.Tables[0].Rows[i]["TranAlias"]) == "PPSL")
                             {
                                 dsSeries.Tables[0].Rows[i][0] = true;
                                 continue;

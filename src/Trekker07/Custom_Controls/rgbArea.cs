@@ -10,18 +10,18 @@ namespace Trekker07.Custom_Controls
     /// </summary>
     public class rgbArea : rgbToggleButtonGroup
     {
-        public SwilControls.SwilRibbonToggleButton rtgbRegion;
-        public SwilControls.SwilRibbonToggleButton rtgbArea;
-        public SwilControls.SwilRibbonToggleButton rtgbLocality;
-        public SwilControls.SwilRibbonToggleButton rtgbVendor;
-        public SwilControls.SwilRibbonToggleButton rtgbVendorAccount;
-        public SwilControls.SwilRibbonToggleButton rtgbReferBy;
-        public SwilControls.SwilRibbonToggleButton rtgbProductGp2;
-        public SwilControls.SwilRibbonToggleButton rtgbArSalesPer;
-        public SwilControls.SwilRibbonToggleButton rtgbMngArea;
-        public SwilControls.SwilRibbonToggleButton rtgbMngLocality;
-        public SwilControls.SwilRibbonToggleButton rtgbMngRegion;
-        public SwilControls.SwilRibbonToggleButton rtgbMngZone;
+        public BrironexControls.BrironexRibbonToggleButton rtgbRegion;
+        public BrironexControls.BrironexRibbonToggleButton rtgbArea;
+        public BrironexControls.BrironexRibbonToggleButton rtgbLocality;
+        public BrironexControls.BrironexRibbonToggleButton rtgbVendor;
+        public BrironexControls.BrironexRibbonToggleButton rtgbVendorAccount;
+        public BrironexControls.BrironexRibbonToggleButton rtgbReferBy;
+        public BrironexControls.BrironexRibbonToggleButton rtgbProductGp2;
+        public BrironexControls.BrironexRibbonToggleButton rtgbArSalesPer;
+        public BrironexControls.BrironexRibbonToggleButton rtgbMngArea;
+        public BrironexControls.BrironexRibbonToggleButton rtgbMngLocality;
+        public BrironexControls.BrironexRibbonToggleButton rtgbMngRegion;
+        public BrironexControls.BrironexRibbonToggleButton rtgbMngZone;
         private IContainer components;
 
         /// <summary>
@@ -64,31 +64,31 @@ namespace Trekker07.Custom_Controls
                 _strName = "Party";
             }
 
-            rtgbRegion = new SwilControls.SwilRibbonToggleButton("rtgbRegion", "Region", "Region", "Ctrl+Alt+R", "Region(<i><u>Ctrl+Alt+R</u></i>)",
+            rtgbRegion = new BrironexControls.BrironexRibbonToggleButton("rtgbRegion", "Region", "Region", "Ctrl+Alt+R", "Region(<i><u>Ctrl+Alt+R</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_R_16_, BaseForms.Properties.Resources.Ctrl_Alt_R_16_);
-            rtgbArea = new SwilControls.SwilRibbonToggleButton("rtgbArea", "Area", "Area", "Ctrl+Alt+A", "Area(<i><u>Ctrl+Alt+A</u></i>)",
+            rtgbArea = new BrironexControls.BrironexRibbonToggleButton("rtgbArea", "Area", "Area", "Ctrl+Alt+A", "Area(<i><u>Ctrl+Alt+A</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_A_16_, BaseForms.Properties.Resources.Ctrl_Alt_A_16_);
-            rtgbLocality = new SwilControls.SwilRibbonToggleButton("rtgbLocality", "Locality", "Locality", "Ctrl+Alt+L", "Locality(<i><u>Ctrl+Alt+L</u></i>)",
+            rtgbLocality = new BrironexControls.BrironexRibbonToggleButton("rtgbLocality", "Locality", "Locality", "Ctrl+Alt+L", "Locality(<i><u>Ctrl+Alt+L</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_L_16_, BaseForms.Properties.Resources.Ctrl_Alt_L_16_);
             // Only the party and party-account captions change with ReportType. Their third
             // argument stays "Party" and "Account", and their tooltip is empty.
-            rtgbVendor = new SwilControls.SwilRibbonToggleButton("rtgbVendor", _strName, "Party", "Ctrl+Alt+W", "", C1.Win.C1Ribbon.TextImageRelation.ImageAboveText,
+            rtgbVendor = new BrironexControls.BrironexRibbonToggleButton("rtgbVendor", _strName, "Party", "Ctrl+Alt+W", "", C1.Win.C1Ribbon.TextImageRelation.ImageAboveText,
                 BaseForms.Properties.Resources.Ctrl_Alt_W_16_, BaseForms.Properties.Resources.Ctrl_Alt_W_16_);
-            rtgbVendorAccount = new SwilControls.SwilRibbonToggleButton("rtgbVendorAccount", _strName + " A/c", "Account", "Ctrl+Alt+T", "", C1.Win.C1Ribbon.TextImageRelation.ImageAboveText,
+            rtgbVendorAccount = new BrironexControls.BrironexRibbonToggleButton("rtgbVendorAccount", _strName + " A/c", "Account", "Ctrl+Alt+T", "", C1.Win.C1Ribbon.TextImageRelation.ImageAboveText,
                 BaseForms.Properties.Resources.Ctrl_Alt_T_16_, BaseForms.Properties.Resources.Ctrl_Alt_T_16_);
-            rtgbProductGp2 = new SwilControls.SwilRibbonToggleButton("rtgbProductGp2", "Product", "NameToDisplay", "Ctrl+Alt+U", "Product(<i><u>Ctrl+Alt+U</u></i>)",
+            rtgbProductGp2 = new BrironexControls.BrironexRibbonToggleButton("rtgbProductGp2", "Product", "NameToDisplay", "Ctrl+Alt+U", "Product(<i><u>Ctrl+Alt+U</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_U_16_, BaseForms.Properties.Resources.Ctrl_Alt_U_16_);
-            rtgbMngZone = new SwilControls.SwilRibbonToggleButton("rtgbMngZone", "ReferBy(Zone)", "ReferBy(Zone)", "Ctrl+Alt+Z", "ReferBy(Zone)(<i><u>Ctrl+Alt+Z</u></i>)",
+            rtgbMngZone = new BrironexControls.BrironexRibbonToggleButton("rtgbMngZone", "ReferBy(Zone)", "ReferBy(Zone)", "Ctrl+Alt+Z", "ReferBy(Zone)(<i><u>Ctrl+Alt+Z</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_Z_16_, BaseForms.Properties.Resources.Ctrl_Alt_Z_16_);
-            rtgbMngRegion = new SwilControls.SwilRibbonToggleButton("rtgbMngRegion", "ReferBy(Region)", "ReferBy(Region)", "Ctrl+Alt+G", "ReferBy(Region)(<i><u>Ctrl+Alt+G</u></i>)",
+            rtgbMngRegion = new BrironexControls.BrironexRibbonToggleButton("rtgbMngRegion", "ReferBy(Region)", "ReferBy(Region)", "Ctrl+Alt+G", "ReferBy(Region)(<i><u>Ctrl+Alt+G</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_G_16_, BaseForms.Properties.Resources.Ctrl_Alt_G_16_);
-            rtgbMngArea = new SwilControls.SwilRibbonToggleButton("rtgbMngArea", "ReferBy(Area)", "ReferBy(Area)", "Ctrl+Alt+H", "ReferBy(Area)(<i><u>Ctrl+Alt+H</u></i>)",
+            rtgbMngArea = new BrironexControls.BrironexRibbonToggleButton("rtgbMngArea", "ReferBy(Area)", "ReferBy(Area)", "Ctrl+Alt+H", "ReferBy(Area)(<i><u>Ctrl+Alt+H</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_H_16_, BaseForms.Properties.Resources.Ctrl_Alt_H_16_);
-            rtgbMngLocality = new SwilControls.SwilRibbonToggleButton("rtgbMngLocality", "ReferBy(Locality)", "ReferBy(Locality)", "Ctrl+Alt+J", "ReferBy(Locality)(<i><u>Ctrl+Alt+J</u></i>)",
+            rtgbMngLocality = new BrironexControls.BrironexRibbonToggleButton("rtgbMngLocality", "ReferBy(Locality)", "ReferBy(Locality)", "Ctrl+Alt+J", "ReferBy(Locality)(<i><u>Ctrl+Alt+J</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_J_16_, BaseForms.Properties.Resources.Ctrl_Alt_J_16_);
-            rtgbReferBy = new SwilControls.SwilRibbonToggleButton("rtgbReferBy", "FirstReferBy", "ReferBy", "Ctrl+Alt+F",
+            rtgbReferBy = new BrironexControls.BrironexRibbonToggleButton("rtgbReferBy", "FirstReferBy", "ReferBy", "Ctrl+Alt+F",
                 "FirstReferBy(<i><u>Ctrl+Alt+F</u></i>)", C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_F_16_, BaseForms.Properties.Resources.Ctrl_Alt_F_16_);
-            rtgbArSalesPer = new SwilControls.SwilRibbonToggleButton("rtgbArSalesPer", "Sales Person", "SalesPerson", "Ctrl+Alt+N",
+            rtgbArSalesPer = new BrironexControls.BrironexRibbonToggleButton("rtgbArSalesPer", "Sales Person", "SalesPerson", "Ctrl+Alt+N",
                 "SalesPerson(<i><u>Ctrl+Alt+N</u></i>)", C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_N_16_, BaseForms.Properties.Resources.Ctrl_Alt_N_16_);
 
 

@@ -9,14 +9,14 @@ namespace Trekker07.Custom_Controls
     /// </summary>
     public class rgbPayroll : rgbToggleButtonGroup
     {
-        public SwilControls.SwilRibbonToggleButton rtgbRegion;
-        public SwilControls.SwilRibbonToggleButton rtgbArea;
-        public SwilControls.SwilRibbonToggleButton rtgbStation;
-        public SwilControls.SwilRibbonToggleButton rtgbLocality;
-        public SwilControls.SwilRibbonToggleButton rtgbCountry;
-        public SwilControls.SwilRibbonToggleButton rtgbState;
-        public SwilControls.SwilRibbonToggleButton rtgbDistrict;
-        public SwilControls.SwilRibbonToggleButton rtgbDepartment;
+        public BrironexControls.BrironexRibbonToggleButton rtgbRegion;
+        public BrironexControls.BrironexRibbonToggleButton rtgbArea;
+        public BrironexControls.BrironexRibbonToggleButton rtgbStation;
+        public BrironexControls.BrironexRibbonToggleButton rtgbLocality;
+        public BrironexControls.BrironexRibbonToggleButton rtgbCountry;
+        public BrironexControls.BrironexRibbonToggleButton rtgbState;
+        public BrironexControls.BrironexRibbonToggleButton rtgbDistrict;
+        public BrironexControls.BrironexRibbonToggleButton rtgbDepartment;
         private IContainer components;
 
         /// <summary>
@@ -33,21 +33,21 @@ namespace Trekker07.Custom_Controls
         public override void CreateButtons()
         {
             base.CreateButtons();
-            rtgbRegion = new SwilControls.SwilRibbonToggleButton("rtgbRegion", "Region", "Region", "Ctrl+Alt+R", "Region(<i><u>Ctrl+Alt+R</u></i>)",
+            rtgbRegion = new BrironexControls.BrironexRibbonToggleButton("rtgbRegion", "Region", "Region", "Ctrl+Alt+R", "Region(<i><u>Ctrl+Alt+R</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_R_16_, BaseForms.Properties.Resources.Ctrl_Alt_R_16_);
-            rtgbArea = new SwilControls.SwilRibbonToggleButton("rtgbArea", "Area", "Area", "Ctrl+Alt+A", "Area(<i><u>Ctrl+Alt+A</u></i>)",
+            rtgbArea = new BrironexControls.BrironexRibbonToggleButton("rtgbArea", "Area", "Area", "Ctrl+Alt+A", "Area(<i><u>Ctrl+Alt+A</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_A_16_, BaseForms.Properties.Resources.Ctrl_Alt_A_16_);
-            rtgbStation = new SwilControls.SwilRibbonToggleButton("rtgbStation", "Station", "Station", "Ctrl+Alt+I", "Station(<i><u>Ctrl+Alt+I</u></i>)",
+            rtgbStation = new BrironexControls.BrironexRibbonToggleButton("rtgbStation", "Station", "Station", "Ctrl+Alt+I", "Station(<i><u>Ctrl+Alt+I</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_I_16_, BaseForms.Properties.Resources.Ctrl_Alt_I_16_);
-            rtgbLocality = new SwilControls.SwilRibbonToggleButton("rtgbLocality", "Locality", "Locality", "Ctrl+Alt+L", "Locality(<i><u>Ctrl+Alt+L</u></i>)",
+            rtgbLocality = new BrironexControls.BrironexRibbonToggleButton("rtgbLocality", "Locality", "Locality", "Ctrl+Alt+L", "Locality(<i><u>Ctrl+Alt+L</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_L_16_, BaseForms.Properties.Resources.Ctrl_Alt_L_16_);
-            rtgbCountry = new SwilControls.SwilRibbonToggleButton("rtgbCountry", "Country", "Country", "Ctrl+Alt+Y", "Country(<i><u>Ctrl+Alt+Y</u></i>)",
+            rtgbCountry = new BrironexControls.BrironexRibbonToggleButton("rtgbCountry", "Country", "Country", "Ctrl+Alt+Y", "Country(<i><u>Ctrl+Alt+Y</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_Y_16_, BaseForms.Properties.Resources.Ctrl_Alt_Y_16_);
-            rtgbState = new SwilControls.SwilRibbonToggleButton("rtgbState", "State", "State", "Ctrl+Alt+E", "State(<i><u>Ctrl+Alt+E</u></i>)",
+            rtgbState = new BrironexControls.BrironexRibbonToggleButton("rtgbState", "State", "State", "Ctrl+Alt+E", "State(<i><u>Ctrl+Alt+E</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_E_16_, BaseForms.Properties.Resources.Ctrl_Alt_E_16_);
-            rtgbDistrict = new SwilControls.SwilRibbonToggleButton("rtgbDistrict", "District", "District", "Ctrl+Alt+D", "District(<i><u>Ctrl+Alt+D</u></i>)",
+            rtgbDistrict = new BrironexControls.BrironexRibbonToggleButton("rtgbDistrict", "District", "District", "Ctrl+Alt+D", "District(<i><u>Ctrl+Alt+D</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_D_16_, BaseForms.Properties.Resources.Ctrl_Alt_D_16_);
-            rtgbDepartment = new SwilControls.SwilRibbonToggleButton("rtgbDepartment", "Department", "Department", "Ctrl+Alt+T", "District(<i><u>Ctrl+Alt+D</u></i>)",
+            rtgbDepartment = new BrironexControls.BrironexRibbonToggleButton("rtgbDepartment", "Department", "Department", "Ctrl+Alt+T", "District(<i><u>Ctrl+Alt+D</u></i>)",
                 C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, BaseForms.Properties.Resources.Ctrl_Alt_D_16_, BaseForms.Properties.Resources.Ctrl_Alt_D_16_);
 
             // Items order is the display order on the ribbon.

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using SwilControls;
+using BrironexControls;
 using BaseForms.Properties;
 
 namespace Trekker07.Custom_Controls
@@ -10,14 +10,14 @@ namespace Trekker07.Custom_Controls
     {
         #region Instances
         
-        public SwilRibbonToggleButton rtgbMktg;
-        public SwilRibbonToggleButton rtgbProdCategory;
-        public SwilRibbonToggleButton rtgbProduct;
-        public SwilRibbonToggleButton rtgbStrength;
-        public SwilRibbonToggleButton rtgbBrand;
-        public SwilRibbonToggleButton rtgbProductGp1;
-        public SwilRibbonToggleButton rtgbGeneric;
-        public SwilRibbonToggleButton rtgbSchedule;
+        public BrironexRibbonToggleButton rtgbMktg;
+        public BrironexRibbonToggleButton rtgbProdCategory;
+        public BrironexRibbonToggleButton rtgbProduct;
+        public BrironexRibbonToggleButton rtgbStrength;
+        public BrironexRibbonToggleButton rtgbBrand;
+        public BrironexRibbonToggleButton rtgbProductGp1;
+        public BrironexRibbonToggleButton rtgbGeneric;
+        public BrironexRibbonToggleButton rtgbSchedule;
         
         /// <summary>
         /// Creates no buttons. The fields stay null until CreateButtons runs, so this form suits
@@ -53,21 +53,21 @@ namespace Trekker07.Custom_Controls
             // The third string of each button matches the names AddRemoveGroupItem rewrites:
             // Product gets quotes, NameToDisplay becomes Product and GenericSchedule becomes
             // Schedule. Renaming one here needs the matching Replace changed too.
-            rtgbProdCategory = new SwilRibbonToggleButton("rtgbProdCategory", "Category", "Category", "Ctrl+Alt+C", "Category(<i><u>Ctrl+Alt+C</u></i>)",
+            rtgbProdCategory = new BrironexRibbonToggleButton("rtgbProdCategory", "Category", "Category", "Ctrl+Alt+C", "Category(<i><u>Ctrl+Alt+C</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_C_16_, Resources.Ctrl_Alt_C_16_);
-            this.rtgbMktg = new SwilRibbonToggleButton("rtgbMktg", "MktgCo", "MarketingCo", "Ctrl+Alt+M", "MarketingCo(<i><u>Ctrl+Alt+M</u></i>)",
+            this.rtgbMktg = new BrironexRibbonToggleButton("rtgbMktg", "MktgCo", "MarketingCo", "Ctrl+Alt+M", "MarketingCo(<i><u>Ctrl+Alt+M</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_M_16_, Resources.Ctrl_Alt_M_16_);
-            this.rtgbBrand = new SwilRibbonToggleButton("rtgbBrand", "Brand", "Brand", "Ctrl+Alt+B", "Brand(<i><u>Ctrl+Alt+B</u></i>)",
+            this.rtgbBrand = new BrironexRibbonToggleButton("rtgbBrand", "Brand", "Brand", "Ctrl+Alt+B", "Brand(<i><u>Ctrl+Alt+B</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_B_16_, Resources.Ctrl_Alt_B_16_);
-            this.rtgbProduct = new SwilRibbonToggleButton("rtgbProduct", "'Product'", "Product", "Ctrl+Alt+P", "'Product'(<i><u>Ctrl+Alt+P</u></i>)",
+            this.rtgbProduct = new BrironexRibbonToggleButton("rtgbProduct", "'Product'", "Product", "Ctrl+Alt+P", "'Product'(<i><u>Ctrl+Alt+P</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_P_16_, Resources.Ctrl_Alt_P_16_);
-            this.rtgbStrength = new SwilRibbonToggleButton("rtgbStrength", "Strength", "Strength", "Ctrl+Alt+S", "Strength(<i><u>Ctrl+Alt+S</u></i>)",
+            this.rtgbStrength = new BrironexRibbonToggleButton("rtgbStrength", "Strength", "Strength", "Ctrl+Alt+S", "Strength(<i><u>Ctrl+Alt+S</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_S_16_, Resources.Ctrl_Alt_S_16_);
-            this.rtgbProductGp1 = new SwilRibbonToggleButton("rtgbProductGp1", "Product", "NameToDisplay", "Ctrl+Alt+O", "Product(<i><u>Ctrl+Alt+O</u></i>)",
+            this.rtgbProductGp1 = new BrironexRibbonToggleButton("rtgbProductGp1", "Product", "NameToDisplay", "Ctrl+Alt+O", "Product(<i><u>Ctrl+Alt+O</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_O_16_, Resources.Ctrl_Alt_O_16_);
-            this.rtgbGeneric = new SwilRibbonToggleButton("rtgbGeneric", "Generic", "Generic", "Ctrl+Alt+G", "Product(<i><u>Ctrl+Alt+G</u></i>)",
+            this.rtgbGeneric = new BrironexRibbonToggleButton("rtgbGeneric", "Generic", "Generic", "Ctrl+Alt+G", "Product(<i><u>Ctrl+Alt+G</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_G_16_, Resources.Ctrl_Alt_G_16_);
-            this.rtgbSchedule = new SwilRibbonToggleButton("rtgbSchedule", "Schedule", "GenericSchedule", "Ctrl+Alt+H", "Product(<i><u>Ctrl+Alt+H</u></i>)",
+            this.rtgbSchedule = new BrironexRibbonToggleButton("rtgbSchedule", "Schedule", "GenericSchedule", "Ctrl+Alt+H", "Product(<i><u>Ctrl+Alt+H</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_H_16_, Resources.Ctrl_Alt_H_16_);
 
             // The order of Items.Add fixes the order on the ribbon. The caption follows press

@@ -8,15 +8,15 @@ namespace Trekker07.Custom_Controls
     {
         #region Instances
         
-        public SwilControls.SwilRibbonToggleButton rtgbCountry;
-        public SwilControls.SwilRibbonToggleButton rtgbState;
-        public SwilControls.SwilRibbonToggleButton rtgbDistrict;
-        public SwilControls.SwilRibbonToggleButton rtgbStation;
-        public SwilControls.SwilRibbonToggleButton rtgbStatVendor;
-        public SwilControls.SwilRibbonToggleButton rtgbStatVendorAccount;
-        public SwilControls.SwilRibbonToggleButton rtgbStatReferBy;
-        public SwilControls.SwilRibbonToggleButton rtgbProductGp3;
-        public SwilControls.SwilRibbonToggleButton rtgbStSalesPer;
+        public BrironexControls.BrironexRibbonToggleButton rtgbCountry;
+        public BrironexControls.BrironexRibbonToggleButton rtgbState;
+        public BrironexControls.BrironexRibbonToggleButton rtgbDistrict;
+        public BrironexControls.BrironexRibbonToggleButton rtgbStation;
+        public BrironexControls.BrironexRibbonToggleButton rtgbStatVendor;
+        public BrironexControls.BrironexRibbonToggleButton rtgbStatVendorAccount;
+        public BrironexControls.BrironexRibbonToggleButton rtgbStatReferBy;
+        public BrironexControls.BrironexRibbonToggleButton rtgbProductGp3;
+        public BrironexControls.BrironexRibbonToggleButton rtgbStSalesPer;
         
         /// <summary>
         /// Creates no buttons. Subclasses rely on this, because it runs implicitly before their own
@@ -58,26 +58,26 @@ namespace Trekker07.Custom_Controls
             else
                 strPrt = "Party";
             
-            this.rtgbCountry = new SwilControls.SwilRibbonToggleButton("rtgbCountry", "Country", "Country", "Ctrl+Alt+Y", "Country(<i><u>Ctrl+Alt+Y</u></i>)",
+            this.rtgbCountry = new BrironexControls.BrironexRibbonToggleButton("rtgbCountry", "Country", "Country", "Ctrl+Alt+Y", "Country(<i><u>Ctrl+Alt+Y</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_Y_16_, Resources.Ctrl_Alt_Y_16_);
-            this.rtgbState = new SwilControls.SwilRibbonToggleButton("rtgbState", "State", "State", "Ctrl+Alt+E", "State(<i><u>Ctrl+Alt+E</u></i>)",
+            this.rtgbState = new BrironexControls.BrironexRibbonToggleButton("rtgbState", "State", "State", "Ctrl+Alt+E", "State(<i><u>Ctrl+Alt+E</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_E_16_, Resources.Ctrl_Alt_E_16_);
-            this.rtgbDistrict = new SwilControls.SwilRibbonToggleButton("rtgbDistrict", "District", "District", "Ctrl+Alt+D", "District(<i><u>Ctrl+Alt+D</u></i>)",
+            this.rtgbDistrict = new BrironexControls.BrironexRibbonToggleButton("rtgbDistrict", "District", "District", "Ctrl+Alt+D", "District(<i><u>Ctrl+Alt+D</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_D_16_, Resources.Ctrl_Alt_D_16_);
-            this.rtgbStation = new SwilControls.SwilRibbonToggleButton("rtgbStation", "Station", "Station", "Ctrl+Alt+I", "Station(<i><u>Ctrl+Alt+I</u></i>)",
+            this.rtgbStation = new BrironexControls.BrironexRibbonToggleButton("rtgbStation", "Station", "Station", "Ctrl+Alt+I", "Station(<i><u>Ctrl+Alt+I</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_I_16_, Resources.Ctrl_Alt_I_16_);
             // Both party buttons take their label from strPrt, for example "Vendor" and "Vendor
             // A/c" when ReportType is "P". Unlike the other buttons, they pass an empty fifth
             // string.
-            this.rtgbStatVendor = new SwilControls.SwilRibbonToggleButton("rtgbStatVendor", strPrt, "Party", "Ctrl+Alt+W", "",
+            this.rtgbStatVendor = new BrironexControls.BrironexRibbonToggleButton("rtgbStatVendor", strPrt, "Party", "Ctrl+Alt+W", "",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_W_16_, Resources.Ctrl_Alt_W_16_);
-            this.rtgbStatVendorAccount = new SwilControls.SwilRibbonToggleButton("rtgbStatVendorAccount", strPrt + " A/c", "Account", "Ctrl+Alt+T", "",
+            this.rtgbStatVendorAccount = new BrironexControls.BrironexRibbonToggleButton("rtgbStatVendorAccount", strPrt + " A/c", "Account", "Ctrl+Alt+T", "",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_T_16_, Resources.Ctrl_Alt_T_16_);
-            this.rtgbStatReferBy = new SwilControls.SwilRibbonToggleButton("rtgbStatReferBy", "FirstReferBy", "ReferBy", "Ctrl+Alt+F", "FirstReferBy(<i><u>Ctrl+Alt+F</u></i>)",
+            this.rtgbStatReferBy = new BrironexControls.BrironexRibbonToggleButton("rtgbStatReferBy", "FirstReferBy", "ReferBy", "Ctrl+Alt+F", "FirstReferBy(<i><u>Ctrl+Alt+F</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_F_16_, Resources.Ctrl_Alt_F_16_);
-            this.rtgbStSalesPer = new SwilControls.SwilRibbonToggleButton("rtgbStSalesPer", "Sales Person", "SalesPerson", "Ctrl+Alt+N", "SalesPerson(<i><u>Ctrl+Alt+N</u></i>)",
+            this.rtgbStSalesPer = new BrironexControls.BrironexRibbonToggleButton("rtgbStSalesPer", "Sales Person", "SalesPerson", "Ctrl+Alt+N", "SalesPerson(<i><u>Ctrl+Alt+N</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_N_16_, Resources.Ctrl_Alt_N_16_);
-            this.rtgbProductGp3 = new SwilControls.SwilRibbonToggleButton("rtgbProductGp3", "Product", "NameToDisplay", "Ctrl+Alt+U", "Product(<i><u>Ctrl+Alt+U</u></i>)",
+            this.rtgbProductGp3 = new BrironexControls.BrironexRibbonToggleButton("rtgbProductGp3", "Product", "NameToDisplay", "Ctrl+Alt+U", "Product(<i><u>Ctrl+Alt+U</u></i>)",
             C1.Win.C1Ribbon.TextImageRelation.ImageAboveText, Resources.Ctrl_Alt_U_16_, Resources.Ctrl_Alt_U_16_);
 
 

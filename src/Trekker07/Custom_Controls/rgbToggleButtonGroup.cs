@@ -1,11 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Collections;
-using SwilControls;
+using BrironexControls;
 
 namespace Trekker07.Custom_Controls
 {
-    public partial class rgbToggleButtonGroup : SwilRibbonGroup
+    public partial class rgbToggleButtonGroup : BrironexRibbonGroup
     {
         #region Instances
 
@@ -42,20 +42,20 @@ namespace Trekker07.Custom_Controls
         
         }
         /// <summary>
-        /// sender must be a SwilRibbonToggleButton, or the cast throws. The whole group caption is
+        /// sender must be a BrironexRibbonToggleButton, or the cast throws. The whole group caption is
         /// rebuilt on every toggle.
         /// </summary>
         public void PressChanged(object sender, System.EventArgs e)
         {
             bool Press = false;
-            SwilRibbonToggleButton RibbonItm;
-            RibbonItm = (SwilRibbonToggleButton)sender;
+            BrironexRibbonToggleButton RibbonItm;
+            RibbonItm = (BrironexRibbonToggleButton)sender;
             if(RibbonItm.Pressed)
             {
                 Press = true;
             }
             
-            RibbonItm.Group.Text = AddRemoveGroupItem(Press, GeneralClass.SwilConvert.ToString(((C1.Win.C1Ribbon.RibbonItem)sender).Tag));
+            RibbonItm.Group.Text = AddRemoveGroupItem(Press, GeneralClass.BrironexConvert.ToString(((C1.Win.C1Ribbon.RibbonItem)sender).Tag));
         }
         /// <summary>
         /// For example, pressing Brand and then Product gives "Brand/'Product'".
@@ -73,7 +73,7 @@ namespace Trekker07.Custom_Controls
             {
                 for (int i = 0; i < ToggleButtonList.Count; i++)
                 {
-                    if (GeneralClass.SwilConvert.ToString(ToggleButtonList[i]) == ToggalbtnText)
+                    if (GeneralClass.BrironexConvert.ToString(ToggleButtonList[i]) == ToggalbtnText)
                         ToggleButtonList.RemoveAt(i);
                 }
             }

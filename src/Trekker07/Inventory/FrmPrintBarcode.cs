@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using BaseForms;
 using GeneralClass;
-using SwilControls;
+using BrironexControls;
 using wsTrekkerWinServices;
 using C1.C1Report;
 using C1.Win.C1BarCode;
@@ -25,7 +25,7 @@ namespace Trekker07.Inventory
     /// 
     /// </remarks>
     /// </summary>
-    public partial class FrmPrintBarcode : SwilForm
+    public partial class FrmPrintBarcode : BaseForms.BrironexForm
     {
         #region --Variable Declaration--
 
@@ -44,7 +44,7 @@ namespace Trekker07.Inventory
         private wsLog objwsLog = new wsLog();
         private wsProductMaster objWsProduct = new wsProductMaster();
         private System.Windows.Forms.PrintDialog dlgPrint;
-        private SwilPanel pnlSettingInfo;
+        private BrironexPanel pnlSettingInfo;
 
         /// <summary>
         /// Starts from the global dot-matrix setting, but a saved "UseDotMatrix" parameter or the
@@ -113,14 +113,14 @@ namespace Trekker07.Inventory
         public FrmPrintBarcode(string DirectPrintBarcode)
         {
             InitializeComponent();
-            this.DirectPrintBarcode = SwilConvert.ToChar(DirectPrintBarcode);
+            this.DirectPrintBarcode = BrironexConvert.ToChar(DirectPrintBarcode);
         }
 
         public FrmPrintBarcode(object Tag, string DirectPrintBarcode)
         {
             InitializeComponent();
             this.Tag = Tag;
-            this.DirectPrintBarcode = SwilConvert.ToChar(DirectPrintBarcode);
+            this.DirectPrintBarcode = BrironexConvert.ToChar(DirectPrintBarcode);
         }
 
         #endregion
@@ -144,7 +144,7 @@ namespace Trekker07.Inventory
                 // and display columns.
                 AddExtraColumns();
 
-                NoOfLable = SwilConvert.ToInt32(txtNoOfLable.Text);
+                NoOfLable = BrironexConvert.ToInt32(txtNoOfLable.Text);
                 DataSet dsInsert = new DataSet();
                 DataTable dtInsert = dtBarDetail.Clone();
 
@@ -198,7 +198,7 @@ namespace Trekker07.Inventory
 
                     // Blank rows are added before any product row so they fill the first label
                     // positions on the sheet, for example to skip labels already used.
-                    int blnkLabel = SwilConvert.ToInt16(txtNoOfBlankLabel.Text);
+                    int blnkLabel = BrironexConvert.ToInt16(txtNoOfBlankLabel.Text);
                     for (int i = 0; i < blnkLabel; i++)
                     {
                         DataRow drInsertBlank = dsInsert.Tables[0].NewRow();
@@ -244,7 +244,7 @@ namespace Trekker07.Inventory
                             // Packs" is ticked.
                             if (dtBarDetail.Columns.Contains("SellLoose") && !chkPrintForPack.Checked)
                             {
-                                if (SwilConvert.ToBoolean(dtBarDetail.Rows[k]["SellLoose"]))
+                                if (BrironexConvert.ToBoolean(dtBarDetail.Rows[k]["SellLoose"]))
                                 {
                                     MulConv = Convert.ToDecimal(dtBarDetail.Rows[k]["ProdConv1"]);
                                 }
@@ -262,12 +262,12 @@ namespace Trekker07.Inventory
                             {
                                 // Labels = (TotQty + TotFreeQty) × MulConv. For example 2 packs
                                 // plus 1 free with ProdConv1 of 10 gives 30 labels.
-                                FinalQty = (SwilConvert.ToDecimal(dtBarDetail.Rows[k]["TotQty"])) * MulConv;
+                                FinalQty = (BrironexConvert.ToDecimal(dtBarDetail.Rows[k]["TotQty"])) * MulConv;
                             }
 
                             if (dtBarDetail.Columns.Contains("TotFreeQty"))
                             {
-                                FinalQty = FinalQty + (SwilConvert.ToDecimal(dtBarDetail.Rows[k]["TotFreeQty"]) * MulConv);
+                                FinalQty = FinalQty + (BrironexConvert.ToDecimal(dtBarDetail.Rows[k]["TotFreeQty"]) * MulConv);
                             }
 
                             // The fraction is cut off, not rounded: 2.7 gives 2 labels.
@@ -278,9 +278,9 @@ namespace Trekker07.Inventory
                             {
                                 //Select for if any Uniqueid is available then add it to datatable
                                 //Search any barcode is uniqueidapplied or not
-                                if (dsInsert.Tables[0].Select("FKProdID =" + SwilConvert.ToInt64(drFalgProdDtl[k]["FKProdID"])).Length == 0)
+                                if (dsInsert.Tables[0].Select("FKProdID =" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"])).Length == 0)
                                 {
-                                    drResult = dsUniqueID.Tables[0].Select("FKProdID=" + SwilConvert.ToInt64(drFalgProdDtl[k]["FKProdID"]));
+                                    drResult = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"]));
                                 }
                                 else
                                 {
@@ -303,7 +303,7 @@ namespace Trekker07.Inventory
                                     // Keeps the SrNo value the new row was given by its column
                                     // default, since copying ItemArray would overwrite it with the
                                     // source row's number.
-                                    srno = SwilConvert.ToInt64(dr["SrNo"]);
+                                    srno = BrironexConvert.ToInt64(dr["SrNo"]);
                                     dr.ItemArray = drFalgProdDtl[k].ItemArray;
                                     dr["SrNo"] = srno;
                                 }
@@ -316,18 +316,18 @@ namespace Trekker07.Inventory
                                 //if uniqid is applied then this code will be execute other wise previous code-2 times the same barcode
                                 if (drResult.Length > 0)
                                 {
-                                    dr["UniqueID"] = SwilConvert.ToString(drResult[M]["UniqueID"]);
+                                    dr["UniqueID"] = BrironexConvert.ToString(drResult[M]["UniqueID"]);
                                     if (drResult[M].Table.Columns.Contains("PromptVal1"))
                                     {
-                                        dr["UniqueID1"] = SwilConvert.ToString(drResult[M]["PromptVal1"]);
+                                        dr["UniqueID1"] = BrironexConvert.ToString(drResult[M]["PromptVal1"]);
                                     }
                                     if (drResult[M].Table.Columns.Contains("PromptVal2"))
                                     {
-                                        dr["UniqueID2"] = SwilConvert.ToString(drResult[M]["PromptVal2"]);
+                                        dr["UniqueID2"] = BrironexConvert.ToString(drResult[M]["PromptVal2"]);
                                     }
                                     if (drResult[M].Table.Columns.Contains("PromptVal3"))
                                     {
-                                        dr["UniqueID3"] = SwilConvert.ToString(drResult[M]["PromptVal3"]);
+                                        dr["UniqueID3"] = BrironexConvert.ToString(drResult[M]["PromptVal3"]);
                                     }
                                 }
                                 else
@@ -416,8 +416,8 @@ namespace Trekker07.Inventory
                 swBate = new StreamWriter(SystemClass.General.gblstrExecutableDir + "\\BarFormat.PRN");
 
                 DataTable dtResult = new DataTable();
-                NoOfLable = SwilConvert.ToInt32(txtNoOfLable.Text);
-                int blnkLabel = SwilConvert.ToInt16(txtNoOfBlankLabel.Text);
+                NoOfLable = BrironexConvert.ToInt32(txtNoOfLable.Text);
+                int blnkLabel = BrironexConvert.ToInt16(txtNoOfBlankLabel.Text);
 
                 FormatFileName = cboFormatName.Text.Trim() != "" ? cboFormatName.Text : "Print Barcode";
                 DataSet dsFormat = objwsGeneral.wsGetFormatFileByTranAlias("PRBC", FormatFileName);
@@ -463,7 +463,7 @@ namespace Trekker07.Inventory
                         {
                             // Unlike the normal print path, SellLoose and TotQty are read without
                             // checking that the columns exist.
-                            if (SwilConvert.ToBoolean(dtBarDetail.Rows[k]["SellLoose"]) && !chkPrintForPack.Checked)
+                            if (BrironexConvert.ToBoolean(dtBarDetail.Rows[k]["SellLoose"]) && !chkPrintForPack.Checked)
                             {
                                 MulConv = Convert.ToDecimal(dtBarDetail.Rows[k]["ProdConv1"]);
                             }
@@ -472,10 +472,10 @@ namespace Trekker07.Inventory
                                 MulConv = 1;
                             }
 
-                            TotQty = (SwilConvert.ToDecimal(dtBarDetail.Rows[k]["TotQty"])) * MulConv; 
+                            TotQty = (BrironexConvert.ToDecimal(dtBarDetail.Rows[k]["TotQty"])) * MulConv; 
                             if (dtBarDetail.Columns.Contains("TotFreeQty"))
                             {
-                                TotQty = TotQty + (SwilConvert.ToDecimal(dtBarDetail.Rows[k]["TotFreeQty"]) * MulConv);
+                                TotQty = TotQty + (BrironexConvert.ToDecimal(dtBarDetail.Rows[k]["TotFreeQty"]) * MulConv);
                             }
                             TotQty = (int)TotQty;
                             DataRow[] drResult = new DataRow[0];
@@ -483,9 +483,9 @@ namespace Trekker07.Inventory
                             if (dsUniqueID != null && dsUniqueID.Tables.Count > 0 && dsUniqueID.Tables[0].Rows.Count > 0)
                             {
                                 //Select for if any Uniqueid is available then add it to datatable
-                                if (dsInsert.Tables[0].Select("FKProdID =" + SwilConvert.ToInt64(drFalgProdDtl[k]["FKProdID"])).Length == 0)
+                                if (dsInsert.Tables[0].Select("FKProdID =" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"])).Length == 0)
                                 {
-                                    drResult = dsUniqueID.Tables[0].Select("FKProdID=" + SwilConvert.ToInt64(drFalgProdDtl[k]["FKProdID"]));
+                                    drResult = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"]));
                                 }
                                 else
                                 {
@@ -507,18 +507,18 @@ namespace Trekker07.Inventory
                                 //if uniqid is applied then this code will be execute other wise previous code-2 times the same barcode
                                 if (drResult.Length > 0)
                                 {
-                                    dr["UniqueID"] = SwilConvert.ToString(drResult[M]["UniqueID"]);
+                                    dr["UniqueID"] = BrironexConvert.ToString(drResult[M]["UniqueID"]);
                                     if (drResult[M].Table.Columns.Contains("PromptVal1"))
                                     {
-                                        dr["UniqueID1"] = SwilConvert.ToString(drResult[M]["PromptVal1"]);
+                                        dr["UniqueID1"] = BrironexConvert.ToString(drResult[M]["PromptVal1"]);
                                     }
                                     if (drResult[M].Table.Columns.Contains("PromptVal2"))
                                     {
-                                        dr["UniqueID2"] = SwilConvert.ToString(drResult[M]["PromptVal2"]);
+                                        dr["UniqueID2"] = BrironexConvert.ToString(drResult[M]["PromptVal2"]);
                                     }
                                     if (drResult[M].Table.Columns.Contains("PromptVal3"))
                                     {
-                                        dr["UniqueID3"] = SwilConvert.ToString(drResult[M]["PromptVal3"]);
+                                        dr["UniqueID3"] = BrironexConvert.ToString(drResult[M]["PromptVal3"]);
                                     }
                                 }
                                 else
@@ -590,7 +590,7 @@ namespace Trekker07.Inventory
                 }
                 else
                 {
-                    SystemClass.GlobalError.Show("TypeOneIn", txtNoOfLable.Text.Trim());
+                    SystemClass.MessageClass.Show("TypeOneIn", txtNoOfLable.Text.Trim());
                     txtNoOfLable.Focus();
                 }
 
@@ -618,7 +618,7 @@ namespace Trekker07.Inventory
             {
                 if (!lbProduct.Items.Contains(dtBarDetail.Rows[i]["NameToDisplay"]))
                 {
-                    if (SwilConvert.ToBoolean(dtBarDetail.Rows[i]["IsBarCodeApplied"]))
+                    if (BrironexConvert.ToBoolean(dtBarDetail.Rows[i]["IsBarCodeApplied"]))
                     {
                         lbProduct.Items.Add(dtBarDetail.Rows[i]["NameToDisplay"], true);
                     }
@@ -662,10 +662,10 @@ namespace Trekker07.Inventory
                         // The right-click count is stock plus free quantity for the first row.
                         // Free is then set to zero so it is not added a second time when labels
                         // are built.
-                        TotQty = SwilConvert.ToDecimal(dtBarDetail.Rows[0]["TotQty"]);
+                        TotQty = BrironexConvert.ToDecimal(dtBarDetail.Rows[0]["TotQty"]);
                         if (dtBarDetail.Columns.Contains("TotFreeQty"))
                         {
-                            TotQty = TotQty + SwilConvert.ToDecimal(dtBarDetail.Rows[0]["TotFreeQty"]);
+                            TotQty = TotQty + BrironexConvert.ToDecimal(dtBarDetail.Rows[0]["TotFreeQty"]);
                             dtBarDetail.Rows[0]["TotFreeQty"] = 0;
                         }
                         
@@ -693,12 +693,12 @@ namespace Trekker07.Inventory
             {
                 for (int Row = 0; Row < dsRptParam.Tables[0].Rows.Count; Row++)
                 {
-                    switch (SwilConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterName"]))
+                    switch (BrironexConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterName"]))
                     {
                         case "PrinterName":
-                            if (SwilConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]) != "")
+                            if (BrironexConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]) != "")
                             {
-                                dlgPrint.PrinterSettings.PrinterName = SwilConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
+                                dlgPrint.PrinterSettings.PrinterName = BrironexConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
                             }
                             break;
                         case "NoOfLabel":
@@ -729,14 +729,14 @@ namespace Trekker07.Inventory
                             txtBarWidth.Text = dsRptParam.Tables[0].Rows[Row]["ParameterValue"].ToString();
                             break;
                         case "UseDotMatrix":
-                            IsDotMatrix = SwilConvert.ToBoolean(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
+                            IsDotMatrix = BrironexConvert.ToBoolean(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
                             break;
                         case "FormatFileName":
-                            FormatFileName = SwilConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
+                            FormatFileName = BrironexConvert.ToString(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
                             cboFormatName.Text = FormatFileName;
                             break;
                         case "PrintForPacks":
-                            chkPrintForPack.Checked = SwilConvert.ToBoolean(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
+                            chkPrintForPack.Checked = BrironexConvert.ToBoolean(dsRptParam.Tables[0].Rows[Row]["ParameterValue"]);
                             break;
                     }
                 }
@@ -812,7 +812,7 @@ namespace Trekker07.Inventory
             }
             else
             {
-                SystemClass.GlobalError.Show("DOSPrn");
+                SystemClass.MessageClass.Show("DOSPrn");
             }
         }
 
@@ -825,7 +825,7 @@ namespace Trekker07.Inventory
                     {
                         // The number typed in becomes the first row's TotQty, so it sets how many
                         // labels are printed for it, still multiplied for loose-sold items.
-                        dtBarDetail.Rows[0]["TotQty"] = SwilConvert.ToInt64(txtPrintNoLable.Text.Trim());
+                        dtBarDetail.Rows[0]["TotQty"] = BrironexConvert.ToInt64(txtPrintNoLable.Text.Trim());
                     }
                 }
         }
@@ -858,10 +858,10 @@ namespace Trekker07.Inventory
         {
             dsUniqueID = new DataSet();
             //this is for general product uniqueid
-            if (dtUniqueID == null && dtBarDetail != null && SwilConvert.ToBoolean(dtBarDetail.Rows[0]["IsUniqueIDApplied"]) && DirectPrintBarcode != 'D')
+            if (dtUniqueID == null && dtBarDetail != null && BrironexConvert.ToBoolean(dtBarDetail.Rows[0]["IsUniqueIDApplied"]) && DirectPrintBarcode != 'D')
             {
                 string LotIds = "";
-                long ProdID = SwilConvert.ToInt64(dtBarDetail.Rows[0]["FKProdID"]);
+                long ProdID = BrironexConvert.ToInt64(dtBarDetail.Rows[0]["FKProdID"]);
 
                 foreach (DataRow dr in dtBarDetail.Rows)
                 {
@@ -983,7 +983,7 @@ namespace Trekker07.Inventory
                         {
                             // Removes only the first unique ID row that matches the product and
                             // lot of each unchecked entry.
-                            DataRow[] dvr = dsUniqueID.Tables[0].Select("FKProdID=" + SwilConvert.ToInt64(drDS["FKProdID"]) + " And FKLotID=" + SwilConvert.ToInt64(drDS["FKLotID"]));
+                            DataRow[] dvr = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drDS["FKProdID"]) + " And FKLotID=" + BrironexConvert.ToInt64(drDS["FKLotID"]));
 
                             if (dvr.Length > 0)
                                 dsUniqueID.Tables[0].Rows.Remove(dvr[0]);
@@ -993,7 +993,7 @@ namespace Trekker07.Inventory
             }
             else
             {
-                SystemClass.GlobalError.Show("NtAvailUniqid", this.Text, System.Windows.Forms.MessageBoxButtons.OK);
+                SystemClass.MessageClass.Show("NtAvailUniqid", this.Text, System.Windows.Forms.MessageBoxButtons.OK);
             }
         }
 
@@ -1008,8 +1008,8 @@ namespace Trekker07.Inventory
             decimal MulConv;
             int blnkLabel = 0;
 
-            blnkLabel = SwilConvert.ToInt16(txtNoOfBlankLabel.Text);
-            NoOfLable = SwilConvert.ToInt32(txtNoOfLable.Text);
+            blnkLabel = BrironexConvert.ToInt16(txtNoOfBlankLabel.Text);
+            NoOfLable = BrironexConvert.ToInt32(txtNoOfLable.Text);
             DataSet dsInsert = new DataSet();
             DataTable dtInsert = new DataTable();
 
@@ -1083,7 +1083,7 @@ namespace Trekker07.Inventory
                         {
                             if (dtBarDetail.Columns.Contains("SellLoose") && !chkPrintForPack.Checked)
                             {
-                                if (SwilConvert.ToBoolean(dtBrDtl["SellLoose"]))
+                                if (BrironexConvert.ToBoolean(dtBrDtl["SellLoose"]))
                                 {
                                     MulConv = Convert.ToDecimal(dtBrDtl["ProdConv1"]);
                                 }
@@ -1099,11 +1099,11 @@ namespace Trekker07.Inventory
 
                             if (dtBarDetail.Columns.Contains("TotQty"))
                             {
-                                TotQty = (SwilConvert.ToDecimal(dtBrDtl["TotQty"])) * MulConv;
+                                TotQty = (BrironexConvert.ToDecimal(dtBrDtl["TotQty"])) * MulConv;
                             }
                             if (dtBarDetail.Columns.Contains("TotFreeQty"))
                             {
-                                TotQty = TotQty + (SwilConvert.ToDecimal(dtBrDtl["TotFreeQty"]) * MulConv);
+                                TotQty = TotQty + (BrironexConvert.ToDecimal(dtBrDtl["TotFreeQty"]) * MulConv);
                             }
                             TotQty = (int)TotQty;
 
@@ -1112,9 +1112,9 @@ namespace Trekker07.Inventory
                             if (dsUniqueID != null && dsUniqueID.Tables.Count > 0 && dsUniqueID.Tables[0].Rows.Count > 0)
                             {
                                 //Select for if any Uniqueid is available then add it to datatable
-                                if (dsInsert.Tables[0].Select("FKProdID =" + SwilConvert.ToInt64(dtBrDtl["FKProdID"])).Length == 0)
+                                if (dsInsert.Tables[0].Select("FKProdID =" + BrironexConvert.ToInt64(dtBrDtl["FKProdID"])).Length == 0)
                                 {
-                                    drResult = dsUniqueID.Tables[0].Select("FKProdID=" + SwilConvert.ToInt64(dtBrDtl["FKProdID"]));
+                                    drResult = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(dtBrDtl["FKProdID"]));
                                 }
                                 else
                                 {
@@ -1132,7 +1132,7 @@ namespace Trekker07.Inventory
                                 DataRow dr = dsInsert.Tables[0].NewRow();
                                 if (dr.Table.Columns.Contains("SrNo"))
                                 {
-                                    long srno = SwilConvert.ToInt64(dr["SrNo"]);
+                                    long srno = BrironexConvert.ToInt64(dr["SrNo"]);
                                     dr.ItemArray = dtBrDtl.ItemArray;
                                     dr["SrNo"] = srno;
                                 }
@@ -1143,18 +1143,18 @@ namespace Trekker07.Inventory
 
                                 if (drResult.Length > 0)
                                 {
-                                    dr["UniqueID"] = SwilConvert.ToString(drResult[M]["UniqueID"]);
+                                    dr["UniqueID"] = BrironexConvert.ToString(drResult[M]["UniqueID"]);
                                     if (drResult[M].Table.Columns.Contains("PromptVal1"))
                                     {
-                                        dr["UniqueID1"] = SwilConvert.ToString(drResult[M]["PromptVal1"]);
+                                        dr["UniqueID1"] = BrironexConvert.ToString(drResult[M]["PromptVal1"]);
                                     }
                                     if (drResult[M].Table.Columns.Contains("PromptVal2"))
                                     {
-                                        dr["UniqueID2"] = SwilConvert.ToString(drResult[M]["PromptVal2"]);
+                                        dr["UniqueID2"] = BrironexConvert.ToString(drResult[M]["PromptVal2"]);
                                     }
                                     if (drResult[M].Table.Columns.Contains("PromptVal3"))
                                     {
-                                        dr["UniqueID3"] = SwilConvert.ToString(drResult[M]["PromptVal3"]);
+                                        dr["UniqueID3"] = BrironexConvert.ToString(drResult[M]["PromptVal3"]);
                                     }
                                 }
                                 else
@@ -1186,12 +1186,12 @@ namespace Trekker07.Inventory
                     }
                     else
                     {
-                        SystemClass.GlobalError.Show("PrintData");
+                        SystemClass.MessageClass.Show("PrintData");
                     }
                 }
                 else
                 {
-                    SystemClass.GlobalError.Show("TypeOneIn", txtNoOfLable.Text.Trim());
+                    SystemClass.MessageClass.Show("TypeOneIn", txtNoOfLable.Text.Trim());
                     txtNoOfLable.Focus();
                 }
             }
@@ -1250,7 +1250,7 @@ namespace Trekker07.Inventory
             string[] strValue = { IsDotMatrix.ToString(),txtTopMargin.Text,txtLeftMargin.Text,txtHSpace.Text
                                           ,txtVSpace.Text,txtHeight.Text,txtWidth.Text,txtBarHeight.Text,txtBarWidth.Text,
                                           txtNoOfLable.Text,FormatFileName
-                                    ,SwilConvert.ToString(chkPrintForPack.Checked),dlgPrint.PrinterSettings.PrinterName};
+                                    ,BrironexConvert.ToString(chkPrintForPack.Checked),dlgPrint.PrinterSettings.PrinterName};
 
             objwsGeneral.wsSetRptParameter(strParam, strValue, "Print Barcode", false);
         }

@@ -14,7 +14,7 @@ using BrironexDataControls.DataSets;
 
 namespace Trekker07.Utilities
 {
-    public class FrmPrintInput : BrironexForm
+    public class FrmPrintInput : BaseForms.BrironexForm
     {
         #region ' Private Members '
 
@@ -71,7 +71,7 @@ namespace Trekker07.Utilities
         private Custom_Controls.cboCustomer cboCustomer;
         private Custom_Controls.cboVendor cboVendor;
         private BrironexButton btnPreview;
-        private BrironexComboBox cboTransaction;
+        private BrironexControls.BrironexComboBox cboTransaction;
         private Custom_Controls.cboPrintFormatFile cboPrintFormatFile;
         private BrironexTrueDbGridNew dgTranList;
         private Custom_Controls.cboAccount cboAccount;
@@ -264,7 +264,7 @@ namespace Trekker07.Utilities
             // in that case.
             if (BrironexConvert.ToInt64(this.cboTransaction.SelectedValue) == 0)
             {
-                SystemClass.GlobalError.Show("PrewForPrnTrn");
+                SystemClass.MessageClass.Show("PrewForPrnTrn");
                 ClearData();
                 return false;
             }
@@ -587,7 +587,7 @@ namespace Trekker07.Utilities
                 // report. The loop below does not run in that case.
                 if (dsTemp.Tables[0].Rows.Count == 0)
                 {
-                    SystemClass.GlobalError.Show("Range", "Printing", MessageBoxButtons.OK);
+                    SystemClass.MessageClass.Show("Range", "Printing", MessageBoxButtons.OK);
                     flag = false;
                 }
                 foreach (DataRow dr in dsTemp.Tables[0].Rows)
@@ -628,10 +628,10 @@ namespace Trekker07.Utilities
                 {
                     // The message names the skipped entry as series text followed by entry number.
                     // The generic message below is used only when those columns are absent.
-                    SystemClass.GlobalError.Show("CanclePrnNt", BrironexConvert.ToString(this.dsPrintData.Tables[0].Rows[0]["Series"]) + BrironexConvert.ToString(this.dsPrintData.Tables[0].Rows[0]["EntryNo"]), "");
+                    SystemClass.MessageClass.Show("CanclePrnNt", BrironexConvert.ToString(this.dsPrintData.Tables[0].Rows[0]["Series"]) + BrironexConvert.ToString(this.dsPrintData.Tables[0].Rows[0]["EntryNo"]), "");
                     return;
                 }
-                SystemClass.GlobalError.Show("EntPrnNtPoss");
+                SystemClass.MessageClass.Show("EntPrnNtPoss");
             }
         }
 
@@ -675,7 +675,7 @@ namespace Trekker07.Utilities
             }
             catch (Exception ex)
             {
-                SystemClass.GlobalError.ErrorHandling("NtConReqField", ex, true, "Format not Contain Required Fields", "FrmPrintInput");
+                SystemClass.MessageClass.ErrorHandling("NtConReqField", ex, true, "Format not Contain Required Fields", "FrmPrintInput");
                 // Any failure while printing is reported as a format missing required fields, and
                 // the report is closed.
                 objReport.Close();
@@ -718,7 +718,7 @@ namespace Trekker07.Utilities
                 else
                 {
                     // No Data
-                    SystemClass.GlobalError.Show("Range", "Print Preview", MessageBoxButtons.OK);
+                    SystemClass.MessageClass.Show("Range", "Print Preview", MessageBoxButtons.OK);
                     return;
                 }
             }
@@ -756,7 +756,7 @@ namespace Trekker07.Utilities
             DataSet dsBarcode = objwsGeneral.wsGetIDList(TranAlias, FromDate, ToDate, PartyName, this.frmNo, this.toNo, Series, this.AccountName); 
             if (dsBarcode == null || dsBarcode.Tables.Count == 0 || dsBarcode.Tables[0].Rows.Count == 0)
             {
-                SystemClass.GlobalError.Show("Range", "Printing", MessageBoxButtons.OK);
+                SystemClass.MessageClass.Show("Range", "Printing", MessageBoxButtons.OK);
                 return;
             }
             Int64 ID=0 ;
@@ -873,7 +873,7 @@ namespace Trekker07.Utilities
             this.cboCustomer = new Trekker07.Custom_Controls.cboCustomer();
             this.cboVendor = new Trekker07.Custom_Controls.cboVendor();
             this.btnPreview = new BrironexButton(this.components);
-            this.cboTransaction = new BrironexComboBox(this.components);
+            this.cboTransaction = new BrironexControls.BrironexComboBox(this.components);
             this.cboPrintFormatFile = new Trekker07.Custom_Controls.cboPrintFormatFile();
             this.dgTranList = new BrironexTrueDbGridNew();
             this.cboAccount = new Trekker07.Custom_Controls.cboAccount();
