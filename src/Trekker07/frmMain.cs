@@ -1,5 +1,10 @@
+using System;
+using System.Data;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
+using GeneralClass;
+using SystemClass;
 
 namespace Trekker07
 {
@@ -12,9 +17,33 @@ namespace Trekker07
         {
             this.IsMdiContainer = true;
             this.Name = "frmMain";
-            this.Text = "Trekker07";
+            this.Text = General.gblstrRGProductName;
             this.Size = new Size(1024, 720);
             this.StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        /// <summary>
+        /// Opens the screen registered under a rights ID: its rights row names the form class, which is
+        /// created with the rights ID as its Tag and shown inside this window. Returns the form, or null
+        /// when the ID names no form of the program.
+        /// </summary>
+        public Form GetFormInfoByID(string RightsID)
+        {
+            DataRow drRight = General.gbldsRights.Tables[0].Rows.Find(RightsID);
+            Type FormType = drRight == null ? null : Assembly.GetExecutingAssembly().GetType(BrironexConvert.ToString(drRight["FormClass"]));
+            if (FormType == null || !typeof(Form).IsAssignableFrom(FormType))
+            {
+                MessageClass.Show("NtFound", RightsID, this.Text);
+                return null;
+            }
+            object Tag = BrironexConvert.ToInt32(RightsID);
+            ConstructorInfo TagConstructor = FormType.GetConstructor(new Type[] { typeof(object) });
+            Form frm = (Form)(TagConstructor != null ? TagConstructor.Invoke(new object[] { Tag }) : Activator.CreateInstance(FormType));
+            frm.Tag = Tag;
+            frm.Text = BrironexConvert.ToString(drRight["RightDesc"]);
+            frm.MdiParent = this;
+            frm.Show();
+            return frm;
         }
     }
 }
