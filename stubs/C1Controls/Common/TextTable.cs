@@ -1,0 +1,282 @@
+// Part of the ComponentOne grid stand-ins: a grid's shown rows as text, and the files, prints and
+// previews the grids' export and print members make from it.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+
+namespace C1.Win.Common
+{
+    /// <summary>The visible columns (captions, widths in pixels) and rows of a grid, as shown text.</summary>
+    internal class TextTable
+    {
+        public string Name = "";
+        public List<string> Headers = new List<string>();
+        public List<int> Widths = new List<int>();
+        public List<string[]> Rows = new List<string[]>();
+
+        /// <summary>Writes the rows as delimited text, captions first; a field holding the delimiter, a quote or a line break is quoted.</summary>
+        public void WriteDelimited(string path, string delimiter)
+        {
+            StringBuilder sb = new StringBuilder();
+            AppendDelimited(sb, Headers.ToArray(), delimiter);
+            foreach (string[] row in Rows)
+            {
+                AppendDelimited(sb, row, delimiter);
+            }
+            File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
+        }
+
+        private static void AppendDelimited(StringBuilder sb, string[] fields, string delimiter)
+        {
+            for (int i = 0; i < fields.Length; i++)
+            {
+                string f = fields[i] ?? "";
+                if ((delimiter.Length > 0 && f.Contains(delimiter)) || f.IndexOfAny(new[] { '"', '\r', '\n' }) >= 0)
+                {
+                    f = "\"" + f.Replace("\"", "\"\"") + "\"";
+                }
+                if (i > 0) sb.Append(delimiter);
+                sb.Append(f);
+            }
+            sb.Append("\r\n");
+        }
+
+        /// <summary>Writes an HTML page with one table: a caption row and the rows.</summary>
+        public void WriteHtml(string path)
+        {
+            StringBuilder sb = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(Name) + "</title></head><body>\r\n<table border=\"1\" cellspacing=\"0\">\r\n<tr>");
+            foreach (string h in Headers) sb.Append("<th>").Append(WebUtility.HtmlEncode(h)).Append("</th>");
+            sb.Append("</tr>\r\n");
+            foreach (string[] row in Rows)
+            {
+                sb.Append("<tr>");
+                foreach (string f in row) sb.Append("<td>").Append(WebUtility.HtmlEncode(f ?? "")).Append("</td>");
+                sb.Append("</tr>\r\n");
+            }
+            sb.Append("</table>\r\n</body></html>\r\n");
+            File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
+        }
+
+        /// <summary>Writes an RTF document with one table row per grid row.</summary>
+        public void WriteRtf(string path)
+        {
+            StringBuilder sb = new StringBuilder("{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}}\\fs18\r\n");
+            AppendRtfRow(sb, Headers.ToArray(), true);
+            foreach (string[] row in Rows) AppendRtfRow(sb, row, false);
+            sb.Append("}");
+            File.WriteAllText(path, sb.ToString(), Encoding.ASCII);
+        }
+
+        private void AppendRtfRow(StringBuilder sb, string[] fields, bool bold)
+        {
+            sb.Append("\\trowd");
+            int x = 0;
+            for (int i = 0; i < fields.Length; i++)
+            {
+                x += Math.Max(Widths.Count > i ? Widths[i] : 100, 20) * 15;
+                sb.Append("\\clbrdrt\\brdrs\\clbrdrb\\brdrs\\clbrdrl\\brdrs\\clbrdrr\\brdrs\\cellx").Append(x);
+            }
+            sb.Append("\r\n");
+            foreach (string f in fields)
+            {
+                sb.Append("\\pard\\intbl").Append(bold ? "\\b " : " ").Append(RtfEscape(f ?? "")).Append(bold ? "\\b0" : "").Append("\\cell\r\n");
+            }
+            sb.Append("\\row\r\n");
+        }
+
+        private static string RtfEscape(string s)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in s)
+            {
+                if (c == '\\' || c == '{' || c == '}') sb.Append('\\').Append(c);
+                else if (c == '\n') sb.Append("\\line ");
+                else if (c == '\r') continue;
+                else if (c > 127) sb.Append("\\u").Append((int)(short)c).Append('?');
+                else sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>Writes a PDF with the rows as lines of text (Courier), as many A4 pages as needed.</summary>
+        public void WritePdf(string path)
+        {
+            List<string> lines = new List<string>();
+            lines.Add(Line(Headers.ToArray()));
+            lines.Add(new string('-', lines[0].Length));
+            foreach (string[] row in Rows) lines.Add(Line(row));
+            const int perPage = 60;
+            int pages = Math.Max(1, (lines.Count + perPage - 1) / perPage);
+            List<string> objects = new List<string>();
+            objects.Add("<< /Type /Catalog /Pages 2 0 R >>");
+            StringBuilder kids = new StringBuilder();
+            for (int p = 0; p < pages; p++) kids.Append(4 + p * 2).Append(" 0 R ");
+            objects.Add("<< /Type /Pages /Kids [" + kids + "] /Count " + pages + " >>");
+            objects.Add("<< /Type /Font /Subtype /Type1 /BaseFont /Courier >>");
+            for (int p = 0; p < pages; p++)
+            {
+                StringBuilder content = new StringBuilder("BT /F1 8 Tf 30 810 Td 11 TL\n");
+                for (int i = p * perPage; i < Math.Min(lines.Count, (p + 1) * perPage); i++)
+                {
+                    content.Append('(').Append(PdfEscape(lines[i])).Append(") Tj T*\n");
+                }
+                content.Append("ET");
+                objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (5 + p * 2) + " 0 R >>");
+                objects.Add("<< /Length " + Encoding.ASCII.GetByteCount(content.ToString()) + " >>\nstream\n" + content + "\nendstream");
+            }
+            StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
+            List<int> offsets = new List<int>();
+            for (int i = 0; i < objects.Count; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            int xref = pdf.Length;
+            pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");
+            foreach (int o in offsets) pdf.Append(o.ToString("D10")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            File.WriteAllText(path, pdf.ToString(), Encoding.ASCII);
+        }
+
+        private static string PdfEscape(string s)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in s)
+            {
+                if (c == '(' || c == ')' || c == '\\') sb.Append('\\').Append(c);
+                else sb.Append(c < 32 || c > 126 ? '?' : c);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>Writes an Excel 2003 XML workbook (one sheet, captions in the first row).</summary>
+        public void WriteSpreadsheetXml(string path, bool includeHeaders)
+        {
+            StringBuilder sb = new StringBuilder("<?xml version=\"1.0\"?>\r\n<?mso-application progid=\"Excel.Sheet\"?>\r\n<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">\r\n");
+            sb.Append("<Worksheet ss:Name=\"").Append(WebUtility.HtmlEncode(string.IsNullOrEmpty(Name) ? "Sheet1" : Name)).Append("\"><Table>\r\n");
+            if (includeHeaders) AppendXmlRow(sb, Headers.ToArray());
+            foreach (string[] row in Rows) AppendXmlRow(sb, row);
+            sb.Append("</Table></Worksheet>\r\n</Workbook>\r\n");
+            File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
+        }
+
+        private static void AppendXmlRow(StringBuilder sb, string[] fields)
+        {
+            sb.Append("<Row>");
+            foreach (string f in fields)
+            {
+                double d;
+                bool num = double.TryParse(f, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d);
+                sb.Append("<Cell><Data ss:Type=\"").Append(num ? "Number" : "String").Append("\">").Append(WebUtility.HtmlEncode(f ?? "")).Append("</Data></Cell>");
+            }
+            sb.Append("</Row>\r\n");
+        }
+
+        /// <summary>The fields padded to column widths (about 7 pixels a character).</summary>
+        private string Line(string[] fields)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < fields.Length; i++)
+            {
+                int chars = Math.Max(4, (Widths.Count > i ? Widths[i] : 100) / 7);
+                string f = (fields[i] ?? "").Replace("\r", " ").Replace("\n", " ");
+                sb.Append((f.Length > chars ? f.Substring(0, chars) : f.PadRight(chars)) + " ");
+            }
+            return sb.ToString().TrimEnd();
+        }
+
+        /// <summary>
+        /// A print document of the table: header text, caption, column captions and rows on each
+        /// page, footer text; "\p" in the header or footer becomes the page number.
+        /// </summary>
+        public PrintDocument CreatePrintDocument(string header, string caption, string footer, Font font, PageSettings settings)
+        {
+            PrintDocument doc = new PrintDocument();
+            doc.DocumentName = string.IsNullOrEmpty(caption) ? Name : caption;
+            if (settings != null) doc.DefaultPageSettings = settings;
+            int next = 0;
+            int page = 0;
+            doc.BeginPrint += (s, e) => { next = 0; page = 0; };
+            doc.PrintPage += (s, e) =>
+            {
+                page++;
+                Graphics g = e.Graphics;
+                Rectangle m = e.MarginBounds;
+                float y = m.Top;
+                float lh = font.GetHeight(g) + 2;
+                using (Font bold = new Font(font, FontStyle.Bold))
+                {
+                    foreach (string text in new[] { header, caption })
+                    {
+                        if (!string.IsNullOrEmpty(text))
+                        {
+                            foreach (string l in text.Replace("\\p", page.ToString()).Split('\n'))
+                            {
+                                g.DrawString(l.TrimEnd('\r'), bold, Brushes.Black, m.Left, y);
+                                y += lh;
+                            }
+                        }
+                    }
+                    y += lh / 2;
+                    DrawRow(g, Headers.ToArray(), bold, m.Left, y, m.Width);
+                    y += lh;
+                    g.DrawLine(Pens.Black, m.Left, y, m.Right, y);
+                    y += 2;
+                }
+                float bottom = m.Bottom - (string.IsNullOrEmpty(footer) ? 0 : lh * 2);
+                while (next < Rows.Count && y + lh <= bottom)
+                {
+                    DrawRow(g, Rows[next++], font, m.Left, y, m.Width);
+                    y += lh;
+                }
+                if (!string.IsNullOrEmpty(footer))
+                {
+                    g.DrawString(footer.Replace("\\p", page.ToString()), font, Brushes.Black, m.Left, m.Bottom - lh);
+                }
+                e.HasMorePages = next < Rows.Count;
+            };
+            return doc;
+        }
+
+        private void DrawRow(Graphics g, string[] fields, Font font, float left, float y, float width)
+        {
+            int total = 0;
+            for (int i = 0; i < fields.Length; i++) total += Math.Max(Widths.Count > i ? Widths[i] : 100, 10);
+            float scale = total > width ? width / total : 1f;
+            float x = left;
+            for (int i = 0; i < fields.Length; i++)
+            {
+                float w = Math.Max(Widths.Count > i ? Widths[i] : 100, 10) * scale;
+                g.DrawString(fields[i] ?? "", font, Brushes.Black, new RectangleF(x, y, w - 2, font.GetHeight(g) + 2));
+                x += w;
+            }
+        }
+
+        /// <summary>Asks for a file and a format (delimited text, HTML, RTF, PDF, Excel XML) and writes the table.</summary>
+        public void ExportWithDialog(IWin32Window owner)
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Filter = "Text (comma delimited) (*.csv)|*.csv|HTML (*.htm)|*.htm|Rich Text (*.rtf)|*.rtf|PDF (*.pdf)|*.pdf|Excel XML (*.xml)|*.xml";
+                dlg.FileName = Name;
+                if (dlg.ShowDialog(owner) != DialogResult.OK)
+                {
+                    return;
+                }
+                switch (dlg.FilterIndex)
+                {
+                    case 2: WriteHtml(dlg.FileName); break;
+                    case 3: WriteRtf(dlg.FileName); break;
+                    case 4: WritePdf(dlg.FileName); break;
+                    case 5: WriteSpreadsheetXml(dlg.FileName, true); break;
+                    default: WriteDelimited(dlg.FileName, ","); break;
+                }
+            }
+        }
+    }
+}
