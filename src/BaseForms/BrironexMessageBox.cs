@@ -109,8 +109,10 @@ namespace BaseForms
 
         private void BrironexMessageBox_Load(object sender, EventArgs e)
         {
-            // Load runs inside ShowDialog, after show has already set the caption.
-            this.Text = SystemClass.General.gblstrRGProductName;
+            // Load runs inside ShowDialog, after show has set the caption: the product name
+            // stands only where no caption was given.
+            if (this.Text.Length == 0)
+                this.Text = SystemClass.General.gblstrRGProductName;
             txtMsgBoxText.ReadOnly = true;
 
             btnButton1.AutoSize = true;

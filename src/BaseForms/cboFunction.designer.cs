@@ -1,8 +1,6 @@
 namespace BaseForms
 {
     using System.Windows.Forms;
-    using WinFormControls;
-    using WinFormConstant;
 
 	public class cboFunction : BrironexComboBox
 	{

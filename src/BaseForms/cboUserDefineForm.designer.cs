@@ -1,9 +1,6 @@
 namespace BaseForms
 {
     using System.Windows.Forms;
-    using WinFormConstant;
-    using WinFormControls;
-    using BrironexAppControls;
 
     using C1.Win.C1Ribbon;
 using BrironexDataControls;

@@ -7,7 +7,6 @@ using C1.Win.C1Input;
 using C1.Win.C1TrueDBGrid;
 using GeneralClass;
 using SystemClass;
-using UIForm;
 using BrironexControls;
 
 

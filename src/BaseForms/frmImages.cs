@@ -272,7 +272,7 @@ namespace BaseForms
 			btnScan.TabIndex = 2;
 			btnScan.Text = "&Scan Image";
 			btnScan.UseVisualStyleBackColor = true;
-			btnScan.Click += new System.EventHandler(btnScan_Click);
+			btnScan.Click += new System.EventHandler(btnGetImage_Click);
 			btnSelect.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			btnSelect.Location = new System.Drawing.Point(2, 3);
 			btnSelect.Name = "btnSelect";

@@ -95,10 +95,18 @@ namespace SystemClass
             return Text.Contains("{0}") ? Text.Replace("{0}", Argument) : (Text.Trim() + " " + Argument).Trim();
         }
 
-        /// <summary>Every message goes through here.</summary>
+        /// <summary>
+        /// Every message goes through here, in the program's message box. Its OK, OKCancel, YesNo
+        /// and RetryCancel sets and their answers are numbered as MessageBoxButtons and
+        /// DialogResult number them; closing the box without a button answers None.
+        /// </summary>
         private static DialogResult ShowBox(string Text, string Caption, MessageBoxButtons Buttons)
         {
-            return MessageBox.Show(Text, string.IsNullOrEmpty(Caption) ? General.gblstrRGProductName : Caption, Buttons);
+            using (BaseForms.BrironexMessageBox Box = new BaseForms.BrironexMessageBox())
+            {
+                return (DialogResult)Box.show(Text, string.IsNullOrEmpty(Caption) ? General.gblstrRGProductName ?? "" : Caption,
+                    (BaseForms.BrironexMessageBox.BrironexMessageBoxButtons)Buttons, null);
+            }
         }
     }
 }

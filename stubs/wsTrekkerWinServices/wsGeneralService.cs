@@ -246,6 +246,14 @@ namespace wsTrekkerWinServices
         }
 
         /// <summary>
+        /// The given columns (each once) of the rows of a table matching Filter, in Sort order.
+        /// </summary>
+        public DataSet wsGetList(string TableName, string[] Columns, string Filter, string Sort)
+        {
+            return Store.Wrap(Store.Select(TableName, Columns.Distinct().ToArray(), Filter, Sort));
+        }
+
+        /// <summary>
         /// Transaction types (tblTran_Mas): PKTranId, TranName, TranType (S sales, P purchase, A
         /// accounts, I inventory), TranAlias; the extra ones (IsExtra) only with AddExtraTran.
         /// </summary>

@@ -1,10 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SystemFunction;
 using C1.Win.C1Input;
 using BrironexControls;
-using CtrlGrid;
-using LibPosWinAdmin;
 using SystemClass;
 
 namespace Trekker07.Custom_Controls

@@ -951,7 +951,7 @@ namespace Trekker07.Inventory
                 // with the same products shows the earlier checks.
                 if (!IsRefreshList && frmMultiSelectionBase.dsList.Tables.Count > 0 && frmMultiSelectionBase.dsList.Tables[0].Rows.Count > 0)
                 {
-                    frmMultiSelectionBase ObjmultiSelctBrand = new frmMultiSelectionBase(frmMultiSelectionBase.dsList, str, "UniqueID", 270, 300, new Point(115, 130));
+                    frmMultiSelectionBase ObjmultiSelctBrand = new frmMultiSelectionBase(frmMultiSelectionBase.dsList, str, "UniqueID", 270, 300, new Point(115, 130), false);
                     ObjmultiSelctBrand.ShowDialog(this);
                     ObjmultiSelctBrand.Dispose();
                 }
@@ -960,7 +960,7 @@ namespace Trekker07.Inventory
                     if (frmMultiSelectionBase.dsList != null && frmMultiSelectionBase.dsList.Tables.Count > 0 && frmMultiSelectionBase.dsList.Tables.Count > 0)
                         frmMultiSelectionBase.dsList.Tables[0].Rows.Clear();
 
-                    frmMultiSelectionBase ObjmultiSelctBrand = new frmMultiSelectionBase(dsUniqueID, str, "UniqueID", 400, 300, new Point(115, 130));
+                    frmMultiSelectionBase ObjmultiSelctBrand = new frmMultiSelectionBase(dsUniqueID, str, "UniqueID", 400, 300, new Point(115, 130), false);
                     ObjmultiSelctBrand.ShowDialog(this);
                     IsRefreshList = false;
                     ObjmultiSelctBrand.Dispose();

@@ -573,7 +573,7 @@ namespace Trekker07.Utilities
             {
                 // A printer name is passed only for non-dot-matrix output. Dot-matrix jobs get an
                 // empty name.
-                if (PrintData.Print(objReport, IsPrintPreview, TranAlias, NoOfCopies, PageLength, true, objwsTran, "", false, (IsDotMatrix == true) ? "" : PrinterName, true) == false)
+                if (PrintData.Print(objReport, IsPrintPreview, TranAlias, NoOfCopies, PageLength, true, objwsTran, "", false, (IsDotMatrix == true) ? "" : PrinterName, true, false) == false)
                 {
                     objReport.Close();
                 }
@@ -616,7 +616,7 @@ namespace Trekker07.Utilities
             // skipped with a message, and the rest of the range still prints.
             if (!this.dsPrintData.Tables[0].Columns.Contains("DraftMode") || BrironexConvert.ToBoolean(this.dsPrintData.Tables[0].Rows[0]["DraftMode"]) == false)
             {
-                if (PrintData.Print(objReport, IsPrintPreview, TranAlias, NoOfCopies, PageLength, true, this.objwsTran, "", false, (IsDotMatrix == true) ? "" : PrinterName, true) == false)
+                if (PrintData.Print(objReport, IsPrintPreview, TranAlias, NoOfCopies, PageLength, true, this.objwsTran, "", false, (IsDotMatrix == true) ? "" : PrinterName, true, false) == false)
                 {
                     objReport.Close();
                     return;

@@ -1,0 +1,763 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using C1.Win.C1TrueDBGrid;
+using GeneralClass;
+using SystemClass;
+using wsTrekkerWinServices;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace BaseForms
+{
+    /// <summary>
+    /// Helpers shared by the screens: combo lists from the server, captions from the caption
+    /// master, grid and drop-down layouts kept by the server (tblGridLayouts: FormName, GridName,
+    /// GridXMLFile), tick-list filters, Excel imports, unique-ID generation, images, fonts, the
+    /// customer-display port, help and the mail address completion.
+    /// </summary>
+    public static class UIGeneral
+    {
+        #region Combo lists
+
+        public static void FillCombo(BrironexControls.BrironexComboBox Combo, string TableName, string ValueField)
+        {
+            FillList(Combo, TableName, ValueField, ValueField, "");
+        }
+
+        public static void FillCombo(BrironexControls.BrironexComboBox Combo, string TableName, string ValueField, string TextField)
+        {
+            FillList(Combo, TableName, ValueField, TextField, "");
+        }
+
+        /// <summary>
+        /// Lists the rows of the table matching Filter (DataTable.Select syntax), FilterColumn
+        /// fetched with them.
+        /// </summary>
+        public static void FillCombo(BrironexControls.BrironexComboBox Combo, string TableName, string ValueField, string TextField, string FilterColumn, string Filter)
+        {
+            FillList(Combo, TableName, ValueField, TextField, Filter, FilterColumn);
+        }
+
+        /// <summary>
+        /// As the filtered FillCombo; IsAlias turns on the choice by the list's Alias column.
+        /// </summary>
+        public static void FillCombo(BrironexControls.BrironexComboBox Combo, string TableName, string ValueField, string TextField, string FilterColumn, string Filter, bool IsAlias)
+        {
+            FillList(Combo, TableName, ValueField, TextField, Filter, FilterColumn);
+            Combo.IsAlias = IsAlias;
+        }
+
+        /// <summary>
+        /// As the filtered FillCombo, with AliasColumn (the product's short code, "Alias") fetched
+        /// too, so that typing it chooses the row when IsAlias.
+        /// </summary>
+        public static void FillCombo(BrironexControls.BrironexComboBox Combo, string TableName, string ValueField, string TextField, string FilterColumn, string Filter, string AliasColumn, bool IsAlias)
+        {
+            FillList(Combo, TableName, ValueField, TextField, Filter, FilterColumn, AliasColumn);
+            Combo.IsAlias = IsAlias;
+        }
+
+        /// <summary>
+        /// Binds the value and text columns (and the extra ones) of the table's rows, in text
+        /// order, as the combo's list; only the text column is shown.
+        /// </summary>
+        private static void FillList(BrironexControls.BrironexComboBox Combo, string TableName, string ValueField, string TextField, string Filter, params string[] Extra)
+        {
+            DataTable list;
+            using (wsGeneralService objwsGeneral = new wsGeneralService())
+            {
+                list = objwsGeneral.wsGetList(TableName, new[] { ValueField, TextField }.Concat(Extra).ToArray(), Filter, TextField).Tables[0];
+            }
+            Combo.ValueMem = ValueField;
+            Combo.DisplayMem = TextField;
+            Combo.SetData(list, TextField, ValueField);
+            foreach (C1.Win.C1List.C1DisplayColumn dc in Combo.Splits[0].DisplayColumns)
+                dc.Visible = dc.DataColumn.DataField == TextField;
+            Combo.Splits[0].DisplayColumns[TextField].AutoSize();
+        }
+
+        /// <summary>
+        /// The scheme discount types: SchemeDiscTypeDesc shown, SchemeDiscType the code
+        /// (P percent, A amount per unit).
+        /// </summary>
+        public static DataTable GetSchemeDiscType()
+        {
+            DataTable types = new DataTable("SchemeDiscType");
+            types.Columns.Add("SchemeDiscTypeDesc", typeof(string));
+            types.Columns.Add("SchemeDiscType", typeof(string));
+            types.Rows.Add("%", "P");
+            types.Rows.Add("Rs./Unit", "A");
+            return types;
+        }
+
+        #endregion
+
+        #region Captions
+
+        /// <summary>
+        /// The caption-master text of a name (a right, a label), or the name itself when the
+        /// master has none.
+        /// </summary>
+        public static string GetLangCaptions(string Caption)
+        {
+            DataRow[] rows = General.gbldsCaptions.Tables[0].Select("ControlName = '" + Caption.Replace("'", "''") + "'");
+            string text = rows.Length > 0 ? BrironexConvert.ToString(rows[0]["EnglishName"]) : "";
+            return text != "" ? text : Caption;
+        }
+
+        /// <summary>
+        /// Captions the grid's columns from the caption master rows of the form (ControlName the
+        /// column's field).
+        /// </summary>
+        public static void SetColumns(BrironexControls.BrironexTrueDbGridNew dg, string FormName)
+        {
+            SetCaptions(dg, FormName);
+        }
+
+        public static void SetDropdownCaption(C1TrueDBDropdown dd)
+        {
+            SetCaptions(dd, dd.Name);
+        }
+
+        /// <summary>
+        /// Captions the combo's columns from the caption master rows kept under the combo's name.
+        /// </summary>
+        public static void SetComboCaption(BrironexControls.BrironexComboBox Combo)
+        {
+            foreach (DataRow row in CaptionRows(Combo.Name))
+            {
+                foreach (C1.Win.C1List.C1DataColumn column in Combo.Columns)
+                {
+                    if (string.Equals(column.DataField, BrironexConvert.ToString(row["ControlName"]), StringComparison.OrdinalIgnoreCase))
+                        column.Caption = BrironexConvert.ToString(row["EnglishName"]);
+                }
+            }
+        }
+
+        private static void SetCaptions(C1TrueDBGrid dg, string FormName)
+        {
+            foreach (DataRow row in CaptionRows(FormName))
+            {
+                foreach (C1DataColumn column in dg.Columns)
+                {
+                    if (string.Equals(column.DataField, BrironexConvert.ToString(row["ControlName"]), StringComparison.OrdinalIgnoreCase))
+                        column.Caption = BrironexConvert.ToString(row["EnglishName"]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The caption master rows of a form or control (FormName, ControlName, EnglishName).
+        /// </summary>
+        private static DataRow[] CaptionRows(string FormName)
+        {
+            DataTable captions = General.gbldsCaptions.Tables[0];
+            if (!captions.Columns.Contains("FormName"))
+                return new DataRow[0];
+            return captions.Select("FormName = '" + (FormName ?? "").Replace("'", "''") + "'");
+        }
+
+        #endregion
+
+        #region Grid layouts
+
+        /// <summary>
+        /// Applies the layout saved for the grid (by its name) under FormName. A grid that has no
+        /// columns yet gets the saved ones, which a later binding that holds its fields keeps.
+        /// </summary>
+        public static void LoadLayout(BrironexControls.BrironexTrueDbGridNew dg, string FormName)
+        {
+            string layout = GetLayout(FormName, dg.Name);
+            if (layout == "")
+                return;
+            if (dg.Columns.Count == 0)
+            {
+                foreach (XmlElement column in LayoutColumns(layout))
+                    dg.Columns.Add(new C1DataColumn(column.GetAttribute("Caption"), column.GetAttribute("DataField"), typeof(string)));
+            }
+            ApplyLayout(dg, layout);
+        }
+
+        /// <summary>
+        /// Loads the saved layout; a row height above 15 also scales the font and the caption and
+        /// footer heights (a height of 20 gives a 10 point font).
+        /// </summary>
+        public static void LoadFontLayout(BrironexControls.BrironexTrueDbGridNew dg, string FormName)
+        {
+            LoadLayout(dg, FormName);
+            if (dg.RowHeight > 15)
+            {
+                dg.Style.Font = new Font(dg.Style.Font.FontFamily.Name, dg.RowHeight * 0.5f);
+                dg.Splits[0].ColumnCaptionHeight = (int)(dg.RowHeight * 1.5);
+                dg.Splits[0].ColumnFooterHeight = (int)(dg.RowHeight * 0.85);
+            }
+        }
+
+        /// <summary>
+        /// Saves the grid's layout under FormName and GridName, for all users.
+        /// </summary>
+        public static void SaveLayout(BrironexControls.BrironexTrueDbGridNew dg, string GridName, string FormName)
+        {
+            string layout;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                dg.SaveLayout(stream);
+                stream.Position = 0;
+                layout = new StreamReader(stream, true).ReadToEnd();
+            }
+            using (wsGeneralService objwsGeneral = new wsGeneralService())
+            {
+                objwsGeneral.wsSaveGridLayouts(layout, FormName, GridName, false, "");
+            }
+        }
+
+        /// <summary>
+        /// Saves the grid's layout as its form's ("" takes the name of the form holding it).
+        /// </summary>
+        public static void SaveGridLayout(BrironexControls.BrironexTrueDbGridNew dg, string FormName)
+        {
+            SaveLayout(dg, dg.Name, FormName == "" ? dg.FindForm().Name : FormName);
+        }
+
+        /// <summary>
+        /// Lets the user set the grid's columns (shown, focusable, locked) in the Set Grid Layout
+        /// window; saving applies and keeps them under FormName, restoring removes the saved
+        /// layout (seen when the form opens again).
+        /// </summary>
+        public static void SetGridLayout(BrironexControls.BrironexTrueDbGridNew dg, Form Owner, string FormName, bool IsAllowFocusColumn, bool IsPurchase, bool IsUserDefOption)
+        {
+            DataTable columns = new DataTable("GridLayout");
+            columns.Columns.Add("FieldName", typeof(string));
+            columns.Columns.Add("Caption", typeof(string));
+            columns.Columns.Add("Visible", typeof(bool));
+            columns.Columns.Add("AllowFocus", typeof(bool));
+            columns.Columns.Add("Locked", typeof(bool));
+            columns.Columns.Add("DataType", typeof(string));
+            columns.Columns.Add("Extra", typeof(string));
+            foreach (C1DisplayColumn dc in dg.Splits[0].DisplayColumns)
+                columns.Rows.Add(dc.DataColumn.DataField, dc.DataColumn.Caption, dc.Visible, dc.AllowFocus, dc.Locked, dc.DataColumn.DataType.Name, "");
+
+            frmPrintOptionWindow frmLayout = new frmPrintOptionWindow(columns, IsAllowFocusColumn, IsPurchase, IsUserDefOption);
+            frmLayout.ShowDialog(Owner);
+            if (frmLayout.IsSave)
+            {
+                columns = frmLayout.GetMyTable();
+                for (int i = 0; i < columns.Rows.Count; i++)
+                {
+                    C1DisplayColumn dc = dg.Splits[0].DisplayColumns[i];
+                    dc.Visible = BrironexConvert.ToBoolean(columns.Rows[i]["Visible"]);
+                    dc.AllowFocus = BrironexConvert.ToBoolean(columns.Rows[i]["AllowFocus"]);
+                    dc.Locked = BrironexConvert.ToBoolean(columns.Rows[i]["Locked"]);
+                }
+                SaveLayout(dg, dg.Name, FormName);
+            }
+            else if (frmLayout.IsRestore)
+            {
+                using (wsGeneralService objwsGeneral = new wsGeneralService())
+                {
+                    objwsGeneral.wsGridLayoutsDelete(FormName, dg.Name);
+                }
+            }
+            frmLayout.Dispose();
+        }
+
+        /// <summary>
+        /// Puts the drop-down's columns in the order of the layout saved for it (under "DropDown"
+        /// and its name) and applies that layout.
+        /// </summary>
+        public static void SetColumnSequence(C1TrueDBDropdown dd)
+        {
+            string layout = GetLayout("DropDown", dd.Name);
+            if (layout == "")
+                return;
+            int position = 0;
+            foreach (XmlElement saved in LayoutColumns(layout))
+            {
+                int i = dd.Columns.IndexOf(saved.GetAttribute("DataField"));
+                if (i < 0 || dd.Columns[i].DataField != saved.GetAttribute("DataField"))
+                    continue;
+                if (i != position)
+                {
+                    C1DataColumn column = dd.Columns[i];
+                    C1DisplayColumn before = dd.Splits[0].DisplayColumns[i];
+                    bool visible = before.Visible, locked = before.Locked, allowFocus = before.AllowFocus;
+                    int width = before.Width;
+                    dd.Columns.RemoveAt(i);
+                    dd.Columns.Insert(position, column);
+                    C1DisplayColumn after = dd.Splits[0].DisplayColumns[position];
+                    after.Visible = visible;
+                    after.Locked = locked;
+                    after.AllowFocus = allowFocus;
+                    after.Width = width;
+                }
+                position++;
+            }
+            ApplyLayout(dd, layout);
+        }
+
+        /// <summary>
+        /// The layout XML saved under a form and grid name, or "".
+        /// </summary>
+        private static string GetLayout(string FormName, string GridName)
+        {
+            using (wsGeneralService objwsGeneral = new wsGeneralService())
+            {
+                DataTable rows = objwsGeneral.wsGetGridLayouts(FormName, GridName).Tables[0];
+                return rows.Rows.Count > 0 ? BrironexConvert.ToString(rows.Rows[0]["GridXMLFile"]) : "";
+            }
+        }
+
+        private static void ApplyLayout(C1TrueDBGrid dg, string Layout)
+        {
+            using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(Layout)))
+            {
+                dg.LoadLayout(stream);
+            }
+        }
+
+        private static IEnumerable<XmlElement> LayoutColumns(string Layout)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(Layout);
+            return doc.GetElementsByTagName("Column").Cast<XmlElement>().ToList();
+        }
+
+        #endregion
+
+        #region Filters
+
+        public static DataSet FilterData(DataSet dsList, string[,] Columns, ref bool IsRefreshList, string Title, string KeyColumn)
+        {
+            return FilterData(dsList, Columns, ref IsRefreshList, Title, KeyColumn, false);
+        }
+
+        /// <summary>
+        /// Shows the list's Columns ({field, caption, width}) in the tick-list window titled
+        /// Title (all ticked the first time when DefaultSelected). OK keeps the ticks in the
+        /// list's CheckIt column, shown again at the next call, and clears IsRefreshList so the
+        /// caller keeps the list. Tables[0] of the result holds the KeyColumn value (PKID) of
+        /// each ticked row; Cancel leaves the ticks as they were.
+        /// </summary>
+        public static DataSet FilterData(DataSet dsList, string[,] Columns, ref bool IsRefreshList, string Title, string KeyColumn, bool DefaultSelected)
+        {
+            DataTable list = dsList.Tables[0];
+            // The window copies the ticks of its shared dsList by position: it gets this list's
+            // own ticks, or none the first time.
+            DataSet ticks = new DataSet();
+            if (list.Columns.Contains("CheckIt"))
+            {
+                DataTable tickTable = ticks.Tables.Add();
+                tickTable.Columns.Add("CheckIt", typeof(bool));
+                foreach (DataRow row in list.Rows)
+                    tickTable.Rows.Add(row["CheckIt"]);
+            }
+            frmMultiSelectionBase.dsList = ticks;
+
+            frmMultiSelectionBase frmList = new frmMultiSelectionBase(dsList, Columns, Title, 350, 300, new Point(115, 130), DefaultSelected);
+            frmList.ShowDialog();
+            if (!frmList.IsCancel && frmMultiSelectionBase.dsList.Tables.Count > 0)
+            {
+                DataTable ticked = frmMultiSelectionBase.dsList.Tables[0];
+                if (!list.Columns.Contains("CheckIt"))
+                    list.Columns.Add("CheckIt", typeof(bool));
+                for (int i = 0; i < list.Rows.Count && i < ticked.Rows.Count; i++)
+                    list.Rows[i]["CheckIt"] = ticked.Rows[i]["CheckIt"];
+                IsRefreshList = false;
+            }
+            frmList.Dispose();
+
+            DataSet dsFilter = new DataSet();
+            DataTable selected = dsFilter.Tables.Add();
+            selected.Columns.Add("PKID", list.Columns[KeyColumn].DataType);
+            if (list.Columns.Contains("CheckIt"))
+            {
+                foreach (DataRow row in list.Select("CheckIt = True"))
+                    selected.Rows.Add(row[KeyColumn]);
+            }
+            return dsFilter;
+        }
+
+        /// <summary>
+        /// The values of FilterColumn in the rows ticked (CheckIt) in the tick-list result, as
+        /// a PKID table (DataType "string" text, otherwise Int64) in dtFilter and its XML; null
+        /// when none is ticked.
+        /// </summary>
+        public static string GetXMLFromFilter(DataSet dsFilter, string DataType, string FilterColumn, ref DataTable dtFilter)
+        {
+            DataSet dsXml = new DataSet();
+            DataTable selected = dsXml.Tables.Add();
+            selected.Columns.Add("PKID", DataType == "string" ? typeof(string) : typeof(long));
+            DataTable list = dsFilter.Tables[0];
+            if (list.Columns.Contains("CheckIt"))
+            {
+                foreach (DataRow row in list.Select("CheckIt = True"))
+                    selected.Rows.Add(row[FilterColumn]);
+            }
+            dtFilter = selected;
+            return selected.Rows.Count > 0 ? dsXml.GetXml() : null;
+        }
+
+        #endregion
+
+        #region Excel
+
+        /// <summary>
+        /// Every used row of the sheet (from its first used cell) as a row of text columns F1, F2…
+        /// (the cells as shown).
+        /// </summary>
+        public static DataTable ExcelSheetToTable(Excel.Worksheet Sheet)
+        {
+            List<object[]> cells = SheetCells(Sheet, true);
+            DataTable table = new DataTable(Sheet.Name);
+            int columns = cells.Count > 0 ? cells[0].Length : 0;
+            for (int c = 1; c <= columns; c++)
+                table.Columns.Add("F" + c, typeof(string));
+            foreach (object[] row in cells)
+                table.Rows.Add(row);
+            return table;
+        }
+
+        /// <summary>
+        /// The sheets of a workbook (.xls/.xlsx), one table each named as the sheet: the first
+        /// used row gives the column names (F1, F2… where blank or repeated), the rows after it
+        /// the values as shown; blank rows are left out.
+        /// </summary>
+        public static DataSet ImportFromExcelds(string FileName)
+        {
+            DataSet dsExcel = new DataSet();
+            Excel.Application app = new Excel.Application();
+            Excel.Workbook wb = app.Workbooks.Open(FileName);
+            foreach (Excel.Worksheet sheet in wb.Worksheets)
+            {
+                List<object[]> cells = SheetCells(sheet, true);
+                DataTable table = new DataTable(sheet.Name);
+                object[] header = cells.Count > 0 ? cells[0] : new object[0];
+                for (int c = 0; c < header.Length; c++)
+                {
+                    string name = BrironexConvert.ToString(header[c]).Trim();
+                    table.Columns.Add(name == "" || table.Columns.Contains(name) ? "F" + (c + 1) : name, typeof(string));
+                }
+                foreach (object[] row in cells.Skip(1).Where(r => r.Any(v => BrironexConvert.ToString(v).Trim() != "")))
+                    table.Rows.Add(row);
+                dsExcel.Tables.Add(table);
+            }
+            wb.Close(false);
+            app.Quit();
+            return dsExcel;
+        }
+
+        /// <summary>
+        /// Reads the first sheet of a workbook into Tables[0] of dsImport: the first row naming
+        /// one of its columns (name or caption, any case) is the heading, the rows under it give
+        /// the values of the columns so named, in their types; blank rows are left out.
+        /// </summary>
+        public static void ImportFromExcelNew(DataSet dsImport, string FileName)
+        {
+            DataTable target = dsImport.Tables[0];
+            Excel.Application app = new Excel.Application();
+            Excel.Workbook wb = app.Workbooks.Open(FileName);
+            List<object[]> values = SheetCells(wb.Worksheets[1], false);
+            List<object[]> texts = SheetCells(wb.Worksheets[1], true);
+            wb.Close(false);
+            app.Quit();
+
+            for (int h = 0; h < texts.Count; h++)
+            {
+                DataColumn[] map = texts[h].Select(t => target.Columns.Cast<DataColumn>().FirstOrDefault(dc =>
+                    string.Equals(dc.ColumnName, BrironexConvert.ToString(t).Trim(), StringComparison.OrdinalIgnoreCase) ||
+                    string.Equals(dc.Caption, BrironexConvert.ToString(t).Trim(), StringComparison.OrdinalIgnoreCase))).ToArray();
+                if (map.All(dc => dc == null))
+                    continue;
+                for (int r = h + 1; r < values.Count; r++)
+                {
+                    if (texts[r].All(t => BrironexConvert.ToString(t).Trim() == ""))
+                        continue;
+                    DataRow row = target.NewRow();
+                    for (int c = 0; c < map.Length; c++)
+                    {
+                        if (map[c] == null)
+                            continue;
+                        object value = values[r][c];
+                        if (value == null || BrironexConvert.ToString(texts[r][c]).Trim() == "")
+                            row[map[c]] = DBNull.Value;
+                        else if (map[c].DataType == typeof(string))
+                            row[map[c]] = texts[r][c];
+                        else if (map[c].DataType == typeof(bool))
+                            row[map[c]] = BrironexConvert.ToBoolean(value);
+                        else
+                            row[map[c]] = Convert.ChangeType(value, map[c].DataType, CultureInfo.CurrentCulture);
+                    }
+                    target.Rows.Add(row);
+                }
+                return;
+            }
+        }
+
+        /// <summary>
+        /// The cells of the sheet's used range, row by row: the text shown, or the values (null
+        /// when empty).
+        /// </summary>
+        private static List<object[]> SheetCells(Excel.Worksheet Sheet, bool AsText)
+        {
+            Excel.Range used = Sheet.UsedRange;
+            int rows = used.Rows.Count, columns = used.Columns.Count;
+            List<object[]> cells = new List<object[]>();
+            for (int r = 1; r <= rows; r++)
+            {
+                object[] row = new object[columns];
+                for (int c = 1; c <= columns; c++)
+                {
+                    Excel.Range cell = used.Cells[r, c];
+                    row[c - 1] = AsText ? cell.Text : cell.Value;
+                }
+                cells.Add(row);
+            }
+            return cells;
+        }
+
+        #endregion
+
+        #region Unique IDs and barcodes
+
+        /// <summary>
+        /// Numbers the unique IDs of a line of product ProdID up to Quantity: in the column
+        /// DataField (UniqueID or a PromptVal the product has; otherwise the first of these), the
+        /// line's empty cells and then new rows get the values after the last one given, its
+        /// trailing number counted on ("SN009" gives SN010, SN011…; a value without a number gets
+        /// 1, 2…), skipping values the product already has. New rows take the product, lot,
+        /// location and user, ModeForm 0 and NoOfPrompt, and, when IsInward, the line number
+        /// SrNo as InTrnSrNo.
+        /// </summary>
+        public static void UniqueIDAutoGenerate(ref DataTable dtUnique, int Quantity, string DataField, long ProdID, long LotID, long LocationID, long SrNo, bool IsInward, int NoOfPrompt)
+        {
+            if (DataField != "UniqueID" && !(DataField.StartsWith("PromptVal") && BrironexConvert.ToInt32(DataField.Substring(9)) >= 1 && BrironexConvert.ToInt32(DataField.Substring(9)) <= NoOfPrompt))
+                DataField = NoOfPrompt > 0 ? "PromptVal1" : "UniqueID";
+            DataTable table = dtUnique;
+            string product = "FKProdID = " + ProdID;
+            string line = product + (IsInward && table.Columns.Contains("InTrnSrNo") ? " AND InTrnSrNo = " + SrNo : "")
+                + (table.Columns.Contains("ModeForm") ? " AND (ModeForm IS NULL OR ModeForm <> 2)" : "");
+            DataRow[] lineRows = table.Select(line);
+            HashSet<string> used = new HashSet<string>(table.Select(product).Select(r => BrironexConvert.ToString(r[DataField]).Trim()));
+
+            string last = lineRows.Select(r => BrironexConvert.ToString(r[DataField]).Trim()).LastOrDefault(v => v != "") ?? "";
+            int digits = last.Length - last.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9').Length;
+            string prefix = last.Substring(0, last.Length - digits);
+            string number = digits > 0 ? last.Substring(prefix.Length) : "0";
+            Func<string> next = () =>
+            {
+                string value;
+                do
+                {
+                    number = NextNumber(number);
+                    value = prefix + number;
+                } while (used.Contains(value));
+                used.Add(value);
+                return value;
+            };
+
+            foreach (DataRow row in lineRows.Where(r => BrironexConvert.ToString(r[DataField]).Trim() == ""))
+                row[DataField] = next();
+            for (int i = lineRows.Length; i < Quantity; i++)
+            {
+                DataRow row = table.NewRow();
+                row[DataField] = next();
+                SetIfColumn(row, "FKProdID", ProdID);
+                SetIfColumn(row, "FKLotID", LotID);
+                SetIfColumn(row, "FKLocationID", LocationID);
+                SetIfColumn(row, "FKUserID", General.objSystemDef.UserID);
+                SetIfColumn(row, "ModeForm", 0);
+                SetIfColumn(row, "NoOfPrompt", NoOfPrompt);
+                if (IsInward)
+                    SetIfColumn(row, "InTrnSrNo", SrNo);
+                table.Rows.Add(row);
+            }
+        }
+
+        /// <summary>
+        /// The decimal digits counted on by one, keeping their width ("009" gives "010", "99"
+        /// gives "100").
+        /// </summary>
+        private static string NextNumber(string Digits)
+        {
+            char[] d = Digits.ToCharArray();
+            for (int i = d.Length - 1; i >= 0; i--)
+            {
+                if (d[i] != '9')
+                {
+                    d[i]++;
+                    return new string(d);
+                }
+                d[i] = '0';
+            }
+            return "1" + new string(d);
+        }
+
+        private static void SetIfColumn(DataRow Row, string Column, object Value)
+        {
+            if (Row.Table.Columns.Contains(Column))
+                Row[Column] = Value;
+        }
+
+        /// <summary>
+        /// Gives the lots of the barcode print (FKProdID) the product master's columns they lack
+        /// (Product, Strength, Alias…), taken from the product's row (PKProdID).
+        /// </summary>
+        public static void SetBarCodeTable(DataTable dtBarCode, DataTable dtProduct)
+        {
+            List<DataColumn> added = new List<DataColumn>();
+            foreach (DataColumn column in dtProduct.Columns)
+            {
+                if (!dtBarCode.Columns.Contains(column.ColumnName))
+                    added.Add(dtBarCode.Columns.Add(column.ColumnName, column.DataType));
+            }
+            foreach (DataRow row in dtBarCode.Rows)
+            {
+                DataRow product = dtProduct.Rows.Cast<DataRow>().FirstOrDefault(p => BrironexConvert.ToInt64(p["PKProdID"]) == BrironexConvert.ToInt64(row["FKProdID"]));
+                if (product == null)
+                    continue;
+                foreach (DataColumn column in added)
+                    row[column] = product[column.ColumnName];
+            }
+            dtBarCode.AcceptChanges();
+        }
+
+        #endregion
+
+        #region Images, fonts, port and help
+
+        public static string GetResizedImage(string FileName, int Width, int Height)
+        {
+            using (Image image = Image.FromFile(FileName))
+            {
+                return GetResizedImage(image, Width, Height);
+            }
+        }
+
+        /// <summary>
+        /// The image shrunk to fit Width by Height (its proportions kept; a smaller image stays
+        /// as it is), as JPEG in base64.
+        /// </summary>
+        public static string GetResizedImage(Image Picture, int Width, int Height)
+        {
+            double scale = 1;
+            if (Width > 0 && Height > 0)
+                scale = Math.Min(1, Math.Min((double)Width / Picture.Width, (double)Height / Picture.Height));
+            using (Bitmap resized = new Bitmap(Math.Max(1, (int)(Picture.Width * scale)), Math.Max(1, (int)(Picture.Height * scale))))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(resized))
+                {
+                    g.Clear(Color.White);
+                    g.DrawImage(Picture, 0, 0, resized.Width, resized.Height);
+                }
+                resized.Save(stream, ImageFormat.Jpeg);
+                return BrironexConvert.ToBase64String(stream.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// The labels' font of the system definitions; the default font's name or size where
+        /// those are not set.
+        /// </summary>
+        public static Font GetSysDefFont(string FontName, float FontSize, FontStyle Style)
+        {
+            return new Font(string.IsNullOrEmpty(FontName) ? Control.DefaultFont.FontFamily.Name : FontName,
+                FontSize > 0 ? FontSize : Control.DefaultFont.Size, Style);
+        }
+
+        /// <summary>
+        /// A closed serial port with the settings SerialBaudRate, SerialParity, SerialDataBits and
+        /// SerialStopBits (the port's defaults where a setting is missing); the caller names it.
+        /// </summary>
+        public static SerialPort GetSerialPort()
+        {
+            NameValueCollection settings = ConfigurationManager.AppSettings;
+            SerialPort port = new SerialPort();
+            if (!string.IsNullOrEmpty(settings["SerialBaudRate"]))
+                port.BaudRate = BrironexConvert.ToInt32(settings["SerialBaudRate"]);
+            if (!string.IsNullOrEmpty(settings["SerialParity"]))
+                port.Parity = (Parity)Enum.Parse(typeof(Parity), settings["SerialParity"], true);
+            if (!string.IsNullOrEmpty(settings["SerialDataBits"]))
+                port.DataBits = BrironexConvert.ToInt32(settings["SerialDataBits"]);
+            if (!string.IsNullOrEmpty(settings["SerialStopBits"]))
+                port.StopBits = (StopBits)Enum.Parse(typeof(StopBits), settings["SerialStopBits"], true);
+            return port;
+        }
+
+        /// <summary>
+        /// Shows the help of a screen: the file HelpFormName (or the rights ID) .rtf or .txt in
+        /// the Help folder beside the program, otherwise the tool tip of the screen's right.
+        /// </summary>
+        public static void OpenHelp(long FormID, string HelpFormName, BrironexControls.BrironexDynamicHelp hlpHelp, string Title)
+        {
+            string name = Path.Combine(General.gblstrExecutableDir, "Help", HelpFormName != "" ? HelpFormName : FormID.ToString());
+            string help = File.Exists(name + ".rtf") ? name + ".rtf" : File.Exists(name + ".txt") ? name + ".txt" : "";
+            if (help == "")
+            {
+                DataRow right = General.gbldsRights.Tables[0].Rows.Find(FormID);
+                help = right != null ? BrironexConvert.ToString(right["ToolTip"]) : "";
+            }
+            hlpHelp.ShowHelp(Form.ActiveForm, Title, help);
+        }
+
+        #endregion
+
+        #region Mail address completion
+
+        /// <summary>
+        /// The word being typed: the text from the last comma, semicolon or space before the
+        /// caret up to it.
+        /// </summary>
+        public static string GetLastWord(BrironexControls.BrironexRichTextBox txtBox)
+        {
+            string before = txtBox.Text.Substring(0, Math.Min(txtBox.SelectionStart, txtBox.Text.Length));
+            return before.Substring(before.LastIndexOfAny(new[] { ',', ';', ' ', '\n', '\t' }) + 1);
+        }
+
+        /// <summary>
+        /// Lists the addresses (Email) whose address or name starts with Word, under the text
+        /// box; true when there is one.
+        /// </summary>
+        public static bool fillWordList(string Word, DataSet dsWords, BrironexControls.BrironexListBox lstWords, BrironexControls.BrironexRichTextBox txtBox)
+        {
+            if (dsWords == null || dsWords.Tables.Count == 0)
+                return false;
+            foreach (DataRow row in dsWords.Tables[0].Rows)
+            {
+                string email = BrironexConvert.ToString(row["Email"]);
+                if ((email.StartsWith(Word, StringComparison.OrdinalIgnoreCase) || BrironexConvert.ToString(row["Name"]).StartsWith(Word, StringComparison.OrdinalIgnoreCase))
+                    && !lstWords.Items.Contains(email))
+                    lstWords.Items.Add(email);
+            }
+            if (lstWords.Parent != null && txtBox.Parent != null)
+                lstWords.Location = lstWords.Parent.PointToClient(txtBox.Parent.PointToScreen(new Point(txtBox.Left, txtBox.Bottom)));
+            return lstWords.Items.Count > 0;
+        }
+
+        /// <summary>
+        /// Puts the address chosen in the list in place of the word being typed and closes the list.
+        /// </summary>
+        public static void ReplaceCurrentWord(BrironexControls.BrironexRichTextBox txtBox, BrironexControls.BrironexListBox lstWords)
+        {
+            string word = GetLastWord(txtBox);
+            int start = Math.Min(txtBox.SelectionStart, txtBox.Text.Length) - word.Length;
+            string chosen = BrironexConvert.ToString(lstWords.SelectedItem);
+            txtBox.Text = txtBox.Text.Substring(0, start) + chosen + txtBox.Text.Substring(start + word.Length);
+            txtBox.SelectionStart = start + chosen.Length;
+            lstWords.Visible = false;
+        }
+
+        #endregion
+    }
+}
