@@ -534,12 +534,12 @@ namespace Trekker07.Utilities
                 DataSet dsRpt = new DataSet();
                 // The saved print settings override the defaults for this transaction. Only the
                 // five names matched below are applied, and any others are ignored.
-                dsRpt = objwsGeneral.GetRptParameter(this.Transaction);
+                dsRpt = objwsGeneral.GetRptParameter(TranAlias);
                 if (dsRpt.Tables.Count > 0 && dsRpt.Tables[0].Rows.Count > 0)
                 {
                     foreach (DataRow dr in dsRpt.Tables[0].Rows)
                     {
-                        if (dr["ParameterName"].ToString() == "IsDotMatrix")
+                        if (dr["ParameterName"].ToString() == "UseDotMatrix")
                         {
                             this.IsDotMatrix = BrironexConvert.ToBoolean(dr["ParameterValue"]);
                         }
