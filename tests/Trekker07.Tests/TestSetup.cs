@@ -54,6 +54,21 @@ namespace Trekker07.Tests
             return Seen;
         }
 
+        /// <summary>
+        /// A form's own field (a control on it, or a value it keeps), found by name through the
+        /// class and its bases, the way a user reaches what is on screen.
+        /// </summary>
+        public static T Field<T>(object Owner, string Name)
+        {
+            for (Type Type = Owner.GetType(); Type != null; Type = Type.BaseType)
+            {
+                System.Reflection.FieldInfo Info = Type.GetField(Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                if (Info != null)
+                    return (T)Info.GetValue(Owner);
+            }
+            throw new MissingFieldException(Owner.GetType().Name, Name);
+        }
+
         /// <summary>Clicks the button with the given text on a dialog.</summary>
         public static void Click(Form Dialog, string ButtonText)
         {
