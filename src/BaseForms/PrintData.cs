@@ -1398,9 +1398,7 @@ namespace BaseForms
 
                 if (dsGridData != null)
                 {
-                    // Grid data reuses FieldName, which is "__Hdr" only when dsGetData was given;
-                    // without it the header is bound to fields named with an empty string.
-                    SetHeaderData(objReport, dsGridData, FieldName);
+                    SetHeaderData(objReport, dsGridData, "__Hdr");
                     SetAmountInWords(objReport, dsGridData);
                 }
 

@@ -1387,7 +1387,7 @@ namespace BaseForms
 							else
 							{
 								FooterLines = BrironexConvert.ToInt32(FirstLine.Substring(EqPos + 1, CommaPos - EqPos - 1));
-								FirstLine = FirstLine.Substring(0, CommaPos);
+								FirstLine = FirstLine.Substring(CommaPos + 1);
 							}
 							if(FooterLines > 0)
 							{

@@ -659,7 +659,7 @@ namespace BaseForms
             {
             if ( ValidData () == true )
                 {
-                Close ();
+                ButtonClick ( GeneralClass.BrironexConvert.ToString ( btnOK.Tag ) );
                 }
             }
 

@@ -166,10 +166,10 @@ namespace BaseForms
 				dataRow["ModeForm"] = 0;
 				dsImage.Tables[0].Rows.Add(dataRow);
 				ImageList.Cols.Add();
-				ImageList.Cols[ImageList.RightCol].WidthDisplay = General.objSystemDef.ImageSize;
-				ImageList.Cols[ImageList.RightCol].StyleNew.BackgroundImageLayout = ImageAlignEnum.CenterCenter;
-				ImageList.Cols[ImageList.RightCol].ImageAndText = false;
-				ImageList.Cols[ImageList.RightCol].Name = "Col" + System.Convert.ToString(i);
+				ImageList.Cols[ImageList.Cols.Count - 1].WidthDisplay = General.objSystemDef.ImageSize;
+				ImageList.Cols[ImageList.Cols.Count - 1].StyleNew.BackgroundImageLayout = ImageAlignEnum.CenterCenter;
+				ImageList.Cols[ImageList.Cols.Count - 1].ImageAndText = false;
+				ImageList.Cols[ImageList.Cols.Count - 1].Name = "Col" + System.Convert.ToString(i);
 				i++;
 			}
 		}
@@ -210,10 +210,10 @@ namespace BaseForms
 					dataRow["ModeForm"] = 0;
 					dsImage.Tables[0].Rows.Add(dataRow);
 					ImageList.Cols.Add();
-					ImageList.Cols[ImageList.RightCol].WidthDisplay = General.objSystemDef.ImageSize;
-					ImageList.Cols[ImageList.RightCol].StyleNew.BackgroundImageLayout = ImageAlignEnum.CenterCenter;
-					ImageList.Cols[ImageList.RightCol].ImageAndText = false;
-					ImageList.Cols[ImageList.RightCol].Name = "Col" + System.Convert.ToString(i);
+					ImageList.Cols[ImageList.Cols.Count - 1].WidthDisplay = General.objSystemDef.ImageSize;
+					ImageList.Cols[ImageList.Cols.Count - 1].StyleNew.BackgroundImageLayout = ImageAlignEnum.CenterCenter;
+					ImageList.Cols[ImageList.Cols.Count - 1].ImageAndText = false;
+					ImageList.Cols[ImageList.Cols.Count - 1].Name = "Col" + System.Convert.ToString(i);
 					i++;
 				}
 			}

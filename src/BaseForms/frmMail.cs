@@ -106,6 +106,7 @@ namespace BaseForms
         {
             InitializeComponent();
             this.txtFrom.Text = EmailId;
+            objSendEmail.MailFrom = EmailId;
             this.txtMessage.Text = TextMatter;
             this.txtSubject.Text = Subject;
             SetSubjectFont(Subject);
@@ -428,6 +429,9 @@ namespace BaseForms
 
                     else
                     {
+                        // The picker lists its files after a leading comma; one picked file is
+                        // then the path itself.
+                        txtAttachment.Text = txtAttachment.Text.TrimStart(',');
                         char Status = 'P';
                         byte[] BinaryFile = null;
                         // The attachment bytes travel with the schedule row. A missing or empty
@@ -529,15 +533,14 @@ namespace BaseForms
 
         private void btnAttachment_Click(object sender, EventArgs e)
         {
-            // A new pick replaces the previous list. Each chosen file is added to the sender at
-            // once and also written into the box with a leading comma.
+            // A new pick replaces the previous list. Each chosen file is written into the box
+            // with a leading comma; Send attaches the files listed there.
             txtAttachment.Text = "";
             dlgOpen.ShowDialog(this);
             try
             {
                 foreach (string fileAttachment in dlgOpen.FileNames)
                 {
-                    objSendEmail.AddAttachment(fileAttachment);
                     txtAttachment.Text = txtAttachment.Text + ',' + fileAttachment;
                 }
             }
@@ -688,6 +691,7 @@ namespace BaseForms
 
         private void frmMail_Load(object sender, EventArgs e)
         {
+            FillEmailList();
             btnDetail.Visible = true;
             tsDetail.Location = new Point(btnDetail.Location.X - 34, 35);
         }

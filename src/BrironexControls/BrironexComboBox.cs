@@ -233,18 +233,22 @@ namespace BrironexControls
         }
 
         /// <summary>
-        /// Finishes an AddItem list: column 0 is shown and sized, column 1 (when there is one) is
-        /// the hidden value, and the list opens to all its rows without a horizontal scroll bar.
+        /// Finishes a filled list: the members and columns the combo chose are kept (a list whose
+        /// members are still unset shows column 0 and returns column 1, hidden), the shown column
+        /// is sized, and the list opens to all its rows without a horizontal scroll bar.
         /// </summary>
         public void AfterSetDropDown()
         {
             if (Splits[0].DisplayColumns.Count == 0)
                 return;
-            DisplayMember = Splits[0].DisplayColumns[0].Name;
-            ValueMember = Splits[0].DisplayColumns[Splits[0].DisplayColumns.Count > 1 ? 1 : 0].Name;
-            for (int i = 1; i < Splits[0].DisplayColumns.Count; i++)
-                Splits[0].DisplayColumns[i].Visible = false;
-            Splits[0].DisplayColumns[0].AutoSize();
+            if (DisplayMember == "" || Columns.IndexOf(DisplayMember) < 0)
+            {
+                DisplayMember = Splits[0].DisplayColumns[0].Name;
+                ValueMember = Splits[0].DisplayColumns[Splits[0].DisplayColumns.Count > 1 ? 1 : 0].Name;
+                for (int i = 1; i < Splits[0].DisplayColumns.Count; i++)
+                    Splits[0].DisplayColumns[i].Visible = false;
+            }
+            Splits[0].DisplayColumns[DisplayMember].AutoSize();
             HScrollBar.Style = ScrollBarStyleEnum.None;
             if (ListCount > 0)
                 MaxDropDownItems = (short)Math.Min(ListCount, 15);

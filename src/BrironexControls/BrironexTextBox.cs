@@ -111,6 +111,8 @@ namespace BrironexControls
             base.OnKeyPress(e);
             if (e.Handled || char.IsControl(e.KeyChar))
                 return;
+            if (capitalCase)
+                e.KeyChar = char.ToUpper(e.KeyChar);
             if (IsNumberMode)
             {
                 string next = Text.Substring(0, SelectionStart) + e.KeyChar + Text.Substring(SelectionStart + SelectionLength);

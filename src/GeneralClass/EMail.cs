@@ -108,7 +108,16 @@ namespace GeneralClass
             {
                 string Host = Setting("SmtpHost");
                 string User = Setting("SmtpUser");
-                using (SmtpClient Client = new SmtpClient(Host != "" ? Host : strMailSer, BrironexConvert.ToInt32(Setting("SmtpPort")) > 0 ? BrironexConvert.ToInt32(Setting("SmtpPort")) : 25))
+                int Port = BrironexConvert.ToInt32(Setting("SmtpPort"));
+                if (Host == "")
+                {
+                    // The user's stored server reads "host" or "host:port".
+                    string[] Server = strMailSer.Split(':');
+                    Host = Server[0];
+                    if (Server.Length > 1)
+                        Port = BrironexConvert.ToInt32(Server[1]);
+                }
+                using (SmtpClient Client = new SmtpClient(Host, Port > 0 ? Port : 25))
                 {
                     Client.EnableSsl = BrironexConvert.ToBoolean(Setting("SmtpSsl"));
                     if (User != "")

@@ -85,7 +85,10 @@ namespace SystemClass
             {
                 SetSystemValue(Key, Settings[Key]);
             }
-            gblstrExecutableDir = Application.StartupPath;
+            // The folder of the program's files (its settings and data file), also when a host
+            // such as a test runner starts it; exports and mail attachments go in its BRIRONEXTemp.
+            gblstrExecutableDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(gblstrExecutableDir, "BRIRONEXTemp"));
             gblstrRGProductName = Settings["ProductName"] ?? "";
             gblstrBarcodePort = Settings["BarcodePort"] ?? "";
             gblboolProdUniqueID = BrironexConvert.ToBoolean(Settings["ProdUniqueID"]);

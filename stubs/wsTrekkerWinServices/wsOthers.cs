@@ -60,7 +60,7 @@ namespace wsTrekkerWinServices
         }
 
         /// <summary>
-        /// Queues a mail to be sent later (status P pending).
+        /// Queues a mail to be sent later (status P pending); a mail of no party has no flag.
         /// </summary>
         public void wsMailDtlScheduleTran(long ScheduleID, string MailTo, string Message, string FileName, string Subject, string MailCC, string MailBCC,
             long FKPartyID, char PartyFlag, char Status, string MachineName, byte[] Attachment, long NuID, long FKSeriesID)
@@ -79,7 +79,7 @@ namespace wsTrekkerWinServices
                 row["FileName"] = FileName;
                 row["Attachment"] = Attachment == null ? "" : Convert.ToBase64String(Attachment);
                 row["FKPartyID"] = FKPartyID;
-                row["PartyFlag"] = PartyFlag.ToString();
+                row["PartyFlag"] = PartyFlag == '\0' ? "" : PartyFlag.ToString();
                 row["Status"] = Status.ToString();
                 row["MachineName"] = MachineName;
                 row["FKID"] = NuID;
@@ -115,9 +115,10 @@ namespace wsTrekkerWinServices
         public BrironexDataSet dsContact = wsRoleMaster.ListSet("Contact");
 
         /// <summary>
-        /// Refills dsContact with the contacts of the chosen groups; for mail (MailFlag 'M')
-        /// only those with an address, for SMS only those with a mobile number. Discontinued
-        /// parties only with IncludeDiscontinued. The transaction flag does not narrow the list.
+        /// Refills dsContact with the contacts of the chosen groups; for e-mail (MailFlag 'E', as
+        /// the mail form asks) only those with an address, for SMS only those with a mobile
+        /// number. Discontinued parties only with IncludeDiscontinued. The transaction flag does
+        /// not narrow the list.
         /// </summary>
         public void wsGetContacts(char MailFlag, char TranFlag, bool Account, bool Vendor, bool Customer, bool ReferBy, bool AddressBook, bool IncludeDiscontinued)
         {
@@ -134,7 +135,7 @@ namespace wsTrekkerWinServices
                 {
                     string address = email == null ? "" : Convert.ToString(row[email]);
                     string phone = mobile == null ? "" : Convert.ToString(row[mobile]);
-                    if (MailFlag == 'M' ? address.Trim() == "" : phone.Trim() == "")
+                    if (MailFlag == 'E' ? address.Trim() == "" : phone.Trim() == "")
                         continue;
                     contacts.Rows.Add(contacts.Rows.Count + 1, row[key], flag, false, row[name], address, emailCC == null ? "" : Convert.ToString(row[emailCC]), phone);
                 }

@@ -26,7 +26,7 @@ namespace wsTrekkerWinServices
             Store.Join(Lines, "FKHSNID", "tblHSN_Mas", "PKHSNID", "HSNCode");
             Lines.Columns.Remove("FKMktGroupID");
             Lines.Columns.Remove("FKHSNID");
-            Store.Join(Lines, "FKLotID", "tblLot_Mas", "PKLotID", "BatchNo", "ExpiryDate", "MRP");
+            Store.Join(Lines, "FKLotID", "tblProdLot_Dtl", "PKLotID", "BatchNo", "ExpiryDate", "MRP");
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace wsTrekkerWinServices
     }
 
     /// <summary>
-    /// Products (tblProd_Mas: Status C current, D discontinued) and their lots (tblLot_Mas).
+    /// Products (tblProd_Mas: Status C current, D discontinued) and their lots (tblProdLot_Dtl).
     /// </summary>
     public class wsProduct : wsBase
     {
@@ -66,7 +66,7 @@ namespace wsTrekkerWinServices
         /// </summary>
         public DataSet wsProdBatchNo(long ProdID)
         {
-            return Store.Wrap(Store.Select("tblLot_Mas", new[] { "PKLotID AS PKBatchID", "BatchNo AS Batch", "ExpiryDate", "MRP" }, "FKProdID = " + ProdID, "BatchNo"));
+            return Store.Wrap(Store.Select("tblProdLot_Dtl", new[] { "PKLotID AS PKBatchID", "BatchNo AS Batch", "ExpiryDate", "MRP" }, "FKProdID = " + ProdID, "BatchNo"));
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace wsTrekkerWinServices
             List<long> products = Store.IDs(ProductFilter);
             string productFilter = ProductFilter == null ? "Status = 'C'" : Store.In("PKProdID", products.Cast<object>(), true);
             DataTable product = Store.Select("tblProd_Mas", productFilter, "NameToDisplay");
-            DataTable lots = Store.Select("tblLot_Mas", new[] { "FKProdID", "PKLotID AS FKLotID", "FKLocationID", "Stock AS TotQty" },
+            DataTable lots = Store.Select("tblProdLot_Dtl", new[] { "FKProdID", "PKLotID AS FKLotID", "FKLocationID", "Stock AS TotQty" },
                 Store.And(Store.In("FKProdID", product.Rows.Cast<DataRow>().Select(r => r["PKProdID"]), true),
                     Store.In("FKLocationID", Store.IDs(LocationFilter).Cast<object>())), "FKProdID, PKLotID");
             lots.Columns.Add("TotFreeQty", typeof(decimal)).DefaultValue = 0m;

@@ -106,7 +106,7 @@ namespace wsTrekkerWinServices
             string MarketingIDs, string SizeNames, string DescWords, string CategGroupIDs, string MktCompanyIDs, string GenericIDs, string ScheduleIDs, bool ShowDiscontinued)
         {
             string locations = InIDs("FKLocationID", LocationIDs);
-            string withStock = locations == "" ? "" : Store.In("PKProdID", Store.Rows("tblLot_Mas", locations).Select(r => r["FKProdID"]), true);
+            string withStock = locations == "" ? "" : Store.In("PKProdID", Store.Rows("tblProdLot_Dtl", locations).Select(r => r["FKProdID"]), true);
             string groups = InIDs("FKCatgGroupID", CategGroupIDs);
             string inGroups = groups == "" ? "" : Store.In("FKProdCatgID", Store.Rows("tblProdCatg_Mas", groups).Select(r => r["PKProdCatgID"]), true);
             string words = string.Join(" OR ", Store.Names(DescWords).Select(w => "Description LIKE '*" + w.Replace("'", "''").Replace("*", "[*]").Replace("%", "[%]") + "*'"));

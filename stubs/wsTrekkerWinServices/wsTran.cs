@@ -411,6 +411,15 @@ namespace wsTrekkerWinServices
                         if (row[column] == DBNull.Value || Convert.ToInt64(row[column]) == 0)
                             row[column] = Line[column];
                     }
+                    // A unit entered on an inward line came in on it; one ticked (Sold) on an
+                    // outward line goes out on it.
+                    string way = Convert.ToString(Line["StockFlag"]) == "I" ? "In" : "Out";
+                    if ((way == "In" || true.Equals(row["Sold"])) && (row[way + "TrnID"] == DBNull.Value || Convert.ToInt64(row[way + "TrnID"]) == 0))
+                    {
+                        row[way + "TrnID"] = Line["ID"];
+                        row[way + "TrnFKSeriesID"] = Line["FKSeriesID"];
+                        row[way + "TrnSrNo"] = Line["SrNo"];
+                    }
                     row["ModeForm"] = 0;
                 }
                 Store.Save();

@@ -14,10 +14,26 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void MainWindowIsAnMdiContainer()
+        public void RightsIdOpensItsScreenInsideTheMainWindow()
         {
-            using (var main = new frmMain())
-                Assert.True(main.IsMdiContainer);
+            using (frmMain Main = new frmMain())
+            {
+                Main.Show();
+                Form Screen = Main.GetFormInfoByID("901");
+                Assert.IsType<Trekker07.Utilities.FrmPrintInput>(Screen);
+                Assert.Same(Main, Screen.MdiParent);
+                Assert.Equal(901, Screen.Tag);
+                Assert.Equal("Print Transaction", Screen.Text);
+
+                string Shown = null;
+                Dialogs.Answering<BrironexMessageBox>(() => Assert.Null(Main.GetFormInfoByID("999")), Box =>
+                {
+                    Shown = Dialogs.Text(Box);
+                    Dialogs.Click(Box, "OK");
+                });
+                Assert.Contains("Not found.", Shown);
+                Assert.Single(Main.MdiChildren);
+            }
         }
 
         [Fact]

@@ -27,6 +27,16 @@ namespace Trekker07.Tests
         public static void Globals()
         {
         }
+
+        /// <summary>
+        /// The folder for files the tests pick or save through file dialogs. The dialogs remember the
+        /// last folder and list it when they open; the system temp folder holds pipes that block that
+        /// listing, so the tests keep their files here instead.
+        /// </summary>
+        public static string Files
+        {
+            get { return Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestFiles")).FullName; }
+        }
     }
 
     /// <summary>
@@ -38,6 +48,7 @@ namespace Trekker07.Tests
         public static List<T> Answering<T>(Action Run, Action<T> Answer) where T : Form
         {
             List<T> Seen = new List<T>();
+            Exception Failure = null;
             using (Timer Watch = new Timer { Interval = 50 })
             {
                 Watch.Tick += delegate
@@ -45,12 +56,16 @@ namespace Trekker07.Tests
                     foreach (T Dialog in Application.OpenForms.OfType<T>().Where(f => f.Visible && !Seen.Contains(f)).ToList())
                     {
                         Seen.Add(Dialog);
-                        Answer(Dialog);
+                        // A failing answer closes the dialog and fails the test instead of hanging it.
+                        try { Answer(Dialog); }
+                        catch (Exception Ex) { Failure = Failure ?? Ex; Dialog.Close(); }
                     }
                 };
                 Watch.Start();
                 Run();
             }
+            if (Failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(Failure).Throw();
             return Seen;
         }
 
@@ -67,6 +82,21 @@ namespace Trekker07.Tests
                     return (T)Info.GetValue(Owner);
             }
             throw new MissingFieldException(Owner.GetType().Name, Name);
+        }
+
+        /// <summary>
+        /// Answers each file dialog (open or save) that opens while Run runs: types Path as its
+        /// file name and presses Open or Save. A save to an existing file would ask to overwrite.
+        /// </summary>
+        public static void ChoosingFile(Action Run, string Path)
+        {
+            Answering<Form>(Run, Dialog =>
+            {
+                if (Dialog.GetType().Name != "DialogForm")
+                    return;
+                AllControls(Dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path;
+                AllControls(Dialog).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
         }
 
         /// <summary>Clicks the button with the given text on a dialog.</summary>
@@ -90,6 +120,56 @@ namespace Trekker07.Tests
                 foreach (Control Inner in AllControls(Child))
                     yield return Inner;
             }
+        }
+    }
+
+    /// <summary>
+    /// A local SMTP server (Debian's python3-aiosmtpd) on the program's SmtpHost and SmtpPort,
+    /// keeping each mail it receives as a file of a maildir: Mails gives their raw texts.
+    /// </summary>
+    public sealed class MailServer : IDisposable
+    {
+        private readonly string Folder = Path.Combine(Path.GetTempPath(), "trekker-mail-" + Guid.NewGuid().ToString("N"));
+        private readonly System.Diagnostics.Process Server;
+
+        public MailServer()
+        {
+            string Host = System.Configuration.ConfigurationManager.AppSettings["SmtpHost"];
+            int Port = int.Parse(System.Configuration.ConfigurationManager.AppSettings["SmtpPort"]);
+            Server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
+                "-m aiosmtpd -n -l " + Host + ":" + Port + " -c aiosmtpd.handlers.Mailbox " + Folder) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    // The port must be this server's: one left running elsewhere fails the test.
+                    using (new System.Net.Sockets.TcpClient(Host, Port))
+                        if (!Server.HasExited)
+                            return;
+                    break;
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            Dispose();
+            throw new TimeoutException("The SMTP server did not start.");
+        }
+
+        public string[] Mails
+        {
+            get { return Directory.Exists(Path.Combine(Folder, "new")) ? Directory.GetFiles(Path.Combine(Folder, "new")).Select(File.ReadAllText).ToArray() : new string[0]; }
+        }
+
+        public void Dispose()
+        {
+            if (!Server.HasExited)
+                Server.Kill();
+            Server.WaitForExit();
+            Server.Dispose();
+            if (Directory.Exists(Folder))
+                Directory.Delete(Folder, true);
         }
     }
 }

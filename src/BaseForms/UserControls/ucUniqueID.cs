@@ -810,10 +810,12 @@ namespace BaseForms.UserControls
                         DataSet dSet = new DataSet();
                         dSet.Tables.Add(dtTemp);
                         ((Microsoft.Office.Interop.Excel._Workbook)wb).Close(false, ExcelFilePath, Type.Missing);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wb);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(wb))
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(wb);
                         wb = null;
                         app.Quit();
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(app);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(app))
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(app);
                         if (dSet != null && dSet.Tables.Count > 0)
                         {
                             int UniqueLen = 0;

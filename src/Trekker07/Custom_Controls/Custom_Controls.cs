@@ -380,7 +380,7 @@ namespace Trekker07.Custom_Controls
             BaseForms.frmFilterEmployee frmFilterEmployee = new BaseForms.frmFilterEmployee();
             frmFilterEmployee.ShowDialog(this);
 
-            this.strFilterEmployee = frmFilterEmployee.strFilterParty;
+            this.strFilterEmployee = frmFilterEmployee.strFilterEmployee;
             // When the dialog returns no data set, dtFilter keeps its previous table. An earlier
             // selection therefore stays in effect instead of being cleared.
             if (frmFilterEmployee.dsFilterXml != null)

@@ -44,6 +44,7 @@ namespace Trekker07.Custom_Controls
             this.textBox.ProperCase = false;
             this.textBox.Size = new System.Drawing.Size(340, 18);
             this.textBox.TabIndex = 1;
+            this.textBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox_KeyDown);
             // 
             // pctIcon
             // 

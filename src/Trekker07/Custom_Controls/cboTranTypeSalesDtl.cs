@@ -38,7 +38,7 @@ namespace Trekker07.Custom_Controls
                 this.AddItem("SI;Sales;SINV;;'SGRN','SINV';false;false;false;B;false");
                 this.AddItem("SISR;Sales - Sales Return;SINV;;'SGRN','SINV','SRTN','SCRN','SPSL';true;false;false;B;false");
                 this.AddItem("SISC;Sales - Sales Credit Note;SINV;;'SINV','SCRN';true;false;false;B;true");
-                this.AddItem("SIPSC;Sales + Pending Sales Challan;SINV;;SPSL,'SGRN','SINV','SPSL';false;true;false;B;false");
+                this.AddItem("SIPSC;Sales + Pending Sales Challan;SINV;SPSL;'SGRN','SINV','SPSL';false;true;false;B;false");
                 // The fourth field names a second alias whose pending documents are combined with
                 // the base one; only the combined rows fill it.
                 this.AddItem("SIPSCSR;Sales + Pending Sales Challan - Sales Return;SINV;SPSL;'SGRN','SINV','SRTN','SCRN','SPSL';true;true;false;B;false");

@@ -981,9 +981,9 @@ namespace Trekker07.Inventory
                     {
                         foreach (DataRow drDS in drDeselect)
                         {
-                            // Removes only the first unique ID row that matches the product and
-                            // lot of each unchecked entry.
-                            DataRow[] dvr = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drDS["FKProdID"]) + " And FKLotID=" + BrironexConvert.ToInt64(drDS["FKLotID"]));
+                            // Removes the unique ID row of each unchecked entry, matched by its
+                            // product, lot and ID.
+                            DataRow[] dvr = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drDS["FKProdID"]) + " And FKLotID=" + BrironexConvert.ToInt64(drDS["FKLotID"]) + " And UniqueID='" + BrironexConvert.ToString(drDS["UniqueID"]).Replace("'", "''") + "'");
 
                             if (dvr.Length > 0)
                                 dsUniqueID.Tables[0].Rows.Remove(dvr[0]);

@@ -879,10 +879,12 @@ namespace Trekker07.Inventory
                         // Excel is quit, so no Excel process is left running after the import. The
                         // sheet data was already copied into dt.
                         wb.Close(false, strFileName, System.Reflection.Missing.Value);
-                        Marshal.ReleaseComObject(wb);
+                        if (Marshal.IsComObject(wb))
+                            Marshal.ReleaseComObject(wb);
                         wb = null;
                         myexcel.Quit();
-                        Marshal.ReleaseComObject(myexcel);
+                        if (Marshal.IsComObject(myexcel))
+                            Marshal.ReleaseComObject(myexcel);
                         if (ds != null && ds.Tables.Count > 0)
                         {
                             int tmpSize1 = 0; int tmpSize2 = 0; int tmpSize3 = 0;

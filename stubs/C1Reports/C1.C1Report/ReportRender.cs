@@ -166,6 +166,13 @@ namespace C1.C1Report
             if (detail == null || !detail.Visible)
                 return;
             int columns = Math.Max(1, Layout.Columns);
+            if (depth == 0 && DataSource.Recordset == null)
+            {
+                // A report with no data source (built of fields and subreports only) shows its
+                // detail band once.
+                Emit(lines, detail, rows, null, kind, depth);
+                return;
+            }
             if (columns == 1)
             {
                 foreach (DataRow row in rows)
