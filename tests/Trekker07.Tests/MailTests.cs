@@ -132,6 +132,26 @@ namespace Trekker07.Tests
             Assert.Equal("Balance 4500", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String((string)Queued["Attachment"])));
         }
 
+        [Fact]
+        public void SpellCheckCountsTheMisspelledWords()
+        {
+            string Shown = null;
+            using (frmMail Mail = new frmMail("Helo wrld teh invoice", "desk@trekker.example", "Feedback"))
+            {
+                Dialogs.Answering<BrironexMessageBox>(() =>
+                    Dialogs.Answering<frmMail>(() => Mail.ShowDialog(), Open =>
+                    {
+                        Dialogs.Click(Open, "Spell Checking");
+                        Open.Close();
+                    }), Box =>
+                    {
+                        Shown = Dialogs.Text(Box);
+                        Dialogs.Click(Box, "OK");
+                    });
+            }
+            Assert.Equal("Spelling check complete. 3", Shown);
+        }
+
         /// <summary>A key released in a box, as the keyboard raises it.</summary>
         private static void KeyUp(Control Box, Keys Key)
         {

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using BaseForms;
@@ -33,6 +34,45 @@ namespace Trekker07.Tests
                 });
                 Assert.Contains("Not found.", Shown);
                 Assert.Single(Main.MdiChildren);
+            }
+        }
+
+        [Fact]
+        public void BarredRightsIdOpensNothingAndSaysSo()
+        {
+            using (frmMain Main = new frmMain())
+            {
+                Main.Show();
+                DataRow Right = General.gbldsRights.Tables[0].Rows.Find(901);
+                Right["RightNoAccess"] = true;
+                string Shown = null;
+                try
+                {
+                    Dialogs.Answering<BrironexMessageBox>(() => Assert.Null(Main.GetFormInfoByID("901")), Box =>
+                    {
+                        Shown = Dialogs.Text(Box);
+                        Dialogs.Click(Box, "OK");
+                    });
+                }
+                finally
+                {
+                    Right["RightNoAccess"] = false;
+                }
+                Assert.Contains("Not found.", Shown);
+                Assert.Empty(Main.MdiChildren);
+            }
+        }
+
+        [Fact]
+        public void PrintBarcodeOpensInDirectModeWithItsProductButton()
+        {
+            using (frmMain Main = new frmMain())
+            {
+                Main.Show();
+                Form Screen = Main.GetFormInfoByID("902");
+                Assert.IsType<Trekker07.Inventory.FrmPrintBarcode>(Screen);
+                Assert.Equal(902, Screen.Tag);
+                Assert.True(Dialogs.Field<Button>(Screen, "btnProduct").Visible);
             }
         }
 
