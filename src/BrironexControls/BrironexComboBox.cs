@@ -272,6 +272,8 @@ namespace BrironexControls
         #region Events
         private void BrironexComboBox_BeforeOpen(object sender, CancelEventArgs e)
         {
+            if (ListCount == 0)
+                SetDropDown();
             BeforeDropDown?.Invoke(this, e);
         }
 

@@ -146,6 +146,45 @@ namespace Trekker07.Tests
             Assert.Equal(Expected, string.Join("|", Host.GetSelectedValues()));
         }
 
+        [Theory]
+        [InlineData(typeof(ddBillingHeadNew))]
+        [InlineData(typeof(ddLocality))]
+        [InlineData(typeof(ddReturn))]
+        public void DropDownsAreCreatedFromTheirResources(Type DropDownType)
+        {
+            var DropDown = Place((Control)Activator.CreateInstance(DropDownType));
+            Assert.Same(Screen, DropDown.Parent);
+        }
+
+        [Fact]
+        public void AutoFeedComboListsOnItsFirstDropDown()
+        {
+            var Combo = Place(new cboAutoFeedInPendingOrder());
+            Combo.DroppedDown = true;
+            Assert.Equal(new[] { "Yes", "No", "Ask" }, Listed(Combo));
+            Combo.Text = "Ask";
+            Assert.Equal("A", Combo.SelectedValue);
+        }
+
+        [Fact]
+        public void TranTypeComboListsWhenOpened()
+        {
+            var Combo = Place(new cboTranTypeSales());
+            Combo.DroppedDown = true;
+            Assert.Equal(new[] { "Sales", "Sales Order", "Sales Challan" }, Listed(Combo).Take(3));
+        }
+
+        [Fact]
+        public void CustomerPickerShowsTheNameFirstAndOnce()
+        {
+            var Combo = Place(new cboCustomer());
+            Combo.DroppedDown = true;
+            var Shown = Combo.Splits[0].DisplayColumns.Cast<C1DisplayColumn>().Where(c => c.Visible).Select(c => c.Name).ToList();
+            Assert.Equal(Combo.DisplayMember, Shown[0]);
+            Assert.Single(Shown, c => c == "Party" || c == "Customer" || c == "Vendor");
+            Assert.Contains("Asha Medical Stores", Listed(Combo));
+        }
+
         [Fact]
         public void UnitDropDownListsTheProductsUnits()
         {
@@ -255,6 +294,19 @@ namespace Trekker07.Tests
             Block.KeyDown += (s, e) => Pressed = e.KeyCode;
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Dialogs.Field<TextBox>(Block, "textBox"), new object[] { new KeyEventArgs(System.Windows.Forms.Keys.Enter) });
             Assert.Equal(System.Windows.Forms.Keys.Enter, Pressed);
+        }
+
+        [Theory]
+        [InlineData(typeof(SwilTextBlock))]
+        [InlineData(typeof(SwilTextBlockSearch))]
+        public void TextBlocksPaintWithRoundedCorners(Type BlockType)
+        {
+            var Block = Place((Control)Activator.CreateInstance(BlockType));
+            Block.Size = new System.Drawing.Size(150, 20);
+            using (var Shot = new System.Drawing.Bitmap(150, 20))
+                Block.DrawToBitmap(Shot, new System.Drawing.Rectangle(0, 0, 150, 20));
+            Assert.False(Block.Region.IsVisible(0, 0));
+            Assert.True(Block.Region.IsVisible(75, 10));
         }
 
         [Fact]

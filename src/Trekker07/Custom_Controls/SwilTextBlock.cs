@@ -74,11 +74,10 @@ namespace Trekker07.Custom_Controls
         {
             // The region is rebuilt on every paint so it follows any resize. It clips the control
             // to corners rounded with a 5×5 ellipse.
-            this.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width, this.Height, 5, 5));
+            this.Region = CreateRoundRectRgn(0, 0, this.Width, this.Height, 5, 5);
         }
 
-        [DllImport("Gdi32.dll")]
-        private static extern IntPtr CreateRoundRectRgn
+        private static Region CreateRoundRectRgn
         (
             int nLeftRect,
             int nTopRect,
@@ -86,7 +85,16 @@ namespace Trekker07.Custom_Controls
             int nBottomRect,
             int nWidthEllipse,
             int nHeightEllipse
-        );
+        )
+        {
+            GraphicsPath path = new GraphicsPath();
+            path.AddArc(nLeftRect, nTopRect, nWidthEllipse, nHeightEllipse, 180, 90);
+            path.AddArc(nRightRect - nWidthEllipse, nTopRect, nWidthEllipse, nHeightEllipse, 270, 90);
+            path.AddArc(nRightRect - nWidthEllipse, nBottomRect - nHeightEllipse, nWidthEllipse, nHeightEllipse, 0, 90);
+            path.AddArc(nLeftRect, nBottomRect - nHeightEllipse, nWidthEllipse, nHeightEllipse, 90, 90);
+            path.CloseFigure();
+            return new Region(path);
+        }
 
         public override string Text
         {

@@ -10,11 +10,10 @@ namespace Trekker07.Custom_Controls
     public partial class SwilTextBlockSearch : SwilUserControl
     {
         /// <summary>
-        /// GDI call that returns a region handle. The Paint handler uses it to clip the control to
-        /// rounded corners.
+        /// The rectangle with corners rounded by an ellipse of the given size, as a region. The
+        /// Paint handler uses it to clip the control to rounded corners.
         /// </summary>
-        [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
-        private static extern IntPtr CreateRoundRectRgn
+        private static Region CreateRoundRectRgn
         (
             int nLeftRect,
             int nTopRect,
@@ -22,7 +21,16 @@ namespace Trekker07.Custom_Controls
             int nBottomRect,
             int nWidthEllipse,
             int nHeightEllipse
-        );
+        )
+        {
+            GraphicsPath path = new GraphicsPath();
+            path.AddArc(nLeftRect, nTopRect, nWidthEllipse, nHeightEllipse, 180, 90);
+            path.AddArc(nRightRect - nWidthEllipse, nTopRect, nWidthEllipse, nHeightEllipse, 270, 90);
+            path.AddArc(nRightRect - nWidthEllipse, nBottomRect - nHeightEllipse, nWidthEllipse, nHeightEllipse, 0, 90);
+            path.AddArc(nLeftRect, nBottomRect - nHeightEllipse, nWidthEllipse, nHeightEllipse, 90, 90);
+            path.CloseFigure();
+            return new Region(path);
+        }
 
         public SwilTextBlockSearch()
         {
@@ -65,7 +73,7 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         void SwilTextBlockSearch_Paint(object sender, PaintEventArgs e)
         {
-            Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width, this.Height, 5, 5));
+            Region = CreateRoundRectRgn(0, 0, this.Width, this.Height, 5, 5);
         }
 
         public void SelectAll()

@@ -26,18 +26,19 @@ namespace Trekker07.Custom_Controls
             objwsBase = objwsCustomer;
             dtList = objwsCustomer.dsPartyList.Transaction;
             UniqueColumn = objwsCustomer.UniqueColumn;
-            DisplayMem = "Customer";
+            DisplayMem = "Party";
             ValueMem = "PKID";
             IsNewRequired = false;
         }
 
         /// <summary>
-        /// The list carries the name also as Party and Vendor; those two are hidden.
+        /// The name shows first, in its Party column, as the account picker shows Account; the
+        /// list carries it also as Customer and Vendor, and those two are hidden.
         /// </summary>
         public override void SetDropDown(string Prefix, int RecordCount)
         {
             base.SetDropDown(Prefix, RecordCount);
-            foreach (string column in new string[] { "Party", "Vendor" })
+            foreach (string column in new string[] { "Customer", "Vendor" })
             {
                 if (Columns.IndexOf(column) >= 0)
                     Splits[0].DisplayColumns[column].Visible = false;

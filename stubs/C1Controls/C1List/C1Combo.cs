@@ -17,7 +17,7 @@ namespace C1.Win.C1List
     /// <summary>
     /// A combo box over a list of rows. The rows come from DataSource (a DataTable through its
     /// DefaultView, a DataView, or a DataSet table named by DataMember) or, in AddItem mode, from
-    /// AddItem("text;code") strings split by AddItemSeparator into columns Column0, Column1, ...
+    /// AddItem("text;code") strings split by AddItemSeparator into columns "Column 0", "Column 1", ...
     /// DisplayMember is the field shown in the text box, ValueMember the field SelectedValue returns;
     /// SelectedIndex is an index into the list (-1: none). Setting Text or SelectedValue selects the
     /// matching row. The model works without the control being shown.
@@ -124,7 +124,7 @@ namespace C1.Win.C1List
 
         public char AddItemSeparator { get; set; } = ';';
 
-        /// <summary>Adds a row: the text split by AddItemSeparator gives columns Column0, Column1, ...</summary>
+        /// <summary>Adds a row: the text split by AddItemSeparator gives columns "Column 0", "Column 1", ...</summary>
         public void AddItem(string item)
         {
             string[] fields = (item ?? "").Split(AddItemSeparator);
@@ -132,7 +132,7 @@ namespace C1.Win.C1List
             bool grown = false;
             while (t.Columns.Count < fields.Length)
             {
-                t.Columns.Add("Column" + t.Columns.Count, typeof(string));
+                t.Columns.Add("Column " + t.Columns.Count, typeof(string));
                 grown = true;
             }
             DataRow r = t.NewRow();
