@@ -96,27 +96,31 @@ namespace BaseForms
                                + "Page no. :  " + '\\' + "p";
 
             //to adjust Margin
-            dg.PrintInfo.PageSettings.Margins.Left = 50;
-            dg.PrintInfo.PageSettings.Margins.Right = 50;
-            dg.PrintInfo.PageSettings.Margins.Top = 50;
-            try
+            // Under Mono the margins, too, need a printer: without one the preview keeps its own page.
+            if (dg.PrintInfo.PageSettings.PrinterSettings.IsValid)
             {
-                // The bottom margin is whatever the paper height leaves after the header, the
-                // on-screen grid height, caption and a 500 allowance, e.g. 1100 - (150+300+31+500)
-                // = 119; results of 50 or less, and any failure, fall back to 40.
-                int BottomMargin = dg.PrintInfo.PageSettings.PaperSize.Height - (dg.PrintInfo.PageHeaderHeight + (dg.Height) + dg.CaptionHeight + 500);
-                if (BottomMargin > 50)
+                dg.PrintInfo.PageSettings.Margins.Left = 50;
+                dg.PrintInfo.PageSettings.Margins.Right = 50;
+                dg.PrintInfo.PageSettings.Margins.Top = 50;
+                try
                 {
-                    dg.PrintInfo.PageSettings.Margins.Bottom = BottomMargin;
+                    // The bottom margin is whatever the paper height leaves after the header, the
+                    // on-screen grid height, caption and a 500 allowance, e.g. 1100 - (150+300+31+500)
+                    // = 119; results of 50 or less, and any failure, fall back to 40.
+                    int BottomMargin = dg.PrintInfo.PageSettings.PaperSize.Height - (dg.PrintInfo.PageHeaderHeight + (dg.Height) + dg.CaptionHeight + 500);
+                    if (BottomMargin > 50)
+                    {
+                        dg.PrintInfo.PageSettings.Margins.Bottom = BottomMargin;
+                    }
+                    else
+                    {
+                        dg.PrintInfo.PageSettings.Margins.Bottom = 40;
+                    }
                 }
-                else
+                catch
                 {
                     dg.PrintInfo.PageSettings.Margins.Bottom = 40;
                 }
-            }
-            catch
-            {
-                dg.PrintInfo.PageSettings.Margins.Bottom = 40;
             }
 
             dg.PreviewInfo.Caption = Caption;

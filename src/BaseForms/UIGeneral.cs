@@ -209,6 +209,15 @@ namespace BaseForms
         /// </summary>
         public static void SaveLayout(BrironexControls.BrironexTrueDbGridNew dg, string GridName, string FormName)
         {
+            SaveLayout(dg, GridName, FormName, false, "");
+        }
+
+        /// <summary>
+        /// Saves the grid's layout under FormName and GridName; as a default (IsDefault), for the
+        /// roles of Roles (the role window's list, -1 for all users).
+        /// </summary>
+        public static void SaveLayout(BrironexControls.BrironexTrueDbGridNew dg, string GridName, string FormName, bool IsDefault, string Roles)
+        {
             string layout;
             using (MemoryStream stream = new MemoryStream())
             {
@@ -218,7 +227,7 @@ namespace BaseForms
             }
             using (wsGeneralService objwsGeneral = new wsGeneralService())
             {
-                objwsGeneral.wsSaveGridLayouts(layout, FormName, GridName, false, "");
+                objwsGeneral.wsSaveGridLayouts(layout, FormName, GridName, IsDefault, Roles);
             }
         }
 
@@ -232,8 +241,8 @@ namespace BaseForms
 
         /// <summary>
         /// Lets the user set the grid's columns (shown, focusable, locked) in the Set Grid Layout
-        /// window; saving applies and keeps them under FormName, restoring removes the saved
-        /// layout (seen when the form opens again).
+        /// window; saving applies and keeps them under FormName (for the roles chosen with Set For
+        /// All Users), restoring removes the saved layout (seen when the form opens again).
         /// </summary>
         public static void SetGridLayout(BrironexControls.BrironexTrueDbGridNew dg, Form Owner, string FormName, bool IsAllowFocusColumn, bool IsPurchase, bool IsUserDefOption)
         {
@@ -260,7 +269,7 @@ namespace BaseForms
                     dc.AllowFocus = BrironexConvert.ToBoolean(columns.Rows[i]["AllowFocus"]);
                     dc.Locked = BrironexConvert.ToBoolean(columns.Rows[i]["Locked"]);
                 }
-                SaveLayout(dg, dg.Name, FormName);
+                SaveLayout(dg, dg.Name, FormName, frmLayout.SetAsDefault, frmLayout.strFilterRole);
             }
             else if (frmLayout.IsRestore)
             {

@@ -152,6 +152,7 @@ namespace BaseForms
 				this.rbtnUploadImage.FontPadding = C1.Win.C1Ribbon.FontPadding.Standard;
 				this.rbtnUploadImage.LargeImage = global::BaseForms.Properties.Resources.image;
 				this.rbtnUploadImage.Name = "rbtnUploadImage";
+				this.rbtnUploadImage.Text = "Insert Image";
 				this.rbtnUploadImage.ShortcutKeyDisplayString = "Ctrl+I";
 				this.rbtnUploadImage.ShortcutKeys = System.Windows.Forms.Keys.I | System.Windows.Forms.Keys.Control;
 				this.rbtnUploadImage.SmallImage = global::BaseForms.Properties.Resources.image;
@@ -891,9 +892,9 @@ namespace BaseForms
 			DataRow[] drFind = null;
 			if (!this.IsDefaultLayout)
 			{
-				// This filter must match the one in CreateRibbonTabs. Otherwise the tab could
-				// exist with no group for the user's buttons.
-				drFind = dsXMLLayout.Tables[0].Select("RibbonTab='Options'  And Selected='True'");
+				// The tab's own row (no RibbonButton) is left out, so the user's buttons are
+				// numbered from the first.
+				drFind = dsXMLLayout.Tables[0].Select("RibbonTab='Options'  And Selected='True' And RibbonButton <> ''");
 			}
 			if (drFind != null && drFind.Length > 0)
 			{
@@ -984,7 +985,7 @@ namespace BaseForms
 			DataRow[] drFind = null;
 			if (!this.IsDefaultLayout)
 			{
-				drFind = dsXMLLayout.Tables[0].Select("RibbonTab='Reports' And Selected='True'", "RibbonButton");
+				drFind = dsXMLLayout.Tables[0].Select("RibbonTab='Reports' And Selected='True' And RibbonButton <> ''", "RibbonButton");
 			}
 			if (drFind != null && drFind.Length > 0)
 			{
@@ -1009,7 +1010,7 @@ namespace BaseForms
 			DataRow[] drFind = null;
 			if (!this.IsDefaultLayout)
 			{
-				drFind = dsXMLLayout.Tables[0].Select("RibbonTab='Masters' And Selected='True'");
+				drFind = dsXMLLayout.Tables[0].Select("RibbonTab='Masters' And Selected='True' And RibbonButton <> ''");
 			}
 			if (drFind != null && drFind.Length > 0)
 			{
@@ -1281,8 +1282,8 @@ namespace BaseForms
 			{
 				objAddTab.dsRibbonLayout.AcceptChanges();
 				RibbonXML = objAddTab.dsRibbonLayout.GetXml(); 
-				objwsGeneral.wsSetRibbonLayout(RibbonXML, FormName, "Ribbon");
-				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objAddTab.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm");
+				objwsGeneral.wsSetRibbonLayout(RibbonXML, FormName, "Ribbon", objAddTab.SetAsDefault, objAddTab.strFilterRole);
+				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objAddTab.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm", objAddTab.SetAsDefault, objAddTab.strFilterRole);
 				objAddTab.Cursor = Cursors.Default;
 				MessageClass.Show("RibbonTabProp", "Set Ribbon Layout");
 			}

@@ -3,6 +3,7 @@ using System.Data;
 using SystemClass;
 using System.Windows.Forms;
 using Trekker07.Custom_Controls;
+using Trekker07.Utilities;
 using System.Drawing;
 using C1.Win.C1TrueDBGrid;
 using Trekker07.Windows_Classes;

@@ -354,12 +354,16 @@ namespace wsTrekkerWinServices
         }
 
         /// <summary>
-        /// Saved layouts of a form (or host, e.g. "ComboBox") under a key (a grid or control name,
-        /// "Ribbon"…): FormName, GridName, GridXMLFile. Layouts are kept for all users.
+        /// The saved layout of a form (or host, e.g. "ComboBox") under a key (a grid or control name,
+        /// "Ribbon"…) that the logged-in user gets: the one set for the user's role, else the one
+        /// for all users (FKRoleID -1). Columns FormName, GridName, GridXMLFile, FKRoleID.
         /// </summary>
         public DataSet wsGetGridLayouts(string FormName, string GridName)
         {
-            return Store.Wrap(Store.Select("tblGridLayouts", "FormName = " + Store.Literal(FormName ?? "") + " AND GridName = " + Store.Literal(GridName ?? "")));
+            DataRow user = Store.Row("tblUser_Mas", "PKUserID = " + SystemClass.General.objSystemDef.UserID);
+            long role = user == null ? -1 : Convert.ToInt64(user["FKRoleID"]);
+            return Store.Wrap(Store.Select("tblGridLayouts", "FormName = " + Store.Literal(FormName ?? "") + " AND GridName = " + Store.Literal(GridName ?? "")
+                + " AND FKRoleID IN (-1, " + role + ")", "FKRoleID DESC", 1));
         }
 
         /// <summary>
@@ -371,22 +375,29 @@ namespace wsTrekkerWinServices
         }
 
         /// <summary>
-        /// Saves a layout under form and key, replacing the one before; kept for all users.
+        /// Saves a layout under form and key, replacing the one before: as a default (IsDefault),
+        /// for each role ID of Roles (comma-separated, -1 for all users), otherwise for all users.
         /// </summary>
         public void wsSaveGridLayouts(string GridXMLFile, string FormName, string GridName, bool IsDefault, string Roles)
         {
             lock (Store.Sync)
             {
                 DataTable table = Store.Table("tblGridLayouts");
-                DataRow row = table.Select("FormName = " + Store.Literal(FormName) + " AND GridName = " + Store.Literal(GridName)).FirstOrDefault();
-                if (row == null)
+                string[] roles = IsDefault && !string.IsNullOrWhiteSpace(Roles) ? Roles.Split(',') : new[] { "-1" };
+                foreach (string role in roles)
                 {
-                    row = table.NewRow();
-                    row["FormName"] = FormName;
-                    row["GridName"] = GridName;
-                    table.Rows.Add(row);
+                    long roleID = Convert.ToInt64(role.Trim());
+                    DataRow row = table.Select("FormName = " + Store.Literal(FormName) + " AND GridName = " + Store.Literal(GridName) + " AND FKRoleID = " + roleID).FirstOrDefault();
+                    if (row == null)
+                    {
+                        row = table.NewRow();
+                        row["FormName"] = FormName;
+                        row["GridName"] = GridName;
+                        row["FKRoleID"] = roleID;
+                        table.Rows.Add(row);
+                    }
+                    row["GridXMLFile"] = GridXMLFile;
                 }
-                row["GridXMLFile"] = GridXMLFile;
                 Store.Save();
             }
         }
@@ -410,9 +421,9 @@ namespace wsTrekkerWinServices
             return rows.Rows.Count > 0 ? Convert.ToString(rows.Rows[0]["GridXMLFile"]) : "";
         }
 
-        public void wsSetRibbonLayout(string Value, string FormName, string Kind)
+        public void wsSetRibbonLayout(string Value, string FormName, string Kind, bool IsDefault, string Roles)
         {
-            wsSaveGridLayouts(Value, FormName, Kind, false, "");
+            wsSaveGridLayouts(Value, FormName, Kind, IsDefault, Roles);
         }
 
         #endregion

@@ -56,6 +56,21 @@ namespace Trekker07.Tests
         }
     }
 
+    /// <summary>
+    /// A list screen: its grid fills the screen, and Preview and Grid Layout work on that grid.
+    /// </summary>
+    internal class ListScreen : RibbonScreen
+    {
+        public ListScreen(string FormName, int RightsID, BrironexTrueDbGridNew Grid) : base(FormName, RightsID)
+        {
+            MainGrid = Grid;
+            gbBase.Controls.Add(Grid);
+        }
+
+        public override void BasePreview() { PrintData.PrintPreview((BrironexTrueDbGridNew)MainGrid, "Stock", Text, true); }
+        public override void SetGridLayout() { UIGeneral.SetGridLayout((BrironexTrueDbGridNew)MainGrid, this, Name, false, false, false); }
+    }
+
     public class BaseFormTests
     {
         public BaseFormTests()
@@ -260,7 +275,7 @@ namespace Trekker07.Tests
         [Fact]
         public void RestoringTheRibbonLayoutNeedsTheStoredPassword()
         {
-            new wsGeneralService().wsSetRibbonLayout("<NewDataSet />", "frmRestore", "Ribbon");
+            new wsGeneralService().wsSetRibbonLayout("<NewDataSet />", "frmRestore", "Ribbon", false, "");
             string Password = Convert.ToString(new wsGeneralService().wsGetSystemDefault(1).Tables[0].Select("SysDefKey = 'DBSysPswdSGL'")[0]["SysDefValue"]);
             using (RibbonScreen Screen = new RibbonScreen("frmRestore", 0))
             {
@@ -368,6 +383,107 @@ namespace Trekker07.Tests
                 Assert.Equal(Valid ? "" : "DataType Not Match,Check User Define Column", Shown.Trim());
                 if (Valid)
                     Assert.Equal(new[] { "Margin", "System.Decimal", "True", "y", "Rate", "Cost", "-" }, Window.ExpressionList[0]);
+            }
+        }
+
+        [Fact]
+        public void EveryToolBarButtonOfAListScreenShowsItsText()
+        {
+            using (RibbonScreen Screen = new RibbonScreen("frmToolBar", 0) { IsUploadImage = true })
+            {
+                Screen.CreateRibbonTabs();
+                Screen.Show();
+                List<string> Shown = Dialogs.AllControls(Screen.rbnBase).OfType<ButtonBase>().Select(b => b.Text).ToList();
+                Assert.Subset(new HashSet<string>(Shown), new HashSet<string> { "Info", "Insert Image", "Remarks", "Close" });
+            }
+        }
+
+        [Fact]
+        public void TheFirstOptionButtonOfASavedLayoutTakesCtrl5()
+        {
+            using (RibbonScreen Screen = new RibbonScreen("frmNumbering", 904))
+            {
+                Dialogs.Answering<BrironexMessageBox>(() =>
+                    Dialogs.Answering<frmPrintOptionWindow>(() => Screen.BaseSetRibbonLayout(), Window =>
+                    {
+                        Dialogs.Field<TreeView>(Window, "tvRibbon").Nodes[3].Nodes.Cast<TreeNode>().Single(n => n.Text == "Print Transaction").Checked = true;
+                        Dialogs.Click(Window, "Save");
+                    }), Box => Dialogs.Click(Box, "OK"));
+            }
+            using (RibbonScreen Screen = new RibbonScreen("frmNumbering", 904) { MdiParent = General.gblMainForm })
+            {
+                Screen.CreateRibbonTabs();
+                Screen.rbnBase.SelectedTab = Screen.rtabOptions;
+                Assert.Equal("Ctrl+5", Screen.Buttons(Screen.rtabOptions).Last().ShortcutKeyDisplayString);
+                Form[] Before = General.gblMainForm.MdiChildren;
+                Screen.Press(Keys.Control | Keys.D5);
+                Form Opened = General.gblMainForm.MdiChildren.Except(Before).Single();
+                Assert.IsType<Trekker07.Utilities.FrmPrintInput>(Opened);
+                Opened.Close();
+            }
+        }
+
+        [Fact]
+        public void PreviewOfAListScreenShowsTheGridsRowsWithoutAPrinter()
+        {
+            // 150 rows make four pages; a failing preview would show a message instead.
+            using (ListScreen Screen = new ListScreen("frmStockList", 0, Grid(150)))
+            {
+                Screen.CreateRibbonTabs();
+                string Shown = "";
+                Dialogs.Answering<Form>(() => Screen.rbtnPreview.PerformClick(), Window =>
+                {
+                    Shown += Window is BrironexMessageBox ? Dialogs.Text(Window) : Dialogs.AllControls(Window).OfType<C1.Win.C1Preview.C1PrintPreviewControl>().Single().ToolBars.Navigation.LblOfPages.Text;
+                    Window.Close();
+                });
+                Assert.Equal("of 4", Shown);
+            }
+        }
+
+        [Fact]
+        public void ALayoutSetForOneRoleIsGivenToThatRoleAlone()
+        {
+            // Set For All Users with only Billing (role 2, the clerk's) ticked: the Reports tab,
+            // and the Qty column hidden.
+            using (ListScreen Screen = new ListScreen("frmRoleLayout", 905, Grid(2)))
+            {
+                Screen.CreateRibbonTabs();
+                Dialogs.Answering<BrironexMessageBox>(() => Dialogs.Answering<frmMultiSelectionBase>(() => Dialogs.Answering<frmPrintOptionWindow>(() =>
+                {
+                    Screen.BaseSetRibbonLayout();
+                    Screen.rbtnSetGridLayout.PerformClick();
+                }, Window =>
+                {
+                    if (Window.Text == "Ribbon Layout")
+                        Dialogs.Field<TreeView>(Window, "tvRibbon").Nodes[4].Checked = true;
+                    else
+                        Dialogs.Field<DataTable>(Window, "dtColList").Rows[1]["Visible"] = false;
+                    Dialogs.Click(Window, "Set For All Users");
+                }), Roles =>
+                {
+                    DataTable List = Dialogs.Field<DataSet>(Roles, "dsgrid").Tables[0];
+                    List.Select("PKID = -1")[0]["CheckIt"] = false;
+                    List.Select("RoleName = 'Billing'")[0]["CheckIt"] = true;
+                    Dialogs.Click(Roles, "OK");
+                }), Box => Dialogs.Click(Box, "OK"));
+            }
+            try
+            {
+                foreach (long User in new long[] { 1, 2 })
+                {
+                    General.objSystemDef.UserID = User;
+                    using (ListScreen Screen = new ListScreen("frmRoleLayout", 905, Grid(2)))
+                    {
+                        Screen.CreateRibbonTabs();
+                        UIGeneral.LoadLayout((BrironexTrueDbGridNew)Screen.MainGrid, Screen.Name);
+                        Assert.Equal(User == 2, Screen.rbnBase.Tabs.Any(t => t.Text == "&7.Reports"));
+                        Assert.Equal(User != 2, ((BrironexTrueDbGridNew)Screen.MainGrid).Splits[0].DisplayColumns[1].Visible);
+                    }
+                }
+            }
+            finally
+            {
+                General.objSystemDef.UserID = 1;
             }
         }
 

@@ -1,8 +1,9 @@
 // Stand-in for the PrintInfo and PreviewInfo of the ComponentOne TrueDBGrid (C1.Win.C1TrueDBGrid):
-// prints and previews the grid's shown rows as plain text pages.
+// prints and previews (through the C1 preview stand-in) the grid's shown rows as plain text pages.
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using C1.Win.C1Preview;
 
 namespace C1.Win.C1TrueDBGrid
 {
@@ -46,19 +47,25 @@ namespace C1.Win.C1TrueDBGrid
             }
         }
 
-        /// <summary>Shows the print preview of the shown rows.</summary>
+        /// <summary>
+        /// Shows the print preview of the shown rows in a window of the C1 preview control, which
+        /// draws the pages itself (no printer needed).
+        /// </summary>
         public void PrintPreview()
         {
             using (PrintDocument doc = CreateDocument())
-            using (PrintPreviewDialog dlg = new PrintPreviewDialog())
+            using (Form dlg = new Form())
+            using (C1PrintPreviewControl preview = new C1PrintPreviewControl { Dock = DockStyle.Fill })
             {
-                dlg.Document = doc;
                 dlg.Text = string.IsNullOrEmpty(owner.PreviewInfo.Caption) ? doc.DocumentName : owner.PreviewInfo.Caption;
-                if (owner.PreviewInfo.Size.Width > 0 && owner.PreviewInfo.Size.Height > 0)
+                dlg.Size = owner.PreviewInfo.Size.Width > 0 && owner.PreviewInfo.Size.Height > 0 ? owner.PreviewInfo.Size : new Size(800, 600);
+                dlg.StartPosition = FormStartPosition.CenterParent;
+                dlg.Controls.Add(preview);
+                preview.Document = doc;
+                if (owner.PreviewInfo.ZoomFactor > 0)
                 {
-                    dlg.Size = owner.PreviewInfo.Size;
+                    preview.PreviewPane.ZoomFactor = owner.PreviewInfo.ZoomFactor / 100.0;
                 }
-                dlg.PrintPreviewControl.Zoom = owner.PreviewInfo.ZoomFactor > 0 ? owner.PreviewInfo.ZoomFactor / 100.0 : 1.0;
                 dlg.ShowDialog(owner.FindForm());
             }
         }

@@ -54,7 +54,7 @@ namespace C1.Win.C1Preview
             }
         }
 
-        internal double ZoomFactor
+        public double ZoomFactor
         {
             get { return zoom; }
             set

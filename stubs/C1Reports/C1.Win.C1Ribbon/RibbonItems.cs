@@ -101,7 +101,7 @@ namespace C1.Win.C1Ribbon
         }
 
         /// <summary>
-        /// Brings the view up to date; compact is the image-only look of the tool bars.
+        /// Brings the view up to date; compact is the small one-row look of the tool bars.
         /// </summary>
         internal virtual void RefreshView(bool compact)
         {
@@ -194,7 +194,7 @@ namespace C1.Win.C1Ribbon
             bool large = IsLarge && !compact;
             Image image = large ? LargeImage ?? SmallImage : SmallImage ?? LargeImage;
             button.Image = Fit(image, large ? 32 : 16);
-            button.Text = compact && image != null ? "" : Text;
+            button.Text = Text;
             button.TextImageRelation = large ? System.Windows.Forms.TextImageRelation.ImageAboveText
                 : TextImageRelation == TextImageRelation.TextBeforeImage ? System.Windows.Forms.TextImageRelation.TextBeforeImage
                 : System.Windows.Forms.TextImageRelation.ImageBeforeText;
