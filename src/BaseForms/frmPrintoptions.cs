@@ -48,6 +48,7 @@ namespace BaseForms
 		#region Class Level Declarations
 
 		bool IsFromRpt;
+		bool IsFromTran;
 		string RptName = "";
 		public int NoOfCols = 80;
 		public short PageLength;
@@ -87,6 +88,10 @@ namespace BaseForms
 			chkCollate.Checked = Collate;
 			this.IsDotMatrix = IsDotMatrix;
 			this.PrinterName = PrinterName;
+			this.PageLength = PageLength;
+			this.NoOfCopies = (short)NoOfCopies;
+			this.IsThermal = IsThermal;
+			this.IsFromTran = true;
 		}
 
 		public frmPrintoptions(bool IsDotMatrix, short PageLength,int NoOfCopies,bool IsThermal,string PrinterName)
@@ -99,6 +104,10 @@ namespace BaseForms
 			chkCollate.Checked = true;
 			this.IsDotMatrix = IsDotMatrix;
 			this.PrinterName = PrinterName;
+			this.PageLength = PageLength;
+			this.NoOfCopies = (short)NoOfCopies;
+			this.IsThermal = IsThermal;
+			this.IsFromTran = true;
 		}
 
 		public frmPrintoptions(bool IsFromRpt,string RptName,bool IsReqGroupWs,bool IsPrintGroupWs)
@@ -131,10 +140,12 @@ namespace BaseForms
 			gbMargin.Enabled = IsFromRpt;
 			chkPrintTime.Enabled = IsFromRpt;
 
-			// These defaults run after the constructor, so any printer type set in the SystemDef
-			// settings replaces the radio chosen by the constructor's IsDotMatrix and IsThermal
-			// arguments.
-			if(General.objSystemDef.LaserPrinter)
+			// A transaction's printer type, given to the constructor, stands (neither dot-matrix
+			// nor thermal is Laser). The printer type set in the SystemDef settings is the default
+			// only where the dialog is opened without one.
+			if(IsFromTran)
+				rbLaser.Checked = (IsDotMatrix == false && IsThermal == false);
+			else if(General.objSystemDef.LaserPrinter)
 				rbLaser.Checked = true;
 			else if(General.objSystemDef.DotMatrixPrinter)
 				rbDotMatrix.Checked = true;

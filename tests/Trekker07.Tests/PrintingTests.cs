@@ -207,6 +207,66 @@ namespace Trekker07.Tests
             });
         }
 
+        [Fact]
+        public void PrintOptionCancelKeepsTheSavedSettings()
+        {
+            using (FrmPrintInput Screen = OpenScreen(1))
+            {
+                Dialogs.Answering<frmPrintoptions>(() => Dialogs.Field<Button>(Screen, "btnPrintOption").PerformClick(), Options => Dialogs.Click(Options, "Cancel"));
+                Assert.Equal(66, Dialogs.Field<short>(Screen, "PageLength"));
+            }
+        }
+
+        [Fact]
+        public void PrintOptionShowsTheTransactionsPrinterType()
+        {
+            using (FrmPrintInput Screen = OpenScreen(1))
+            {
+                ChooseOptions(Screen, true, "40", "1");
+                bool Shown = false;
+                Dialogs.Answering<frmPrintoptions>(() => Dialogs.Field<Button>(Screen, "btnPrintOption").PerformClick(), Options =>
+                {
+                    Shown = Dialogs.Field<RadioButton>(Options, "rbDotMatrix").Checked;
+                    Dialogs.Click(Options, "OK");
+                });
+                Assert.True(Shown);
+                Assert.True(Dialogs.Field<bool>(Screen, "IsDotMatrix"));
+            }
+        }
+
+        [Fact]
+        public void AnotherTransactionStartsFromTheDefaultSettings()
+        {
+            KeepingParameters("RCPT", () =>
+            {
+                using (FrmPrintInput Screen = OpenScreen(1))
+                {
+                    ChooseOptions(Screen, true, "40", "2");
+                    Dialogs.Field<BrironexControls.BrironexComboBox>(Screen, "cboTransaction").SelectedValue = 5L;
+                    string Text = "";
+                    Messages(() => Text = Previewed(() => Dialogs.Field<Button>(Screen, "btnPreview").PerformClick()));
+                    Assert.Contains("Receipt RC/1", Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void DotMatrixBatchIsSentAfterTheLastPrintedDocument()
+        {
+            KeepingParameters("SINV", () =>
+            {
+                using (FrmPrintInput Screen = OpenScreen(1))
+                {
+                    ChooseOptions(Screen, true, "0", "1");
+                    Range(Screen, "1", "3");
+                    Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
+                    // No printer here: the send fails and the report falls back to its preview.
+                    Report Report = Dialogs.Field<Report>(Screen, "objReport");
+                    Assert.Same(Report.c1Report1, Report.c1PrintPreviewControl1.Document);
+                }
+            });
+        }
+
         #endregion
 
         #region Print options in report mode

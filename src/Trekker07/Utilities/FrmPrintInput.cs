@@ -533,7 +533,13 @@ namespace Trekker07.Utilities
                 // Setting Printing Parameters For Selected Transaction
                 DataSet dsRpt = new DataSet();
                 // The saved print settings override the defaults for this transaction. Only the
-                // five names matched below are applied, and any others are ignored.
+                // five names matched below are applied, and any others are ignored. The defaults
+                // are set first, so nothing carries over from the transaction chosen before.
+                this.IsDotMatrix = SystemClass.General.gblboolDotMatrixPrinter;
+                this.IsThermal = SystemClass.General.gblboolThermalPrinter;
+                PageLength = 0;
+                PrinterName = "";
+                txtCopyNo.Text = "1";
                 dsRpt = objwsGeneral.GetRptParameter(TranAlias);
                 if (dsRpt.Tables.Count > 0 && dsRpt.Tables[0].Rows.Count > 0)
                 {
@@ -590,12 +596,22 @@ namespace Trekker07.Utilities
                     SystemClass.MessageClass.Show("Range", "Printing", MessageBoxButtons.OK);
                     flag = false;
                 }
+                // LastTime marks the last row of the range that prints. This lets the report,
+                // running with IsMultiple set, send the combined output after this document and
+                // not wait for more. Drafts at the end of the range are skipped when printing, so
+                // the mark moves back over them.
+                int LastRow = dsTemp.Tables[0].Rows.Count - 1;
+                for (; LastRow > 0; LastRow--)
+                {
+                    objwsTran.wsGetData(BrironexConvert.ToInt64(dsTemp.Tables[0].Rows[LastRow]["FKSeriesID"]), BrironexConvert.ToInt64(dsTemp.Tables[0].Rows[LastRow]["ID"]));
+                    if (!this.dsPrintData.Tables[0].Columns.Contains("DraftMode") || BrironexConvert.ToBoolean(this.dsPrintData.Tables[0].Rows[0]["DraftMode"]) == false)
+                    {
+                        break;
+                    }
+                }
                 foreach (DataRow dr in dsTemp.Tables[0].Rows)
                 {
-                    // LastTime marks the final row of the range. This lets the report, running
-                    // with IsMultiple set, finish the combined output after this document and not
-                    // wait for more.
-                    if (dsTemp.Tables[0].Rows.IndexOf(dr) == dsTemp.Tables[0].Rows.Count - 1)
+                    if (dsTemp.Tables[0].Rows.IndexOf(dr) == LastRow)
                     {
                         objReport.LastTime = true;
                     }
