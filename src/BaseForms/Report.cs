@@ -667,7 +667,7 @@ namespace BaseForms
 
 		/// <summary>
 		/// Raw-text printing closes the form through MethodPrintDosBased. A Windows print that
-		/// fails falls back to the preview control.
+		/// fails falls back to the preview control and leaves the form open for it.
 		/// </summary>
 		public string MethodPrint(bool CloseAfterPrint=true)
 		{
@@ -690,6 +690,7 @@ namespace BaseForms
 						{
 							c1PrintPreviewControl1.Document=c1Report1;
 							c1PrintPreviewControl1.Show();
+							CloseAfterPrint = false;
 						}
 						catch
 						{
@@ -826,6 +827,10 @@ namespace BaseForms
 						{
 							c1PrintPreviewControl1.Document=c1Report1;
 							c1PrintPreviewControl1.Show();
+							if (this.Visible == false)
+							{
+								this.ShowDialog();
+							}
 						}
 						catch
 						{
