@@ -282,7 +282,7 @@ namespace Trekker07.Inventory
                                 {
                                     drResult = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"]));
                                 }
-                                else
+                                else if (dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"])).Length > 0)
                                 {
                                     FinalQty = 0;
                                 }
@@ -487,7 +487,7 @@ namespace Trekker07.Inventory
                                 {
                                     drResult = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"]));
                                 }
-                                else
+                                else if (dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(drFalgProdDtl[k]["FKProdID"])).Length > 0)
                                 {
                                     TotQty = 0;
                                 }
@@ -884,7 +884,7 @@ namespace Trekker07.Inventory
                     dsUniqueID = objWsProduct.wsGetAllUniqueID(ProdID, LotIds);
                     frmUniqueMaster FrmUIDList = new frmUniqueMaster();
 
-                    FrmUIDList.SetUniqueIdEditor(dsUniqueID.Tables[0]);
+                    FrmUIDList.SetUniqueIdEditor(dsUniqueID.Tables[0], ProdID);
                 }
             }
             else if (dtUniqueID == null && dtBarDetail != null && DirectPrintBarcode == 'D')
@@ -915,7 +915,10 @@ namespace Trekker07.Inventory
                     dsUniqueID = objwsUniqueID.wsGetUniqeIDList(ProductIds);
                     frmUniqueMaster FrmUIDList = new frmUniqueMaster();
 
-                    FrmUIDList.SetUniqueIdEditor(dsUniqueID.Tables[0]);
+                    foreach (string ProdID in ProductIds.Split(','))
+                    {
+                        FrmUIDList.SetUniqueIdEditor(dsUniqueID.Tables[0], BrironexConvert.ToInt64(ProdID.Trim()));
+                    }
                 }
 
                 // A new product set forces the picker to reload instead of reusing the previous
@@ -931,7 +934,10 @@ namespace Trekker07.Inventory
                 dsUniqueID = new DataSet();
                 frmUniqueMaster FrmUIDList = new frmUniqueMaster();
 
-                FrmUIDList.SetUniqueIdEditor(dtUniqueID);
+                foreach (DataRow dr in dtBarDetail.Rows)
+                {
+                    FrmUIDList.SetUniqueIdEditor(dtUniqueID, BrironexConvert.ToInt64(dr["FKProdID"]));
+                }
                 dsUniqueID.Tables.Add(dtUniqueID.Copy());
             }
 
@@ -1116,7 +1122,7 @@ namespace Trekker07.Inventory
                                 {
                                     drResult = dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(dtBrDtl["FKProdID"]));
                                 }
-                                else
+                                else if (dsUniqueID.Tables[0].Select("FKProdID=" + BrironexConvert.ToInt64(dtBrDtl["FKProdID"])).Length > 0)
                                 {
                                     TotQty = 0;
                                 }

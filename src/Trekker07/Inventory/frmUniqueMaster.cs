@@ -668,17 +668,18 @@ namespace Trekker07.Inventory
 
         private void SetUniqueIdEditor()
         {
-            SetUniqueIdEditor(dtUnique);
+            SetUniqueIdEditor(dtUnique, GeneralClass.BrironexConvert.ToInt64(txtProduct.Tag));
         }
 
         /// <summary>
         /// Loads the product category's prompt names and widths from the web service, then splits
         /// each existing UniqueID back into PromptVal1..3. The split is driven by each row's own
         /// NoOfPrompt. If the service returns no row, the prompt settings are left unchanged.
+        /// Only the rows of product ProdID are split, with that product's prompts.
         /// </summary>
-        public void SetUniqueIdEditor(DataTable dtUnique)
+        public void SetUniqueIdEditor(DataTable dtUnique, long ProdID)
         {
-            DataSet ds = objProduct.wsGetProdCatgDtl(GeneralClass.BrironexConvert.ToInt64(txtProduct.Tag));
+            DataSet ds = objProduct.wsGetProdCatgDtl(ProdID);
 
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
@@ -692,7 +693,7 @@ namespace Trekker07.Inventory
 
                 if (dtUnique.Rows.Count > 0)
                 {
-                    foreach (DataRow dr in dtUnique.Rows)
+                    foreach (DataRow dr in dtUnique.Select("FKProdID = " + ProdID))
                     {
                         // Minimum length of a full three-prompt identifier: three prompt names,
                         // three widths, three ':' and two ';' separators. For example, prompts
@@ -930,9 +931,9 @@ namespace Trekker07.Inventory
                                     }
                                     if (flg)
                                     {
-                                        // Imported rows are treated like grid-added rows: new
+                                        // Imported rows are treated like generated rows: new
                                         // (ModeForm 0) and stamped with the form's product, lot,
-                                        // location and the current user.
+                                        // location, line serial number and the current user.
                                         if (dtUnique.Columns.Contains("ModeForm"))
                                             drUniq["ModeForm"] = 0;
 
@@ -947,6 +948,9 @@ namespace Trekker07.Inventory
 
                                         if (dtUnique.Columns.Contains("FKUserID"))
                                             drUniq["FKUserID"] = GeneralClass.BrironexConvert.ToInt64(SystemClass.General.objSystemDef.UserID);
+
+                                        if (dtUnique.Columns.Contains("InTrnSrNo"))
+                                            drUniq["InTrnSrNo"] = GlobalSrNo;
 
                                         dtUnique.Rows.Add(drUniq);
                                     }
