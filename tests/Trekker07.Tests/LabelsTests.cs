@@ -1,8 +1,10 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BaseForms;
 using BrironexDataControls.DataSets;
@@ -52,6 +54,115 @@ namespace Trekker07.Tests
             return Data.Tables.Contains("tblPrintBarcodeLog") ? Data.Tables["tblPrintBarcodeLog"].Select() : new DataRow[0];
         }
 
+        /// <summary>The lines and unique IDs of sales invoices, as Print Transaction hands them to Print Barcode.</summary>
+        static dsPurchase Sold(params long[] IDs)
+        {
+            dsPurchase Lines = new dsPurchase();
+            foreach (long ID in IDs)
+            {
+                wsTrekkerWinServices.wsTran Tran = new wsTrekkerWinServices.wsTran("SINV");
+                Tran.wsGetData(1, ID);
+                foreach (drDetail Line in Tran.dsInvoice.Detail)
+                    Lines.Detail.AddNewRowByItemArray(Line);
+                foreach (drProdUnique Unit in Tran.dsInvoice.ProdUniqueMas)
+                    Lines.ProdUniqueMas.AddNewRowByItemArray(Unit);
+            }
+            return Lines;
+        }
+
+        /// <summary>Print Barcode of the lines, with the unique-ID picker answered by Pick.</summary>
+        static void Picking(dsPurchase Lines, Action<frmMultiSelectionBase> Pick)
+        {
+            using (FrmPrintBarcode Form = new FrmPrintBarcode(Lines.Tables["Detail"], Lines.Tables["ProdUniqueMas"], false))
+            {
+                Dialogs.Answering<FrmPrintBarcode>(() => Form.ShowDialog(), B =>
+                {
+                    Dialogs.Answering<frmMultiSelectionBase>(() => Press(B, "btnUniqueIDList"), Pick);
+                    B.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void PrintTransactionThatCannotPrintShowsThePreview()
+        {
+            string Shown = null;
+            using (FrmPrintInput Input = new FrmPrintInput())
+            {
+                Dialogs.Answering<FrmPrintInput>(() => Input.ShowDialog(), P =>
+                {
+                    Dialogs.Field<BrironexControls.BrironexComboBox>(P, "cboTransaction").SelectedValue = 1L;
+                    Dialogs.Field<TextBox>(P, "txtfrmNo").Text = "1";
+                    Dialogs.Field<TextBox>(P, "txttoNo").Text = "1";
+                    Dialogs.Answering<Report>(() => Press(P, "btnOK"), R =>
+                    {
+                        Shown = File.ReadAllText(R.CreateAttachment("TXT", ""));
+                        R.Close();
+                    });
+                    P.Close();
+                });
+            }
+
+            Assert.Contains("Paracetamol 500mg Tab", Shown);
+        }
+
+        [Fact]
+        public void EveryLotGetsItsLabelsWhenAnotherProductHasUniqueIDs()
+        {
+            // SI/1: Paracetamol lot B101 (10) and a thermometer with its unique ID; SI/3: lot B102 (3).
+            dsPurchase Lines = Sold(1, 3);
+            string Shown = null;
+            using (FrmPrintBarcode Form = new FrmPrintBarcode(Lines.Tables["Detail"], Lines.Tables["ProdUniqueMas"], false))
+            {
+                Dialogs.Answering<FrmPrintBarcode>(() => Form.ShowDialog(), B =>
+                {
+                    Dialogs.Field<TextBox>(B, "txtNoOfLable").Text = "3";
+                    Dialogs.Field<CheckBox>(B, "chkPrintForPack").Checked = true;
+                    Dialogs.Answering<Report>(() => Press(B, "btnPreview"), R =>
+                    {
+                        Shown = File.ReadAllText(R.CreateAttachment("TXT", ""));
+                        R.Close();
+                    });
+                    B.Close();
+                });
+            }
+
+            Assert.Equal(10, Regex.Matches(Shown, "Paracetamol 500mg Tab B101").Count);
+            Assert.Equal(3, Regex.Matches(Shown, "Paracetamol 500mg Tab B102").Count);
+        }
+
+        [Fact]
+        public void UniqueIDPickerShowsTheSerialAndModel()
+        {
+            string Shown = null;
+            Picking(Sold(1), L =>
+            {
+                BrironexControls.BrironexTrueDbGridNew Grid = Dialogs.Field<BrironexControls.BrironexTrueDbGridNew>(L, "dgBaseList");
+                Shown = Grid.Columns["PromptVal1"].CellText(0) + "|" + Grid.Columns["PromptVal2"].CellText(0);
+                Dialogs.Click(L, "OK");
+            });
+
+            Assert.Equal("TH00000001|DT-100", Shown);
+        }
+
+        [Fact]
+        public void ClickOnThePickersTickBoxTicksTheUnit()
+        {
+            object Ticked = null;
+            Picking(Sold(1), L =>
+            {
+                DataGridView Grid = Dialogs.Field<BrironexControls.BrironexTrueDbGridNew>(L, "dgBaseList");
+                Rectangle Cell = Grid.GetCellDisplayRectangle(0, 0, false);
+                MouseEventArgs Click = new MouseEventArgs(MouseButtons.Left, 1, Cell.X + Cell.Width / 2, Cell.Y + Cell.Height / 2, 0);
+                foreach (string Step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                    typeof(Control).GetMethod(Step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { Click });
+                Ticked = Dialogs.Field<DataSet>(L, "dsgrid").Tables[0].Rows[0]["CheckIt"];
+                Dialogs.Click(L, "OK");
+            });
+
+            Assert.Equal(true, Ticked);
+        }
+
         [Fact]
         public void PrintBarcodeOfPrintTransactionLogsTheLabelsAndKeepsTheSettings()
         {
@@ -67,7 +178,7 @@ namespace Trekker07.Tests
                     Dialogs.Answering<FrmPrintBarcode>(() => Press(P, "btnPrintBarcode"), B =>
                     {
                         Dialogs.Field<TextBox>(B, "txtNoOfLable").Text = "3";
-                        Press(B, "btnPrint");
+                        Dialogs.Answering<Report>(() => Press(B, "btnPrint"), R => R.Close());
                         Refused = Messages(() => Press(B, "btnSaveToFile"));
                         B.Close();
                     });
@@ -135,12 +246,8 @@ namespace Trekker07.Tests
         [Fact]
         public void DotMatrixSaveToFileWritesTheLabelsToBarFormatPrn()
         {
-            // The lines of sales invoice SI/2 (no unique IDs), as Print Transaction hands them on.
-            wsTrekkerWinServices.wsTran Tran = new wsTrekkerWinServices.wsTran("SINV");
-            Tran.wsGetData(1, 2);
-            dsPurchase Lines = new dsPurchase();
-            foreach (drDetail Line in Tran.dsInvoice.Detail)
-                Lines.Detail.AddNewRowByItemArray(Line);
+            // The lines of sales invoice SI/2 (no unique IDs).
+            dsPurchase Lines = Sold(2);
             string Prn = General.gblstrExecutableDir + "\\BarFormat.PRN", NoneShown = null;
             File.Delete(Prn);
             try
@@ -154,7 +261,7 @@ namespace Trekker07.Tests
                             Dialogs.Field<RadioButton>(O, "rbDotMatrix").Checked = true;
                             Press(O, "btnOk");
                         });
-                        Dialogs.Field<TextBox>(B, "txtNoOfLable").Text = "1";
+                        Dialogs.Field<TextBox>(B, "txtNoOfLable").Text = "3";
                         Dialogs.Field<CheckBox>(B, "chkPrintForPack").Checked = true;
                         Press(B, "btnSaveToFile");
                         NoneShown = Messages(() => Press(B, "btnUniqueIDList"));
@@ -167,11 +274,10 @@ namespace Trekker07.Tests
                 new wsTrekkerWinServices.wsGeneralService().wsSetRptParameter(new[] { "UseDotMatrix" }, new object[] { "False" }, "Print Barcode", false);
             }
 
-            // One label a pack: 5 strips of Amoxicillin and 2 bottles of syrup.
+            // One label a pack, 3 a row: 5 strips of Amoxicillin and 2 bottles of syrup.
             string[] Labels = File.ReadAllLines(Prn).Select(l => l.Trim()).Where(l => l != "").ToArray();
-            Assert.Equal(5, Labels.Count(l => l == "Amoxicillin 250mg Cap A55 40"));
-            Assert.Equal(2, Labels.Count(l => l == "Cough Syrup 100ml S9 75"));
-            Assert.Equal(7, Labels.Length);
+            Assert.Equal(new[] { 3, 3, 1 }, Labels.Select(l => Regex.Matches(l, "Amoxicillin 250mg Cap A55 40|Cough Syrup 100ml S9 75").Count));
+            Assert.Equal(5, Regex.Matches(string.Join("\n", Labels), "Amoxicillin 250mg Cap A55 40").Count);
             Assert.Contains("No unique IDs are available.", NoneShown);
         }
     }

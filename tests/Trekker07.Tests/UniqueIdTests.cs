@@ -112,6 +112,45 @@ namespace Trekker07.Tests
             Assert.Contains("longer than the column width", Warned);
         }
 
+        [Fact]
+        public void IDTypedIntoTheNewRowIsKept()
+        {
+            dsPurchase Purchase = Document("PINV", 2, 4);
+            using (frmUniqueMaster Form = new frmUniqueMaster())
+            {
+                Dialogs.Answering<frmUniqueMaster>(() => Form.ReadUniqueMaster("Digital Thermometer", 3, "4", "Main Store", 1, 5, 1, Purchase, false, Purchase.ProdUniqueMas, Purchase.Detail, null), U =>
+                {
+                    BrironexTrueDbGridNew Grid = Dialogs.Field<BrironexTrueDbGridNew>(U, "dgUniqueID");
+                    DataGridView View = Grid;
+                    View.CurrentCell = View.Rows[View.NewRowIndex].Cells[Grid.Splits[0].DisplayColumns.IndexOf(Grid.Splits[0].DisplayColumns["PromptVal1"])];
+                    View.BeginEdit(true);
+                    View.EditingControl.Text = "TH00000009";
+                    View.EndEdit();
+                    Press(U, "btnDone");
+                });
+            }
+
+            Assert.Contains("Serial:TH00000009;Model:      ", IDs(Purchase.ProdUniqueMas));
+        }
+
+        [Fact]
+        public void ImportedIDsAreLinkedToTheirPurchaseLine()
+        {
+            dsPurchase Purchase = Document("PINV", 2, 4);
+            string Book = Workbook("TH00000031", "DT-300");
+            using (frmUniqueMaster Form = new frmUniqueMaster())
+            {
+                Dialogs.Answering<frmUniqueMaster>(() => Form.ReadUniqueMaster("Digital Thermometer", 3, "4", "Main Store", 1, 5, 1, Purchase, false, Purchase.ProdUniqueMas, Purchase.Detail, null), U =>
+                {
+                    Messages(() => Dialogs.ChoosingFile(() => Press(U, "btnImport"), Book));
+                    Press(U, "btnDone");
+                });
+            }
+            File.Delete(Book);
+
+            Assert.Contains("Serial:TH00000031;Model:DT-300", IDs(Purchase.ProdUniqueMas, "InTrnSrNo = 1"));
+        }
+
         [Theory]
         [InlineData("", "Enter the unique ID.")]
         [InlineData("TH00000005", "This unique ID is already entered.")]
