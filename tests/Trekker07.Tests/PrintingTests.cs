@@ -164,7 +164,7 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void DotMatrixPrintSpoolsTheRangeAndSkipsADraft()
+        public void DotMatrixPrintSpoolsTheRangeSkipsADraftAndSendsTheBatch()
         {
             KeepingParameters("SINV", () =>
             {
@@ -178,6 +178,10 @@ namespace Trekker07.Tests
                     string Said = Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
                     Assert.Contains("This document is a draft and cannot be printed: SI3", Said);
                     Assert.Equal("", Dialogs.Field<TextBox>(Screen, "txtfrmNo").Text);
+                    // The batch is sent after SI/2, the last printed document. No printer here: the
+                    // send fails and the report falls back to its preview.
+                    Report Report = Dialogs.Field<Report>(Screen, "objReport");
+                    Assert.Same(Report.c1Report1, Report.c1PrintPreviewControl1.Document);
                 }
                 string Printed = File.ReadAllText(Spool);
                 Assert.Matches(new Regex("TAX INVOICE SI/1 .*Paracetamol 500mg Tab 10 224.*800.*TAX INVOICE SI/2 .*City Pharma.*280", RegexOptions.Singleline), Printed);
@@ -246,23 +250,6 @@ namespace Trekker07.Tests
                     string Text = "";
                     Messages(() => Text = Previewed(() => Dialogs.Field<Button>(Screen, "btnPreview").PerformClick()));
                     Assert.Contains("Receipt RC/1", Text);
-                }
-            });
-        }
-
-        [Fact]
-        public void DotMatrixBatchIsSentAfterTheLastPrintedDocument()
-        {
-            KeepingParameters("SINV", () =>
-            {
-                using (FrmPrintInput Screen = OpenScreen(1))
-                {
-                    ChooseOptions(Screen, true, "0", "1");
-                    Range(Screen, "1", "3");
-                    Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
-                    // No printer here: the send fails and the report falls back to its preview.
-                    Report Report = Dialogs.Field<Report>(Screen, "objReport");
-                    Assert.Same(Report.c1Report1, Report.c1PrintPreviewControl1.Document);
                 }
             });
         }
