@@ -191,6 +191,18 @@ namespace BaseForms
             // Keeping dsEmployee lets SetFormLoad restore the grid when the form opens again.
             dsEmpFilter = dsEmployee;
         }
+
+        /// <summary>
+        /// On cancel the employee rows are cleared, so BaseClosed builds an empty result from them.
+        /// </summary>
+        public override void BaseCancel()
+        {
+            if (dsEmployee.Tables.Count > 0)
+            {
+                dsEmployee.Tables[0].Rows.Clear();
+                dsEmployee.AcceptChanges();
+            }
+        }
         private void setFilterString()
         {
             // If the employee grid was never loaded, it is loaded first from the current tree

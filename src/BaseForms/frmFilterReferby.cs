@@ -74,7 +74,7 @@ namespace BaseForms
                 SetNodes(SystemClass.General.gbldsFilterReferbyAttribute.Tables["Area"], "ndArea");
                 SetNodes(SystemClass.General.gbldsFilterReferbyAttribute.Tables["Station"], "ndStation");
                 SetNodes(SystemClass.General.gbldsFilterReferbyAttribute.Tables["Locality"], "ndLocality");
-                SetNodes(SystemClass.General.gbldsFilterReferbyAttribute.Tables["Category"], "ndCategory");
+                SetCategoryNodes(SystemClass.General.gbldsFilterReferbyAttribute.Tables["Category"], "ndCategory");
             }
 
 

@@ -117,6 +117,45 @@ namespace Trekker07.Tests
         }
 
         [Fact]
+        public void CustomerListShowsTheNamesItTicks()
+        {
+            General.gbldsFilterCustomer = null;
+            int Inked = 0;
+            Dialogs.Answering<frmFilterCustomer>(new btnCustomerFilter().PerformClick, F =>
+            {
+                Press(F, "btnRefreshList");
+                DataGridView Grid = F.dgParty;
+                // The second row's name cell as the grid draws it (the first row is the selected one).
+                int Col = Grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "Customer").Index;
+                System.Drawing.Rectangle Cell = Grid.GetCellDisplayRectangle(Col, 1, false);
+                using (var Shot = new System.Drawing.Bitmap(Grid.Width, Grid.Height))
+                {
+                    Grid.DrawToBitmap(Shot, new System.Drawing.Rectangle(0, 0, Grid.Width, Grid.Height));
+                    for (int x = Cell.Left + 1; x < Cell.Right - 1; x++)
+                        for (int y = Cell.Top + 1; y < Cell.Bottom - 1; y++)
+                            Inked += Shot.GetPixel(x, y).GetBrightness() < 0.4 ? 1 : 0;
+                }
+                Press(F, "btnCancel");
+            });
+            Assert.True(Inked > 20, "name cell ink: " + Inked);
+        }
+
+        [Fact]
+        public void EmployeeCancelDropsTheTicks()
+        {
+            var Button = new btnEmployeeFilter();
+            Dialogs.Answering<frmFilterEmployee>(Button.PerformClick, F =>
+            {
+                Press(F, "btnRefreshList");
+                foreach (DataRow Row in F.dsEmployee.Tables[0].Rows)
+                    Row["Selected"] = Convert.ToInt64(Row["PKEmpID"]) == 1;
+                Press(F, "btnCancel");
+            });
+            Assert.Null(Button.strFilterEmployee);
+            Assert.Empty(Button.dtFilter.Rows);
+        }
+
+        [Fact]
         public void AccountButtonKeepsTheLedgerGroupsAccounts()
         {
             var Button = new btnAccountFilter();
@@ -142,6 +181,23 @@ namespace Trekker07.Tests
             // Kumar Traders (3) is an agent who refers vendors.
             Assert.Equal(new long[] { 2 }, IDs(Button.dtFilter));
             Assert.Equal("'Agent'", Button.CategoryTree);
+        }
+
+        [Fact]
+        public void ReferBySalesButtonKeepsTheCategoryWhenReopened()
+        {
+            var Button = new btnReferBySales();
+            Dialogs.Answering<frmFilterReferBy>(Button.PerformClick, F =>
+            {
+                Tick(F, "ndCategory", "Agent");
+                Press(F, "btnLeftOK");
+            });
+            Dialogs.Answering<frmFilterReferBy>(Button.PerformClick, F =>
+            {
+                Press(F, "btnRefreshList");
+                Press(F, "btnOK");
+            });
+            Assert.Equal(new long[] { 2 }, IDs(Button.dtFilter));
         }
 
         [Fact]
