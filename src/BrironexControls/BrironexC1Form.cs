@@ -9,8 +9,7 @@ namespace BrironexControls
     /// Base of the ribbon screens: the ribbon (rbnBase) docked on top with the Home tab and its
     /// group (rtabHome, rgbHome), the quick-access tool bar (rbnqatBase), the configuration tool
     /// bar (rbnConfigToolBar) holding Info, Remarks and Close, and the working area gbBase
-    /// filling the rest. Info, Remarks and Close call the virtual BaseInformation, BaseRemarks
-    /// and BaseExit.
+    /// filling the rest. Info and Close call the virtual BaseInformation and BaseExit.
     /// </summary>
     public class BrironexC1Form : Form
     {
@@ -43,11 +42,10 @@ namespace BrironexControls
             rbnBase.Tabs.Add(rtabHome);
 
             rbtnInfo = new BrironexRibbonButton("rbtnInfo", "Info", "", "Help on this screen", Keys.None);
-            rbtnInfo.Click += (s, e) => BaseInformation();
+            rbtnInfo.Click += new EventHandler(rbtnInfo_Click);
             rbtnRemarks = new BrironexRibbonButton("rbtnRemarks", "Remarks", "", "Remarks", Keys.None);
-            rbtnRemarks.Click += (s, e) => BaseRemarks();
             rbtnClose = new BrironexRibbonButton("rbtnClose", "Close", "", "Close", Keys.None);
-            rbtnClose.Click += (s, e) => BaseExit();
+            rbtnClose.Click += new EventHandler(rbtnClose_Click);
             rbnConfigToolBar.Items.Add(rbtnInfo);
             rbnConfigToolBar.Items.Add(rbtnRemarks);
             rbnConfigToolBar.Items.Add(rbtnClose);
@@ -55,6 +53,16 @@ namespace BrironexControls
             // The fill area goes in first so that the ribbon docks on top of it.
             Controls.Add(gbBase);
             Controls.Add(rbnBase);
+        }
+
+        private void rbtnInfo_Click(object sender, EventArgs e)
+        {
+            BaseInformation();
+        }
+
+        private void rbtnClose_Click(object sender, EventArgs e)
+        {
+            BaseExit();
         }
 
         /// <summary>
@@ -82,12 +90,6 @@ namespace BrironexControls
         {
         }
 
-        /// <summary>
-        /// Shows the remarks of the entry (the Remarks button); the base has none.
-        /// </summary>
-        public virtual void BaseRemarks()
-        {
-        }
 
         /// <summary>
         /// Searches the rows of a grid; the base has no search window.

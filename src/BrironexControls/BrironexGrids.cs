@@ -36,7 +36,7 @@ namespace BrironexControls
 
         public EnterKeyEnum EnterKeyAction = EnterKeyEnum.None;
         public ContextMenuStrip CTMSGrid;
-        private readonly ToolStripMenuItem mnuItemFilter;
+        private ToolStripMenuItem mnuItemFilter;
         private bool isFilter = true;
 
         public BrironexTrueDbGridNew()
@@ -44,20 +44,53 @@ namespace BrironexControls
             CTMSGrid = new ContextMenuStrip();
             mnuItemFilter = new ToolStripMenuItem("Filter");
             mnuItemFilter.Name = "mnuItemFilter";
-            mnuItemFilter.Click += (s, e) => FilterBar = !FilterBar;
+            mnuItemFilter.Click += new EventHandler(mnuItemFilter_Click);
             ToolStripMenuItem export = new ToolStripMenuItem("Export...");
             export.Name = "mnuItemExport";
-            export.Click += (s, e) => ExportTo();
+            export.Click += new EventHandler(mnuItemExport_Click);
             ToolStripMenuItem saveLayout = new ToolStripMenuItem("Save Layout");
             saveLayout.Name = "mnuItemSaveLayout";
             CTMSGrid.Items.AddRange(new ToolStripItem[] { mnuItemFilter, export, saveLayout });
-            CTMSGrid.Opening += (s, e) => mnuItemFilter.Checked = FilterBar;
+            CTMSGrid.Opening += new System.ComponentModel.CancelEventHandler(CTMSGrid_Opening);
             ContextMenuStrip = CTMSGrid;
 
-            AfterColUpdate += (s, e) => AfterColumnUpdate?.Invoke(e);
-            BeforeColEdit += (s, e) => BeforeColumnEdit?.Invoke(this, e);
-            OnAddNew += (s, e) => OnAddNewRow?.Invoke(this, e);
+            AfterColUpdate += new ColEventHandler(BrironexTrueDbGridNew_AfterColUpdate);
+            BeforeColEdit += new BeforeColEditEventHandler(BrironexTrueDbGridNew_BeforeColEdit);
+            OnAddNew += new EventHandler(BrironexTrueDbGridNew_OnAddNew);
             KeyDown += new KeyEventHandler(BrironexTrueDbGridNew_KeyDown);
+        }
+
+        private void mnuItemFilter_Click(object sender, EventArgs e)
+        {
+            FilterBar = !FilterBar;
+        }
+
+        private void mnuItemExport_Click(object sender, EventArgs e)
+        {
+            ExportTo();
+        }
+
+        private void CTMSGrid_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            mnuItemFilter.Checked = FilterBar;
+        }
+
+        private void BrironexTrueDbGridNew_AfterColUpdate(object sender, ColEventArgs e)
+        {
+            if (AfterColumnUpdate != null)
+                AfterColumnUpdate(e);
+        }
+
+        private void BrironexTrueDbGridNew_BeforeColEdit(object sender, BeforeColEditEventArgs e)
+        {
+            if (BeforeColumnEdit != null)
+                BeforeColumnEdit(this, e);
+        }
+
+        private void BrironexTrueDbGridNew_OnAddNew(object sender, EventArgs e)
+        {
+            if (OnAddNewRow != null)
+                OnAddNewRow(this, e);
         }
 
         /// <summary>

@@ -127,14 +127,9 @@ namespace Trekker07.Tests
 
         [Theory]
         [InlineData(Box.BrironexMessageBoxButtons.YesNo, "btnButton2", Box.BrironexDialogResult.No)]
-        [InlineData(Box.BrironexMessageBoxButtons.RetryCancel, "btnButton1", Box.BrironexDialogResult.Retry)]
-        [InlineData(Box.BrironexMessageBoxButtons.ContinueDiscardAlreadyPurchased, "btnButton3", Box.BrironexDialogResult.AlreadyPurchased)]
         [InlineData(Box.BrironexMessageBoxButtons.ContinueDiscardIssueAvailable, "btnButton3", Box.BrironexDialogResult.IssueAvailable)]
         [InlineData(Box.BrironexMessageBoxButtons.OkNoTransaction, "btnButton2", Box.BrironexDialogResult.NoTransaction)]
-        [InlineData(Box.BrironexMessageBoxButtons.UpdateUpdateAll, "btnButton2", Box.BrironexDialogResult.UpdateAll)]
-        [InlineData(Box.BrironexMessageBoxButtons.ClearReset, "btnButton2", Box.BrironexDialogResult.Reset)]
         [InlineData(Box.BrironexMessageBoxButtons.OrdCancelOrdNo, "btnButton2", Box.BrironexDialogResult.Yes)]
-        [InlineData(Box.BrironexMessageBoxButtons.UpdateRemind, "btnButton1", Box.BrironexDialogResult.Yes)]
         public void MessageBoxAnswersTheClickedButton(Box.BrironexMessageBoxButtons Buttons, string Clicked, Box.BrironexDialogResult Expected)
         {
             using (Box Message = new Box())

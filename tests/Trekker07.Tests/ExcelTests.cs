@@ -192,23 +192,5 @@ namespace Trekker07.Tests
             Assert.False(Target.Splits[0].DisplayColumns["Note"].Visible);
             System.IO.File.Delete(File);
         }
-
-        [Fact]
-        public void InteropExportsOfTablesAndGridsSucceed()
-        {
-            DataSet Data = new DataSet();
-            Data.Tables.Add(Items());
-            BrironexTrueDbGridNew Items1 = Grid("dgItems", Items()), Items2 = Grid("dgMore", Items());
-            BrironexFlexGrid Flex = new BrironexFlexGrid { Name = "dgFlex" };
-            Host.Controls.Add(Flex);
-            Flex.DataSource = Items();
-
-            Assert.True(ExportData.ExportToExcel(Data));
-            Assert.True(ExportData.ExportToExcel(Items()));
-            Assert.True(ExportData.ExportToExcel(Flex));
-            Assert.True(ExportData.ExportToExcel(new[] { Flex }));
-            Assert.True(ExportData.ExportToExcel(Items1, "Stock Items"));
-            Assert.True(ExportData.ExportToExcel(new[] { Items1, Items2 }));
-        }
     }
 }

@@ -139,23 +139,14 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// The value of a single cell: double (dates too), string, bool, an error code as int, or
-        /// null when empty. For more cells, an object[,] indexed from 1 like Excel's. Setting it
-        /// writes the value into every cell of the range.
-        /// </summary>
-        public object Value2
-        {
-            get { return Read(false); }
-            set { Write(value); }
-        }
-
-        /// <summary>
-        /// As Value2, but a number in a date format is read as a DateTime. A DateTime written
-        /// into a cell still in the General format gives the cell the format dd/mm/yyyy.
+        /// The value of a single cell: double, DateTime for a number in a date format, string, bool,
+        /// an error code as int, or null when empty. For more cells, an object[,] indexed from 1 like
+        /// Excel's. Setting it writes the value into every cell of the range; a DateTime written into
+        /// a cell still in the General format gives the cell the format dd/mm/yyyy.
         /// </summary>
         public object Value
         {
-            get { return Read(true); }
+            get { return Read(); }
             set { Write(value); }
         }
 
@@ -295,11 +286,11 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        private object Read(bool dates)
+        private object Read()
         {
             if (row1 == row2 && col1 == col2)
             {
-                return ReadCell(Worksheet.FindCell(row1, col1), dates);
+                return ReadCell(Worksheet.FindCell(row1, col1));
             }
             int rows = row2 - row1 + 1, cols = col2 - col1 + 1;
             Array values = Array.CreateInstance(typeof(object), new[] { rows, cols }, new[] { 1, 1 });
@@ -307,13 +298,13 @@ namespace Microsoft.Office.Interop.Excel
             {
                 for (int c = 1; c <= cols; c++)
                 {
-                    values.SetValue(ReadCell(Worksheet.FindCell(row1 + r - 1, col1 + c - 1), dates), r, c);
+                    values.SetValue(ReadCell(Worksheet.FindCell(row1 + r - 1, col1 + c - 1)), r, c);
                 }
             }
             return values;
         }
 
-        private static object ReadCell(ICell cell, bool dates)
+        private static object ReadCell(ICell cell)
         {
             if (cell == null)
             {
@@ -323,7 +314,7 @@ namespace Microsoft.Office.Interop.Excel
             switch (type)
             {
                 case CellType.Numeric:
-                    if (dates && DateUtil.IsCellDateFormatted(cell))
+                    if (DateUtil.IsCellDateFormatted(cell))
                     {
                         return cell.DateCellValue;
                     }

@@ -20,7 +20,6 @@ namespace Microsoft.Office.Interop.Excel
     {
         Application Application { get; }
         Sheets Worksheets { get; }
-        Sheets Sheets { get; }
         void SaveAs(object Filename = null, object FileFormat = null, object Password = null, object WriteResPassword = null,
             object ReadOnlyRecommended = null, object CreateBackup = null, XlSaveAsAccessMode AccessMode = XlSaveAsAccessMode.xlNoChange,
             object ConflictResolution = null, object AddToMru = null, object TextCodepage = null, object TextVisualLayout = null,
@@ -53,17 +52,6 @@ namespace Microsoft.Office.Interop.Excel
         public Application Application { get; }
 
         public Sheets Worksheets { get; }
-
-        public Sheets Sheets
-        {
-            get { return Worksheets; }
-        }
-
-        /// <summary>The full path of the file the workbook was opened from or saved to, else its name.</summary>
-        public string FullName
-        {
-            get { return fileName ?? "Book" + (Application.Workbooks.Items.IndexOf(this) + 1); }
-        }
 
         /// <summary>
         /// Writes the workbook to Filename (over an existing file). The format comes from FileFormat
