@@ -418,14 +418,14 @@ namespace BaseForms
         /// </summary>
         public static DataTable ExcelSheetToTable(Excel.Worksheet Sheet)
         {
-            List<object[]> cells = SheetCells(Sheet, true);
-            DataTable table = new DataTable(Sheet.Name);
-            int columns = cells.Count > 0 ? cells[0].Length : 0;
-            for (int c = 1; c <= columns; c++)
-                table.Columns.Add("F" + c, typeof(string));
-            foreach (object[] row in cells)
-                table.Rows.Add(row);
-            return table;
+            List<object[]> lstCells = SheetCells(Sheet, true);
+            DataTable dtSheet = new DataTable(Sheet.Name);
+            int iColumns = lstCells.Count > 0 ? lstCells[0].Length : 0;
+            for (int c = 1; c <= iColumns; c++)
+                dtSheet.Columns.Add("F" + c, typeof(string));
+            foreach (object[] objRow in lstCells)
+                dtSheet.Rows.Add(objRow);
+            return dtSheet;
         }
 
         /// <summary>
@@ -440,17 +440,20 @@ namespace BaseForms
             Excel.Workbook wb = app.Workbooks.Open(FileName);
             foreach (Excel.Worksheet sheet in wb.Worksheets)
             {
-                List<object[]> cells = SheetCells(sheet, true);
-                DataTable table = new DataTable(sheet.Name);
-                object[] header = cells.Count > 0 ? cells[0] : new object[0];
-                for (int c = 0; c < header.Length; c++)
+                List<object[]> lstCells = SheetCells(sheet, true);
+                DataTable dtSheet = new DataTable(sheet.Name);
+                object[] objHeader = lstCells.Count > 0 ? lstCells[0] : new object[0];
+                for (int c = 0; c < objHeader.Length; c++)
                 {
-                    string name = BrironexConvert.ToString(header[c]).Trim();
-                    table.Columns.Add(name == "" || table.Columns.Contains(name) ? "F" + (c + 1) : name, typeof(string));
+                    string strName = BrironexConvert.ToString(objHeader[c]).Trim();
+                    dtSheet.Columns.Add(strName == "" || dtSheet.Columns.Contains(strName) ? "F" + (c + 1) : strName, typeof(string));
                 }
-                foreach (object[] row in cells.Skip(1).Where(r => r.Any(v => BrironexConvert.ToString(v).Trim() != "")))
-                    table.Rows.Add(row);
-                dsExcel.Tables.Add(table);
+                for (int r = 1; r < lstCells.Count; r++)
+                {
+                    if (!IsBlankRow(lstCells[r]))
+                        dtSheet.Rows.Add(lstCells[r]);
+                }
+                dsExcel.Tables.Add(dtSheet);
             }
             wb.Close(false);
             app.Quit();
@@ -464,44 +467,70 @@ namespace BaseForms
         /// </summary>
         public static void ImportFromExcelNew(DataSet dsImport, string FileName)
         {
-            DataTable target = dsImport.Tables[0];
+            DataTable dtTarget = dsImport.Tables[0];
             Excel.Application app = new Excel.Application();
             Excel.Workbook wb = app.Workbooks.Open(FileName);
-            List<object[]> values = SheetCells(wb.Worksheets[1], false);
-            List<object[]> texts = SheetCells(wb.Worksheets[1], true);
+            List<object[]> lstValues = SheetCells(wb.Worksheets[1], false);
+            List<object[]> lstTexts = SheetCells(wb.Worksheets[1], true);
             wb.Close(false);
             app.Quit();
 
-            for (int h = 0; h < texts.Count; h++)
+            for (int h = 0; h < lstTexts.Count; h++)
             {
-                DataColumn[] map = texts[h].Select(t => target.Columns.Cast<DataColumn>().FirstOrDefault(dc =>
-                    string.Equals(dc.ColumnName, BrironexConvert.ToString(t).Trim(), StringComparison.OrdinalIgnoreCase) ||
-                    string.Equals(dc.Caption, BrironexConvert.ToString(t).Trim(), StringComparison.OrdinalIgnoreCase))).ToArray();
-                if (map.All(dc => dc == null))
-                    continue;
-                for (int r = h + 1; r < values.Count; r++)
+                DataColumn[] dcMap = new DataColumn[lstTexts[h].Length];
+                bool IsHeading = false;
+                for (int c = 0; c < dcMap.Length; c++)
                 {
-                    if (texts[r].All(t => BrironexConvert.ToString(t).Trim() == ""))
-                        continue;
-                    DataRow row = target.NewRow();
-                    for (int c = 0; c < map.Length; c++)
+                    string strHeading = BrironexConvert.ToString(lstTexts[h][c]).Trim();
+                    foreach (DataColumn dc in dtTarget.Columns)
                     {
-                        if (map[c] == null)
-                            continue;
-                        object value = values[r][c];
-                        if (value == null || BrironexConvert.ToString(texts[r][c]).Trim() == "")
-                            row[map[c]] = DBNull.Value;
-                        else if (map[c].DataType == typeof(string))
-                            row[map[c]] = texts[r][c];
-                        else if (map[c].DataType == typeof(bool))
-                            row[map[c]] = BrironexConvert.ToBoolean(value);
-                        else
-                            row[map[c]] = Convert.ChangeType(value, map[c].DataType, CultureInfo.CurrentCulture);
+                        if (string.Equals(dc.ColumnName, strHeading, StringComparison.OrdinalIgnoreCase) ||
+                            string.Equals(dc.Caption, strHeading, StringComparison.OrdinalIgnoreCase))
+                        {
+                            dcMap[c] = dc;
+                            IsHeading = true;
+                            break;
+                        }
                     }
-                    target.Rows.Add(row);
+                }
+                if (!IsHeading)
+                    continue;
+                for (int r = h + 1; r < lstValues.Count; r++)
+                {
+                    if (IsBlankRow(lstTexts[r]))
+                        continue;
+                    DataRow drNew = dtTarget.NewRow();
+                    for (int c = 0; c < dcMap.Length; c++)
+                    {
+                        if (dcMap[c] == null)
+                            continue;
+                        object objValue = lstValues[r][c];
+                        if (objValue == null || BrironexConvert.ToString(lstTexts[r][c]).Trim() == "")
+                            drNew[dcMap[c]] = DBNull.Value;
+                        else if (dcMap[c].DataType == typeof(string))
+                            drNew[dcMap[c]] = lstTexts[r][c];
+                        else if (dcMap[c].DataType == typeof(bool))
+                            drNew[dcMap[c]] = BrironexConvert.ToBoolean(objValue);
+                        else
+                            drNew[dcMap[c]] = Convert.ChangeType(objValue, dcMap[c].DataType, CultureInfo.CurrentCulture);
+                    }
+                    dtTarget.Rows.Add(drNew);
                 }
                 return;
             }
+        }
+
+        /// <summary>
+        /// Whether every cell of the row is empty or blank.
+        /// </summary>
+        private static bool IsBlankRow(object[] objRow)
+        {
+            foreach (object objCell in objRow)
+            {
+                if (BrironexConvert.ToString(objCell).Trim() != "")
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>
@@ -511,19 +540,19 @@ namespace BaseForms
         private static List<object[]> SheetCells(Excel.Worksheet Sheet, bool AsText)
         {
             Excel.Range used = Sheet.UsedRange;
-            int rows = used.Rows.Count, columns = used.Columns.Count;
-            List<object[]> cells = new List<object[]>();
-            for (int r = 1; r <= rows; r++)
+            int iRows = used.Rows.Count, iColumns = used.Columns.Count;
+            List<object[]> lstCells = new List<object[]>();
+            for (int r = 1; r <= iRows; r++)
             {
-                object[] row = new object[columns];
-                for (int c = 1; c <= columns; c++)
+                object[] objRow = new object[iColumns];
+                for (int c = 1; c <= iColumns; c++)
                 {
                     Excel.Range cell = used.Cells[r, c];
-                    row[c - 1] = AsText ? cell.Text : cell.Value;
+                    objRow[c - 1] = AsText ? cell.Text : cell.Value;
                 }
-                cells.Add(row);
+                lstCells.Add(objRow);
             }
-            return cells;
+            return lstCells;
         }
 
         #endregion
@@ -543,45 +572,59 @@ namespace BaseForms
         {
             if (DataField != "UniqueID" && !(DataField.StartsWith("PromptVal") && BrironexConvert.ToInt32(DataField.Substring(9)) >= 1 && BrironexConvert.ToInt32(DataField.Substring(9)) <= NoOfPrompt))
                 DataField = NoOfPrompt > 0 ? "PromptVal1" : "UniqueID";
-            DataTable table = dtUnique;
-            string product = "FKProdID = " + ProdID;
-            string line = product + (IsInward && table.Columns.Contains("InTrnSrNo") ? " AND InTrnSrNo = " + SrNo : "")
-                + (table.Columns.Contains("ModeForm") ? " AND (ModeForm IS NULL OR ModeForm <> 2)" : "");
-            DataRow[] lineRows = table.Select(line);
-            HashSet<string> used = new HashSet<string>(table.Select(product).Select(r => BrironexConvert.ToString(r[DataField]).Trim()));
+            string strProduct = "FKProdID = " + ProdID;
+            string strLine = strProduct + (IsInward && dtUnique.Columns.Contains("InTrnSrNo") ? " AND InTrnSrNo = " + SrNo : "")
+                + (dtUnique.Columns.Contains("ModeForm") ? " AND (ModeForm IS NULL OR ModeForm <> 2)" : "");
+            DataRow[] drLine = dtUnique.Select(strLine);
+            HashSet<string> hsUsed = new HashSet<string>();
+            foreach (DataRow dr in dtUnique.Select(strProduct))
+                hsUsed.Add(BrironexConvert.ToString(dr[DataField]).Trim());
 
-            string last = lineRows.Select(r => BrironexConvert.ToString(r[DataField]).Trim()).LastOrDefault(v => v != "") ?? "";
-            int digits = last.Length - last.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9').Length;
-            string prefix = last.Substring(0, last.Length - digits);
-            string number = digits > 0 ? last.Substring(prefix.Length) : "0";
-            Func<string> next = () =>
+            string strLast = "";
+            foreach (DataRow dr in drLine)
             {
-                string value;
-                do
-                {
-                    number = NextNumber(number);
-                    value = prefix + number;
-                } while (used.Contains(value));
-                used.Add(value);
-                return value;
-            };
-
-            foreach (DataRow row in lineRows.Where(r => BrironexConvert.ToString(r[DataField]).Trim() == ""))
-                row[DataField] = next();
-            for (int i = lineRows.Length; i < Quantity; i++)
-            {
-                DataRow row = table.NewRow();
-                row[DataField] = next();
-                SetIfColumn(row, "FKProdID", ProdID);
-                SetIfColumn(row, "FKLotID", LotID);
-                SetIfColumn(row, "FKLocationID", LocationID);
-                SetIfColumn(row, "FKUserID", General.objSystemDef.UserID);
-                SetIfColumn(row, "ModeForm", 0);
-                SetIfColumn(row, "NoOfPrompt", NoOfPrompt);
-                if (IsInward)
-                    SetIfColumn(row, "InTrnSrNo", SrNo);
-                table.Rows.Add(row);
+                if (BrironexConvert.ToString(dr[DataField]).Trim() != "")
+                    strLast = BrironexConvert.ToString(dr[DataField]).Trim();
             }
+            int iDigits = strLast.Length - strLast.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9').Length;
+            string strPrefix = strLast.Substring(0, strLast.Length - iDigits);
+            string strNumber = iDigits > 0 ? strLast.Substring(strPrefix.Length) : "0";
+
+            foreach (DataRow dr in drLine)
+            {
+                if (BrironexConvert.ToString(dr[DataField]).Trim() == "")
+                    dr[DataField] = NextUniqueID(strPrefix, ref strNumber, hsUsed);
+            }
+            for (int i = drLine.Length; i < Quantity; i++)
+            {
+                DataRow drNew = dtUnique.NewRow();
+                drNew[DataField] = NextUniqueID(strPrefix, ref strNumber, hsUsed);
+                SetIfColumn(drNew, "FKProdID", ProdID);
+                SetIfColumn(drNew, "FKLotID", LotID);
+                SetIfColumn(drNew, "FKLocationID", LocationID);
+                SetIfColumn(drNew, "FKUserID", General.objSystemDef.UserID);
+                SetIfColumn(drNew, "ModeForm", 0);
+                SetIfColumn(drNew, "NoOfPrompt", NoOfPrompt);
+                if (IsInward)
+                    SetIfColumn(drNew, "InTrnSrNo", SrNo);
+                dtUnique.Rows.Add(drNew);
+            }
+        }
+
+        /// <summary>
+        /// The next value after Number with the prefix that the product has not used yet; it is
+        /// counted as used.
+        /// </summary>
+        private static string NextUniqueID(string Prefix, ref string Number, HashSet<string> Used)
+        {
+            string strValue;
+            do
+            {
+                Number = NextNumber(Number);
+                strValue = Prefix + Number;
+            } while (Used.Contains(strValue));
+            Used.Add(strValue);
+            return strValue;
         }
 
         /// <summary>
@@ -590,17 +633,17 @@ namespace BaseForms
         /// </summary>
         private static string NextNumber(string Digits)
         {
-            char[] d = Digits.ToCharArray();
-            for (int i = d.Length - 1; i >= 0; i--)
+            char[] chDigits = Digits.ToCharArray();
+            for (int i = chDigits.Length - 1; i >= 0; i--)
             {
-                if (d[i] != '9')
+                if (chDigits[i] != '9')
                 {
-                    d[i]++;
-                    return new string(d);
+                    chDigits[i]++;
+                    return new string(chDigits);
                 }
-                d[i] = '0';
+                chDigits[i] = '0';
             }
-            return "1" + new string(d);
+            return "1" + new string(chDigits);
         }
 
         private static void SetIfColumn(DataRow Row, string Column, object Value)
@@ -615,19 +658,22 @@ namespace BaseForms
         /// </summary>
         public static void SetBarCodeTable(DataTable dtBarCode, DataTable dtProduct)
         {
-            List<DataColumn> added = new List<DataColumn>();
-            foreach (DataColumn column in dtProduct.Columns)
+            List<DataColumn> lstAdded = new List<DataColumn>();
+            foreach (DataColumn dc in dtProduct.Columns)
             {
-                if (!dtBarCode.Columns.Contains(column.ColumnName))
-                    added.Add(dtBarCode.Columns.Add(column.ColumnName, column.DataType));
+                if (!dtBarCode.Columns.Contains(dc.ColumnName))
+                    lstAdded.Add(dtBarCode.Columns.Add(dc.ColumnName, dc.DataType));
             }
-            foreach (DataRow row in dtBarCode.Rows)
+            foreach (DataRow drBarCode in dtBarCode.Rows)
             {
-                DataRow product = dtProduct.Rows.Cast<DataRow>().FirstOrDefault(p => BrironexConvert.ToInt64(p["PKProdID"]) == BrironexConvert.ToInt64(row["FKProdID"]));
-                if (product == null)
-                    continue;
-                foreach (DataColumn column in added)
-                    row[column] = product[column.ColumnName];
+                foreach (DataRow drProduct in dtProduct.Rows)
+                {
+                    if (BrironexConvert.ToInt64(drProduct["PKProdID"]) != BrironexConvert.ToInt64(drBarCode["FKProdID"]))
+                        continue;
+                    foreach (DataColumn dc in lstAdded)
+                        drBarCode[dc] = drProduct[dc.ColumnName];
+                    break;
+                }
             }
             dtBarCode.AcceptChanges();
         }
