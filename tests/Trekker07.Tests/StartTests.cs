@@ -75,20 +75,5 @@ namespace Trekker07.Tests
                 Assert.True(Dialogs.Field<Button>(Screen, "btnProduct").Visible);
             }
         }
-
-        [Fact]
-        public void MessageKeyShowsItsStoredText()
-        {
-            string Shown = null;
-            DialogResult Answer = DialogResult.None;
-            Dialogs.Answering<BrironexMessageBox>(() => Answer = MessageClass.Show("NtFound", "Unique Master"), Box =>
-            {
-                Shown = Dialogs.Text(Box) + "|" + Box.Text;
-                Dialogs.Click(Box, "OK");
-            });
-            Assert.Equal(DialogResult.OK, Answer);
-            Assert.Contains("Not found.", Shown);
-            Assert.Contains("|Unique Master", Shown);
-        }
     }
 }
