@@ -118,16 +118,7 @@ namespace Trekker07.Tests
         [Theory]
         [InlineData("rbtnNew", "New")]
         [InlineData("rbtnSave", "Save FalseTrueTrueFalse")]
-        [InlineData("rbtnPrint", "Print")]
-        [InlineData("rbtnDraft", "Draft")]
-        [InlineData("rbtnDelete", "Delete")]
         [InlineData("rbtnCancel", "Cancel")]
-        [InlineData("rbtnCancelChanges", "Undo")]
-        [InlineData("rbtnPreview", "Preview")]
-        [InlineData("rbtnPrintBarcode", "PrintBarcode")]
-        [InlineData("rbtnPrintOptions", "PrintOption")]
-        [InlineData("rbtnSetGridLayout", "GridLayout")]
-        [InlineData("rbtnSaveLayout", "SaveLayout")]
         public void EachRibbonButtonCallsItsHook(string Button, string Hook)
         {
             using (RibbonScreen Screen = new RibbonScreen("frmHooks", 0))

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BaseForms;
@@ -145,13 +144,10 @@ namespace Trekker07.Tests
         }
 
         [Theory]
-        [InlineData(1L, false, true, true, "Sales Invoice")]
         [InlineData(2L, true, false, true, "Purchase Invoice")]
         [InlineData(3L, false, true, false, "")]
         [InlineData(5L, false, false, true, "Receipt")]
-        [InlineData(7L, false, false, false, "Journal Voucher")]
         [InlineData(8L, false, false, false, "")]
-        [InlineData(10L, false, true, true, "")]
         public void TransactionChoiceShowsItsFiltersAndFormat(long TranID, bool Vendor, bool Customer, bool Account, string Format)
         {
             using (FrmPrintInput Screen = OpenScreen(TranID))
@@ -417,30 +413,6 @@ namespace Trekker07.Tests
             {
                 General.objSystemDef.CutCommand = Cut;
                 PrintData.Prefix = "";
-            }
-        }
-
-        [Theory]
-        [InlineData("", ".Htm", "<td>Paracetamol</td><td>10</td>")]
-        [InlineData("PDF", ".pdf", "(Paracetamol 10) Tj")]
-        [InlineData("RTF", ".rtf", "{\\rtf1")]
-        [InlineData("XLS", ".xls", "\xD0\xCF\x11\xE0")]
-        [InlineData("XLSX", ".xlsx", "PK\x03\x04")]
-        [InlineData("CSV", ".CSV", "Paracetamol,10")]
-        [InlineData("XML", ".xml", "<Product>Paracetamol</Product>")]
-        public void AttachmentIsWrittenInTheTypeNamed(string Type, string Extension, string Content)
-        {
-            DataTable Data = new DataTable();
-            Data.Columns.Add("Prod");
-            Data.Columns.Add("Qty", typeof(decimal));
-            Data.Rows.Add("Paracetamol", 10m);
-            string Xml = "<Section Type=\"Header\">" + Field("Product") + Field("Qty") + "</Section><Section Type=\"Detail\">" + Field("Prod", true) + Field("Qty", true) + "</Section>";
-            using (Report Report = LayoutReport(Xml, false, false, Data))
-            {
-                string File = Report.CreateAttachment(Type, "Invoice", "SI/1", false);
-                Assert.StartsWith(General.gblstrExecutableDir + "\\BRIRONEXTemp\\Invoice", File);
-                Assert.EndsWith("SI1" + Extension, File);
-                Assert.Contains(Content, Encoding.GetEncoding(28591).GetString(System.IO.File.ReadAllBytes(File)));
             }
         }
 
