@@ -39,7 +39,6 @@ namespace C1.Win.C1FlexGrid
         public CellStyle Normal { get; } = new CellStyle();
         public CellStyle Focus { get; } = new CellStyle();
         public CellStyle Fixed { get; } = new CellStyle();
-        public CellStyle Highlight { get; } = new CellStyle();
     }
 
     /// <summary>The outline tree of the grid (only its column is kept).</summary>

@@ -73,9 +73,6 @@ namespace C1.Win.C1TrueDBGrid
         public int DataWidth { get { return dataWidth; } set { dataWidth = value; Owner?.OnColumnChanged(this); } }
         public ValueItems ValueItems { get; }
 
-        /// <summary>Text the user typed for this column in the filter bar.</summary>
-        public string FilterText { get { return Owner == null ? "" : Owner.GetFilterText(this); } set { Owner?.SetFilterText(this, value); } }
-
         /// <summary>The value of this column in the grid's current row (DBNull when there is none).</summary>
         public object Value
         {
@@ -270,9 +267,6 @@ namespace C1.Win.C1TrueDBGrid
         public bool Button { get { return button; } set { button = value; DataColumn.Owner?.OnColumnsChanged(); } }
         public bool ButtonText { get; set; }
         public bool ButtonAlways { get; set; }
-
-        /// <summary>When set, the grid raises FetchCellStyle for each cell of this column.</summary>
-        public bool FetchStyle { get; set; }
 
         /// <summary>When set, the grid raises OwnerDrawCell for each cell of this column.</summary>
         public bool OwnerDraw { get; set; }

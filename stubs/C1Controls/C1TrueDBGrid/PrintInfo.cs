@@ -26,7 +26,6 @@ namespace C1.Win.C1TrueDBGrid
         public string PageHeader { get; set; } = "";
         public string PageFooter { get; set; } = "";
         public int PageHeaderHeight { get; set; }
-        public int PageFooterHeight { get; set; }
         public Style PageHeaderStyle { get; set; } = new Style();
         public Style PageFooterStyle { get; set; } = new Style();
         public bool UseGridColors { get; set; }
@@ -36,7 +35,6 @@ namespace C1.Win.C1TrueDBGrid
         public PageBreaksEnum PageBreak { get; set; }
         public MeasurementDeviceEnum MeasurementDevice { get; set; }
         public string MeasurementPrinterName { get; set; }
-        public bool RepeatColumnHeaders { get; set; } = true;
 
         /// <summary>Prints the shown rows on the default printer.</summary>
         public void Print()
