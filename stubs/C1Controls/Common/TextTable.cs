@@ -8,6 +8,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
+using C1.C1Report;
 
 namespace C1.Win.Common
 {
@@ -49,109 +50,34 @@ namespace C1.Win.Common
         /// <summary>Writes an HTML page with one table: a caption row and the rows.</summary>
         public void WriteHtml(string path)
         {
-            StringBuilder sb = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(Name) + "</title></head><body>\r\n<table border=\"1\" cellspacing=\"0\">\r\n<tr>");
-            foreach (string h in Headers) sb.Append("<th>").Append(WebUtility.HtmlEncode(h)).Append("</th>");
-            sb.Append("</tr>\r\n");
-            foreach (string[] row in Rows)
-            {
-                sb.Append("<tr>");
-                foreach (string f in row) sb.Append("<td>").Append(WebUtility.HtmlEncode(f ?? "")).Append("</td>");
-                sb.Append("</tr>\r\n");
-            }
-            sb.Append("</table>\r\n</body></html>\r\n");
-            File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
+            File.WriteAllText(path, ReportWriter.Html(Name, Lines(false)), Encoding.UTF8);
         }
 
-        /// <summary>Writes an RTF document with one table row per grid row.</summary>
+        /// <summary>Writes an RTF document with one paragraph per row, the columns padded to their widths.</summary>
         public void WriteRtf(string path)
         {
-            StringBuilder sb = new StringBuilder("{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}}\\fs18\r\n");
-            AppendRtfRow(sb, Headers.ToArray(), true);
-            foreach (string[] row in Rows) AppendRtfRow(sb, row, false);
-            sb.Append("}");
-            File.WriteAllText(path, sb.ToString(), Encoding.ASCII);
+            File.WriteAllText(path, ReportWriter.Rtf(Lines(true)), Encoding.ASCII);
         }
 
-        private void AppendRtfRow(StringBuilder sb, string[] fields, bool bold)
-        {
-            sb.Append("\\trowd");
-            int x = 0;
-            for (int i = 0; i < fields.Length; i++)
-            {
-                x += Math.Max(Widths.Count > i ? Widths[i] : 100, 20) * 15;
-                sb.Append("\\clbrdrt\\brdrs\\clbrdrb\\brdrs\\clbrdrl\\brdrs\\clbrdrr\\brdrs\\cellx").Append(x);
-            }
-            sb.Append("\r\n");
-            foreach (string f in fields)
-            {
-                sb.Append("\\pard\\intbl").Append(bold ? "\\b " : " ").Append(RtfEscape(f ?? "")).Append(bold ? "\\b0" : "").Append("\\cell\r\n");
-            }
-            sb.Append("\\row\r\n");
-        }
-
-        private static string RtfEscape(string s)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in s)
-            {
-                if (c == '\\' || c == '{' || c == '}') sb.Append('\\').Append(c);
-                else if (c == '\n') sb.Append("\\line ");
-                else if (c == '\r') continue;
-                else if (c > 127) sb.Append("\\u").Append((int)(short)c).Append('?');
-                else sb.Append(c);
-            }
-            return sb.ToString();
-        }
-
-        /// <summary>Writes a PDF with the rows as lines of text (Courier), as many A4 pages as needed.</summary>
+        /// <summary>Writes a PDF with the rows as lines of text, as many pages as needed.</summary>
         public void WritePdf(string path)
         {
-            List<string> lines = new List<string>();
-            lines.Add(Line(Headers.ToArray()));
-            lines.Add(new string('-', lines[0].Length));
-            foreach (string[] row in Rows) lines.Add(Line(row));
-            const int perPage = 60;
-            int pages = Math.Max(1, (lines.Count + perPage - 1) / perPage);
-            List<string> objects = new List<string>();
-            objects.Add("<< /Type /Catalog /Pages 2 0 R >>");
-            StringBuilder kids = new StringBuilder();
-            for (int p = 0; p < pages; p++) kids.Append(4 + p * 2).Append(" 0 R ");
-            objects.Add("<< /Type /Pages /Kids [" + kids + "] /Count " + pages + " >>");
-            objects.Add("<< /Type /Font /Subtype /Type1 /BaseFont /Courier >>");
-            for (int p = 0; p < pages; p++)
-            {
-                StringBuilder content = new StringBuilder("BT /F1 8 Tf 30 810 Td 11 TL\n");
-                for (int i = p * perPage; i < Math.Min(lines.Count, (p + 1) * perPage); i++)
-                {
-                    content.Append('(').Append(PdfEscape(lines[i])).Append(") Tj T*\n");
-                }
-                content.Append("ET");
-                objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (5 + p * 2) + " 0 R >>");
-                objects.Add("<< /Length " + Encoding.ASCII.GetByteCount(content.ToString()) + " >>\nstream\n" + content + "\nendstream");
-            }
-            StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
-            List<int> offsets = new List<int>();
-            for (int i = 0; i < objects.Count; i++)
-            {
-                offsets.Add(pdf.Length);
-                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
-            }
-            int xref = pdf.Length;
-            pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");
-            foreach (int o in offsets) pdf.Append(o.ToString("D10")).Append(" 00000 n \n");
-            pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
-            File.WriteAllText(path, pdf.ToString(), Encoding.ASCII);
+            File.WriteAllBytes(path, ReportWriter.Pdf(Lines(true), false));
         }
 
-        private static string PdfEscape(string s)
+        /// <summary>
+        /// The captions and rows as the report engine's lines, for its writers: one value per column,
+        /// or (Padded) one text with the columns padded to their widths.
+        /// </summary>
+        private List<RenderedLine> Lines(bool Padded)
         {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in s)
+            List<RenderedLine> lines = new List<RenderedLine>();
+            lines.Add(new RenderedLine(SectionTypeEnum.PageHeader, Padded ? new List<string> { Line(Headers.ToArray()) } : new List<string>(Headers)));
+            foreach (string[] row in Rows)
             {
-                if (c == '(' || c == ')' || c == '\\') sb.Append('\\').Append(c);
-                else sb.Append(c < 32 || c > 126 ? '?' : c);
+                lines.Add(new RenderedLine(SectionTypeEnum.Detail, Padded ? new List<string> { Line(row) } : new List<string>(row)));
             }
-            return sb.ToString();
+            return lines;
         }
 
         /// <summary>Writes an Excel 2003 XML workbook (one sheet, captions in the first row).</summary>

@@ -8,10 +8,14 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.CompilerServices;
 using System.Text;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+
+// The grid stand-ins write their HTML, RTF and PDF exports with the same writers.
+[assembly: InternalsVisibleTo("C1Controls")]
 
 namespace C1.C1Report
 {
