@@ -85,7 +85,8 @@ namespace C1.C1Report
 
         /// <summary>
         /// Value of a calculated field's text: "Sum(column)" over the scope's records, a column of
-        /// the record ("Name" or "[Name]"), a parameter, a quoted literal; any other text as is.
+        /// the record ("Name" or "[Name]"), a parameter, a quoted literal; another plain name is empty,
+        /// any other text as is.
         /// </summary>
         internal object Evaluate(string text, List<DataRow> scope, DataRow row)
         {
@@ -112,6 +113,9 @@ namespace C1.C1Report
                 return parameter.Value;
             if (expression.Length >= 2 && expression[0] == '"' && expression[expression.Length - 1] == '"')
                 return expression.Substring(1, expression.Length - 2);
+            // A name that is neither a column nor a parameter is empty, as an unset script variable is.
+            if (Regex.IsMatch(name, @"^\w+$"))
+                return null;
             return text;
         }
 
