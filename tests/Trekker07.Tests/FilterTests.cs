@@ -8,6 +8,7 @@ using BaseForms;
 using SystemClass;
 using Trekker07.Custom_Controls;
 using Xunit;
+using static Trekker07.Tests.Dialogs;
 
 namespace Trekker07.Tests
 {
@@ -29,11 +30,6 @@ namespace Trekker07.Tests
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Tree, new object[] { new TreeNodeMouseClickEventArgs(Node, MouseButtons.Left, 1, 0, 0) });
             foreach (TreeNode Child in Node.Nodes)
                 Child.Checked = Children.Contains(Child.Text);
-        }
-
-        internal static void Press(Form Form, string Button)
-        {
-            Dialogs.Field<Button>(Form, Button).PerformClick();
         }
 
         /// <summary>Ticks, in the dialog's grid, only the rows whose name column is listed.</summary>
@@ -337,16 +333,16 @@ namespace Trekker07.Tests
             string[] Reopened = null;
             Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
             {
-                FilterTests.Press(F, "btnDeselectAll");
+                Press(F, "btnDeselectAll");
                 UserTick(Grid(F), "Series", "SO", true);
-                FilterTests.Press(F, "btnOk");
+                Press(F, "btnOk");
             });
             Assert.Equal(new long[] { 3 }, Button.dtFilter.Rows.Cast<DataRow>().Select(r => (long)r["PKID"]));
             Assert.Contains("<PKID>3</PKID>", Button.strFilterSeries);
             Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
             {
                 Reopened = Ticked(F, "Series");
-                FilterTests.Press(F, "btnCancel");
+                Press(F, "btnCancel");
             });
             Assert.Equal(new[] { "SO" }, Reopened);
             Assert.Contains("<PKID>3</PKID>", Button.strFilterSeries);
@@ -360,7 +356,7 @@ namespace Trekker07.Tests
             {
                 UserTick(Grid(F), "Series", "RC", true);
                 UserTick(Grid(F), "Series", "JV", true);
-                FilterTests.Press(F, "btnOk");
+                Press(F, "btnOk");
             });
             Assert.Equal("5           ,4           ", Button.strFilterSeries);
         }
@@ -375,7 +371,7 @@ namespace Trekker07.Tests
             {
                 if (Tick != null)
                     UserTick(Grid(F), "Station", Tick, true);
-                FilterTests.Press(F, "btnOk");
+                Press(F, "btnOk");
             });
             DataTable Filter = Dialogs.Field<DataTable>(Button, "dtFilter");
             Assert.Equal(Expected, Filter.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["PKID"])).OrderBy(i => i));
@@ -402,10 +398,10 @@ namespace Trekker07.Tests
             Dialogs.Answering<frmMultiSelectionBase>(Button.GetRoleFilter, F =>
             {
                 UserTick(Grid(F), "RoleName", "Billing", true);
-                FilterTests.Press(F, "btnOk");
+                Press(F, "btnOk");
             });
             Assert.Equal("-1          ,2           ", Button.strFilterRole);
-            Dialogs.Answering<frmMultiSelectionBase>(Button.GetRoleFilter, F => FilterTests.Press(F, "btnCancel"));
+            Dialogs.Answering<frmMultiSelectionBase>(Button.GetRoleFilter, F => Press(F, "btnCancel"));
             Assert.True(Button.IsCancel);
             Assert.Equal("", Button.strFilterRole);
         }
@@ -417,7 +413,7 @@ namespace Trekker07.Tests
             Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
             {
                 UserTick(Grid(F), "Batch", "B102", true);
-                FilterTests.Press(F, "btnOk");
+                Press(F, "btnOk");
             });
             Assert.Contains("<PKID>B102</PKID>", Button.strFilterBatch);
             Assert.Equal(new[] { "B102" }, Button.dtFilter.Rows.Cast<DataRow>().Select(r => r["PKID"]));
@@ -434,7 +430,7 @@ namespace Trekker07.Tests
             Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
             {
                 UserTick(Grid(F), "Name", "Size", false);
-                FilterTests.Press(F, "btnOk");
+                Press(F, "btnOk");
             });
             Assert.Equal(new long[] { 1 }, Button.dtFilter.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["PKID"])));
             Assert.Contains("<PKID>1</PKID>", Button.strFilterInvProdAttr);
@@ -458,7 +454,7 @@ namespace Trekker07.Tests
                 Dialogs.Answering<frmMultiSelectionBase>(((Button)Host.Control).PerformClick, F =>
                 {
                     Listed = Ticked(F, "FormNo");
-                    FilterTests.Press(F, "btnOk");
+                    Press(F, "btnOk");
                 });
                 Assert.Equal(new[] { "F-0001" }, Listed);
                 Assert.Contains("<FormNo>F-0001</FormNo>", Host.strFilterFormNo);
@@ -490,14 +486,14 @@ namespace Trekker07.Tests
                 {
                     for (int i = 1; i <= 31; i++)
                         UserTick(Grid(D), "Name", "R" + i.ToString("00"), true);
-                    Dialogs.Answering<BrironexMessageBox>(() => FilterTests.Press(D, "btnOk"), Box =>
+                    Dialogs.Answering<BrironexMessageBox>(() => Press(D, "btnOk"), Box =>
                     {
                         Said = Dialogs.Text(Box);
                         Dialogs.Click(Box, "OK");
                     });
                     StayedOpen = D.Visible;
                     UserTick(Grid(D), "Name", "R31", false);
-                    FilterTests.Press(D, "btnOk");
+                    Press(D, "btnOk");
                 });
                 Assert.Contains("at most 30", Said);
                 Assert.True(StayedOpen);
@@ -519,10 +515,10 @@ namespace Trekker07.Tests
                 Dialogs.Answering<frmMultiSelectionBase>(() => F.ShowDialog(), D =>
                 {
                     Edited = UserTick(Grid(D), "Name", "R01", false);
-                    FilterTests.Press(D, "btnDeselectAll");
-                    FilterTests.Press(D, "btnInvertAll");
+                    Press(D, "btnDeselectAll");
+                    Press(D, "btnInvertAll");
                     UserTick(Grid(D), "Name", "R03", false);
-                    FilterTests.Press(D, "btnOk");
+                    Press(D, "btnOk");
                 });
                 Assert.False(Edited);
                 Assert.Equal("Cheques List", F.Text);
@@ -564,12 +560,12 @@ namespace Trekker07.Tests
                 Func<string, string> FindNext = Text =>
                 {
                     Dialogs.Field<TextBox>(Find, "txtStringName").Text = Text;
-                    FilterTests.Press(Find, "btnFindnext");
+                    Press(Find, "btnFindnext");
                     return Dialogs.Field<ToolStripStatusLabel>(Find, "tslblFindResult").Text;
                 };
                 FindNext("city");
                 Assert.Equal(new[] { 1 }, Grid.SelectedRows.Cast<int>());
-                FilterTests.Press(Find, "btnFindnext");
+                Press(Find, "btnFindnext");
                 Assert.Equal(new[] { 3 }, Grid.SelectedRows.Cast<int>());
                 Assert.Equal("Cannot Find 'Pune'", FindNext("Pune"));
                 Find.Close();
@@ -604,13 +600,13 @@ namespace Trekker07.Tests
                     };
                     TickCell(0, "Continue");
                     TickCell(0, "Discard");
-                    Dialogs.Answering<Form>(() => FilterTests.Press(D, "btnOK"), Message =>
+                    Dialogs.Answering<Form>(() => Press(D, "btnOK"), Message =>
                     {
                         Warned = Convert.ToString(Message.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(Message));
                         Message.Close();
                     });
                     TickCell(1, "AlreadyPurchased");
-                    FilterTests.Press(D, "btnOK");
+                    Press(D, "btnOK");
                 });
             }
             Assert.Contains("Please Check Atleast One Option", Warned);

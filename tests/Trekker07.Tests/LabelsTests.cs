@@ -12,6 +12,7 @@ using SystemClass;
 using Trekker07.Inventory;
 using Trekker07.Utilities;
 using Xunit;
+using static Trekker07.Tests.Dialogs;
 
 namespace Trekker07.Tests
 {
@@ -25,23 +26,6 @@ namespace Trekker07.Tests
         public LabelsTests()
         {
             Setup.Globals();
-        }
-
-        static void Press(Control Form, string Button)
-        {
-            Dialogs.Field<Button>(Form, Button).PerformClick();
-        }
-
-        /// <summary>The texts of the message boxes that Run shows, each answered with OK.</summary>
-        static string Messages(Action Run)
-        {
-            string Shown = "";
-            Dialogs.Answering<BrironexMessageBox>(Run, Box =>
-            {
-                Shown += Dialogs.Text(Box) + "\n";
-                Dialogs.Click(Box, "OK");
-            });
-            return Shown;
         }
 
         /// <summary>The rows of the label print log in the data file.</summary>

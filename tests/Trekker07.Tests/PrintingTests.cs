@@ -9,6 +9,7 @@ using SystemClass;
 using Trekker07.Utilities;
 using wsTrekkerWinServices;
 using Xunit;
+using static Trekker07.Tests.Dialogs;
 
 namespace Trekker07.Tests
 {
@@ -35,14 +36,6 @@ namespace Trekker07.Tests
         {
             string Text = "";
             Dialogs.Answering<Report>(Run, Report => { Text += Shown(Report); Report.Close(); });
-            return Text;
-        }
-
-        /// <summary>The message boxes the work shows, answered with OK.</summary>
-        static string Messages(Action Run)
-        {
-            string Text = "";
-            Dialogs.Answering<BrironexMessageBox>(Run, Box => { Text += Dialogs.Text(Box) + "\n"; Dialogs.Click(Box, "OK"); });
             return Text;
         }
 

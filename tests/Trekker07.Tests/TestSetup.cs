@@ -99,6 +99,24 @@ namespace Trekker07.Tests
             });
         }
 
+        /// <summary>Clicks the form's button of that field name.</summary>
+        public static void Press(Control Form, string Button)
+        {
+            Field<Button>(Form, Button).PerformClick();
+        }
+
+        /// <summary>The texts of the message boxes that Run shows, each answered with OK.</summary>
+        public static string Messages(Action Run)
+        {
+            string Shown = "";
+            Answering<BaseForms.BrironexMessageBox>(Run, Box =>
+            {
+                Shown += Text(Box) + "\n";
+                Click(Box, "OK");
+            });
+            return Shown;
+        }
+
         /// <summary>Clicks the button with the given text on a dialog.</summary>
         public static void Click(Form Dialog, string ButtonText)
         {

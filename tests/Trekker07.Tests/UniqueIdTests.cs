@@ -12,6 +12,7 @@ using Trekker07.Inventory;
 using wsTrekkerWinServices;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
+using static Trekker07.Tests.Dialogs;
 
 namespace Trekker07.Tests
 {
@@ -33,22 +34,6 @@ namespace Trekker07.Tests
             wsTran Tran = new wsTran(Alias);
             Tran.wsGetData(FKSeriesID, ID);
             return Tran.dsInvoice;
-        }
-
-        static void Press(Control Form, string Button)
-        {
-            Dialogs.Field<Button>(Form, Button).PerformClick();
-        }
-
-        static string Messages(Action Run)
-        {
-            string Shown = "";
-            Dialogs.Answering<BrironexMessageBox>(Run, Box =>
-            {
-                Shown += Dialogs.Text(Box) + "\n";
-                Dialogs.Click(Box, "OK");
-            });
-            return Shown;
         }
 
         /// <summary>A workbook whose first sheet holds the given rows (Serial, Model).</summary>
