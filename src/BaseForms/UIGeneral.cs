@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -74,14 +73,16 @@ namespace BaseForms
         /// </summary>
         private static void FillList(BrironexControls.BrironexComboBox Combo, string TableName, string ValueField, string TextField, string Filter, params string[] Extra)
         {
-            DataTable list;
+            DataTable dtList;
+            List<string> lstFields = new List<string> { ValueField, TextField };
+            lstFields.AddRange(Extra);
             using (wsGeneralService objwsGeneral = new wsGeneralService())
             {
-                list = objwsGeneral.wsGetList(TableName, new[] { ValueField, TextField }.Concat(Extra).ToArray(), Filter, TextField).Tables[0];
+                dtList = objwsGeneral.wsGetList(TableName, lstFields.ToArray(), Filter, TextField).Tables[0];
             }
             Combo.ValueMem = ValueField;
             Combo.DisplayMem = TextField;
-            Combo.SetData(list, TextField, ValueField);
+            Combo.SetData(dtList, TextField, ValueField);
             foreach (C1.Win.C1List.C1DisplayColumn dc in Combo.Splits[0].DisplayColumns)
                 dc.Visible = dc.DataColumn.DataField == TextField;
             Combo.Splits[0].DisplayColumns[TextField].AutoSize();
@@ -93,12 +94,12 @@ namespace BaseForms
         /// </summary>
         public static DataTable GetSchemeDiscType()
         {
-            DataTable types = new DataTable("SchemeDiscType");
-            types.Columns.Add("SchemeDiscTypeDesc", typeof(string));
-            types.Columns.Add("SchemeDiscType", typeof(string));
-            types.Rows.Add("%", "P");
-            types.Rows.Add("Rs./Unit", "A");
-            return types;
+            DataTable dtTypes = new DataTable("SchemeDiscType");
+            dtTypes.Columns.Add("SchemeDiscTypeDesc", typeof(string));
+            dtTypes.Columns.Add("SchemeDiscType", typeof(string));
+            dtTypes.Rows.Add("%", "P");
+            dtTypes.Rows.Add("Rs./Unit", "A");
+            return dtTypes;
         }
 
         #endregion
@@ -111,9 +112,9 @@ namespace BaseForms
         /// </summary>
         public static string GetLangCaptions(string Caption)
         {
-            DataRow[] rows = General.gbldsCaptions.Tables[0].Select("ControlName = '" + Caption.Replace("'", "''") + "'");
-            string text = rows.Length > 0 ? BrironexConvert.ToString(rows[0]["EnglishName"]) : "";
-            return text != "" ? text : Caption;
+            DataRow[] drRows = General.gbldsCaptions.Tables[0].Select("ControlName = '" + Caption.Replace("'", "''") + "'");
+            string strText = drRows.Length > 0 ? BrironexConvert.ToString(drRows[0]["EnglishName"]) : "";
+            return strText != "" ? strText : Caption;
         }
 
         /// <summary>
@@ -135,24 +136,24 @@ namespace BaseForms
         /// </summary>
         public static void SetComboCaption(BrironexControls.BrironexComboBox Combo)
         {
-            foreach (DataRow row in CaptionRows(Combo.Name))
+            foreach (DataRow dr in CaptionRows(Combo.Name))
             {
-                foreach (C1.Win.C1List.C1DataColumn column in Combo.Columns)
+                foreach (C1.Win.C1List.C1DataColumn dcColumn in Combo.Columns)
                 {
-                    if (string.Equals(column.DataField, BrironexConvert.ToString(row["ControlName"]), StringComparison.OrdinalIgnoreCase))
-                        column.Caption = BrironexConvert.ToString(row["EnglishName"]);
+                    if (string.Equals(dcColumn.DataField, BrironexConvert.ToString(dr["ControlName"]), StringComparison.OrdinalIgnoreCase))
+                        dcColumn.Caption = BrironexConvert.ToString(dr["EnglishName"]);
                 }
             }
         }
 
         private static void SetCaptions(C1TrueDBGrid dg, string FormName)
         {
-            foreach (DataRow row in CaptionRows(FormName))
+            foreach (DataRow dr in CaptionRows(FormName))
             {
-                foreach (C1DataColumn column in dg.Columns)
+                foreach (C1DataColumn dcColumn in dg.Columns)
                 {
-                    if (string.Equals(column.DataField, BrironexConvert.ToString(row["ControlName"]), StringComparison.OrdinalIgnoreCase))
-                        column.Caption = BrironexConvert.ToString(row["EnglishName"]);
+                    if (string.Equals(dcColumn.DataField, BrironexConvert.ToString(dr["ControlName"]), StringComparison.OrdinalIgnoreCase))
+                        dcColumn.Caption = BrironexConvert.ToString(dr["EnglishName"]);
                 }
             }
         }
@@ -162,10 +163,10 @@ namespace BaseForms
         /// </summary>
         private static DataRow[] CaptionRows(string FormName)
         {
-            DataTable captions = General.gbldsCaptions.Tables[0];
-            if (!captions.Columns.Contains("FormName"))
+            DataTable dtCaptions = General.gbldsCaptions.Tables[0];
+            if (!dtCaptions.Columns.Contains("FormName"))
                 return new DataRow[0];
-            return captions.Select("FormName = '" + (FormName ?? "").Replace("'", "''") + "'");
+            return dtCaptions.Select("FormName = '" + (FormName ?? "").Replace("'", "''") + "'");
         }
 
         #endregion
@@ -178,15 +179,15 @@ namespace BaseForms
         /// </summary>
         public static void LoadLayout(BrironexControls.BrironexTrueDbGridNew dg, string FormName)
         {
-            string layout = GetLayout(FormName, dg.Name);
-            if (layout == "")
+            string strLayout = GetLayout(FormName, dg.Name);
+            if (strLayout == "")
                 return;
             if (dg.Columns.Count == 0)
             {
-                foreach (XmlElement column in LayoutColumns(layout))
-                    dg.Columns.Add(new C1DataColumn(column.GetAttribute("Caption"), column.GetAttribute("DataField"), typeof(string)));
+                foreach (XmlElement xmlColumn in LayoutColumns(strLayout))
+                    dg.Columns.Add(new C1DataColumn(xmlColumn.GetAttribute("Caption"), xmlColumn.GetAttribute("DataField"), typeof(string)));
             }
-            ApplyLayout(dg, layout);
+            ApplyLayout(dg, strLayout);
         }
 
         /// <summary>
@@ -218,16 +219,16 @@ namespace BaseForms
         /// </summary>
         public static void SaveLayout(BrironexControls.BrironexTrueDbGridNew dg, string GridName, string FormName, bool IsDefault, string Roles)
         {
-            string layout;
-            using (MemoryStream stream = new MemoryStream())
+            string strLayout;
+            using (MemoryStream msLayout = new MemoryStream())
             {
-                dg.SaveLayout(stream);
-                stream.Position = 0;
-                layout = new StreamReader(stream, true).ReadToEnd();
+                dg.SaveLayout(msLayout);
+                msLayout.Position = 0;
+                strLayout = new StreamReader(msLayout, true).ReadToEnd();
             }
             using (wsGeneralService objwsGeneral = new wsGeneralService())
             {
-                objwsGeneral.wsSaveGridLayouts(layout, FormName, GridName, IsDefault, Roles);
+                objwsGeneral.wsSaveGridLayouts(strLayout, FormName, GridName, IsDefault, Roles);
             }
         }
 
@@ -246,28 +247,28 @@ namespace BaseForms
         /// </summary>
         public static void SetGridLayout(BrironexControls.BrironexTrueDbGridNew dg, Form Owner, string FormName, bool IsAllowFocusColumn, bool IsPurchase, bool IsUserDefOption)
         {
-            DataTable columns = new DataTable("GridLayout");
-            columns.Columns.Add("FieldName", typeof(string));
-            columns.Columns.Add("Caption", typeof(string));
-            columns.Columns.Add("Visible", typeof(bool));
-            columns.Columns.Add("AllowFocus", typeof(bool));
-            columns.Columns.Add("Locked", typeof(bool));
-            columns.Columns.Add("DataType", typeof(string));
-            columns.Columns.Add("Extra", typeof(string));
+            DataTable dtColumns = new DataTable("GridLayout");
+            dtColumns.Columns.Add("FieldName", typeof(string));
+            dtColumns.Columns.Add("Caption", typeof(string));
+            dtColumns.Columns.Add("Visible", typeof(bool));
+            dtColumns.Columns.Add("AllowFocus", typeof(bool));
+            dtColumns.Columns.Add("Locked", typeof(bool));
+            dtColumns.Columns.Add("DataType", typeof(string));
+            dtColumns.Columns.Add("Extra", typeof(string));
             foreach (C1DisplayColumn dc in dg.Splits[0].DisplayColumns)
-                columns.Rows.Add(dc.DataColumn.DataField, dc.DataColumn.Caption, dc.Visible, dc.AllowFocus, dc.Locked, dc.DataColumn.DataType.Name, "");
+                dtColumns.Rows.Add(dc.DataColumn.DataField, dc.DataColumn.Caption, dc.Visible, dc.AllowFocus, dc.Locked, dc.DataColumn.DataType.Name, "");
 
-            frmPrintOptionWindow frmLayout = new frmPrintOptionWindow(columns, IsAllowFocusColumn, IsPurchase, IsUserDefOption);
+            frmPrintOptionWindow frmLayout = new frmPrintOptionWindow(dtColumns, IsAllowFocusColumn, IsPurchase, IsUserDefOption);
             frmLayout.ShowDialog(Owner);
             if (frmLayout.IsSave)
             {
-                columns = frmLayout.GetMyTable();
-                for (int i = 0; i < columns.Rows.Count; i++)
+                dtColumns = frmLayout.GetMyTable();
+                for (int i = 0; i < dtColumns.Rows.Count; i++)
                 {
                     C1DisplayColumn dc = dg.Splits[0].DisplayColumns[i];
-                    dc.Visible = BrironexConvert.ToBoolean(columns.Rows[i]["Visible"]);
-                    dc.AllowFocus = BrironexConvert.ToBoolean(columns.Rows[i]["AllowFocus"]);
-                    dc.Locked = BrironexConvert.ToBoolean(columns.Rows[i]["Locked"]);
+                    dc.Visible = BrironexConvert.ToBoolean(dtColumns.Rows[i]["Visible"]);
+                    dc.AllowFocus = BrironexConvert.ToBoolean(dtColumns.Rows[i]["AllowFocus"]);
+                    dc.Locked = BrironexConvert.ToBoolean(dtColumns.Rows[i]["Locked"]);
                 }
                 SaveLayout(dg, dg.Name, FormName, frmLayout.SetAsDefault, frmLayout.strFilterRole);
             }
@@ -287,32 +288,32 @@ namespace BaseForms
         /// </summary>
         public static void SetColumnSequence(C1TrueDBDropdown dd)
         {
-            string layout = GetLayout("DropDown", dd.Name);
-            if (layout == "")
+            string strLayout = GetLayout("DropDown", dd.Name);
+            if (strLayout == "")
                 return;
-            int position = 0;
-            foreach (XmlElement saved in LayoutColumns(layout))
+            int iPosition = 0;
+            foreach (XmlElement xmlSaved in LayoutColumns(strLayout))
             {
-                int i = dd.Columns.IndexOf(saved.GetAttribute("DataField"));
-                if (i < 0 || dd.Columns[i].DataField != saved.GetAttribute("DataField"))
+                int i = dd.Columns.IndexOf(xmlSaved.GetAttribute("DataField"));
+                if (i < 0 || dd.Columns[i].DataField != xmlSaved.GetAttribute("DataField"))
                     continue;
-                if (i != position)
+                if (i != iPosition)
                 {
-                    C1DataColumn column = dd.Columns[i];
-                    C1DisplayColumn before = dd.Splits[0].DisplayColumns[i];
-                    bool visible = before.Visible, locked = before.Locked, allowFocus = before.AllowFocus;
-                    int width = before.Width;
+                    C1DataColumn dcColumn = dd.Columns[i];
+                    C1DisplayColumn dcBefore = dd.Splits[0].DisplayColumns[i];
+                    bool IsVisible = dcBefore.Visible, IsLocked = dcBefore.Locked, IsAllowFocus = dcBefore.AllowFocus;
+                    int iWidth = dcBefore.Width;
                     dd.Columns.RemoveAt(i);
-                    dd.Columns.Insert(position, column);
-                    C1DisplayColumn after = dd.Splits[0].DisplayColumns[position];
-                    after.Visible = visible;
-                    after.Locked = locked;
-                    after.AllowFocus = allowFocus;
-                    after.Width = width;
+                    dd.Columns.Insert(iPosition, dcColumn);
+                    C1DisplayColumn dcAfter = dd.Splits[0].DisplayColumns[iPosition];
+                    dcAfter.Visible = IsVisible;
+                    dcAfter.Locked = IsLocked;
+                    dcAfter.AllowFocus = IsAllowFocus;
+                    dcAfter.Width = iWidth;
                 }
-                position++;
+                iPosition++;
             }
-            ApplyLayout(dd, layout);
+            ApplyLayout(dd, strLayout);
         }
 
         /// <summary>
@@ -322,24 +323,27 @@ namespace BaseForms
         {
             using (wsGeneralService objwsGeneral = new wsGeneralService())
             {
-                DataTable rows = objwsGeneral.wsGetGridLayouts(FormName, GridName).Tables[0];
-                return rows.Rows.Count > 0 ? BrironexConvert.ToString(rows.Rows[0]["GridXMLFile"]) : "";
+                DataTable dtLayouts = objwsGeneral.wsGetGridLayouts(FormName, GridName).Tables[0];
+                return dtLayouts.Rows.Count > 0 ? BrironexConvert.ToString(dtLayouts.Rows[0]["GridXMLFile"]) : "";
             }
         }
 
         private static void ApplyLayout(C1TrueDBGrid dg, string Layout)
         {
-            using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(Layout)))
+            using (MemoryStream msLayout = new MemoryStream(Encoding.UTF8.GetBytes(Layout)))
             {
-                dg.LoadLayout(stream);
+                dg.LoadLayout(msLayout);
             }
         }
 
         private static IEnumerable<XmlElement> LayoutColumns(string Layout)
         {
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(Layout);
-            return doc.GetElementsByTagName("Column").Cast<XmlElement>().ToList();
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(Layout);
+            List<XmlElement> lstColumns = new List<XmlElement>();
+            foreach (XmlElement xmlColumn in xmlDoc.GetElementsByTagName("Column"))
+                lstColumns.Add(xmlColumn);
+            return lstColumns;
         }
 
         #endregion
@@ -360,39 +364,39 @@ namespace BaseForms
         /// </summary>
         public static DataSet FilterData(DataSet dsList, string[,] Columns, ref bool IsRefreshList, string Title, string KeyColumn, bool DefaultSelected)
         {
-            DataTable list = dsList.Tables[0];
+            DataTable dtList = dsList.Tables[0];
             // The window copies the ticks of its shared dsList by position: it gets this list's
             // own ticks, or none the first time.
-            DataSet ticks = new DataSet();
-            if (list.Columns.Contains("CheckIt"))
+            DataSet dsTicks = new DataSet();
+            if (dtList.Columns.Contains("CheckIt"))
             {
-                DataTable tickTable = ticks.Tables.Add();
-                tickTable.Columns.Add("CheckIt", typeof(bool));
-                foreach (DataRow row in list.Rows)
-                    tickTable.Rows.Add(row["CheckIt"]);
+                DataTable dtTicks = dsTicks.Tables.Add();
+                dtTicks.Columns.Add("CheckIt", typeof(bool));
+                foreach (DataRow dr in dtList.Rows)
+                    dtTicks.Rows.Add(dr["CheckIt"]);
             }
-            frmMultiSelectionBase.dsList = ticks;
+            frmMultiSelectionBase.dsList = dsTicks;
 
             frmMultiSelectionBase frmList = new frmMultiSelectionBase(dsList, Columns, Title, 350, 300, new Point(115, 130), DefaultSelected);
             frmList.ShowDialog();
             if (!frmList.IsCancel && frmMultiSelectionBase.dsList.Tables.Count > 0)
             {
-                DataTable ticked = frmMultiSelectionBase.dsList.Tables[0];
-                if (!list.Columns.Contains("CheckIt"))
-                    list.Columns.Add("CheckIt", typeof(bool));
-                for (int i = 0; i < list.Rows.Count && i < ticked.Rows.Count; i++)
-                    list.Rows[i]["CheckIt"] = ticked.Rows[i]["CheckIt"];
+                DataTable dtTicked = frmMultiSelectionBase.dsList.Tables[0];
+                if (!dtList.Columns.Contains("CheckIt"))
+                    dtList.Columns.Add("CheckIt", typeof(bool));
+                for (int i = 0; i < dtList.Rows.Count && i < dtTicked.Rows.Count; i++)
+                    dtList.Rows[i]["CheckIt"] = dtTicked.Rows[i]["CheckIt"];
                 IsRefreshList = false;
             }
             frmList.Dispose();
 
             DataSet dsFilter = new DataSet();
-            DataTable selected = dsFilter.Tables.Add();
-            selected.Columns.Add("PKID", list.Columns[KeyColumn].DataType);
-            if (list.Columns.Contains("CheckIt"))
+            DataTable dtSelected = dsFilter.Tables.Add();
+            dtSelected.Columns.Add("PKID", dtList.Columns[KeyColumn].DataType);
+            if (dtList.Columns.Contains("CheckIt"))
             {
-                foreach (DataRow row in list.Select("CheckIt = True"))
-                    selected.Rows.Add(row[KeyColumn]);
+                foreach (DataRow dr in dtList.Select("CheckIt = True"))
+                    dtSelected.Rows.Add(dr[KeyColumn]);
             }
             return dsFilter;
         }
@@ -405,16 +409,16 @@ namespace BaseForms
         public static string GetXMLFromFilter(DataSet dsFilter, string DataType, string FilterColumn, ref DataTable dtFilter)
         {
             DataSet dsXml = new DataSet();
-            DataTable selected = dsXml.Tables.Add();
-            selected.Columns.Add("PKID", DataType == "string" ? typeof(string) : typeof(long));
-            DataTable list = dsFilter.Tables[0];
-            if (list.Columns.Contains("CheckIt"))
+            DataTable dtSelected = dsXml.Tables.Add();
+            dtSelected.Columns.Add("PKID", DataType == "string" ? typeof(string) : typeof(long));
+            DataTable dtList = dsFilter.Tables[0];
+            if (dtList.Columns.Contains("CheckIt"))
             {
-                foreach (DataRow row in list.Select("CheckIt = True"))
-                    selected.Rows.Add(row[FilterColumn]);
+                foreach (DataRow dr in dtList.Select("CheckIt = True"))
+                    dtSelected.Rows.Add(dr[FilterColumn]);
             }
-            dtFilter = selected;
-            return selected.Rows.Count > 0 ? dsXml.GetXml() : null;
+            dtFilter = dtSelected;
+            return dtSelected.Rows.Count > 0 ? dsXml.GetXml() : null;
         }
 
         #endregion

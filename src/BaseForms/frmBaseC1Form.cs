@@ -152,7 +152,6 @@ namespace BaseForms
 				this.rbtnUploadImage.FontPadding = C1.Win.C1Ribbon.FontPadding.Standard;
 				this.rbtnUploadImage.LargeImage = global::BaseForms.Properties.Resources.image;
 				this.rbtnUploadImage.Name = "rbtnUploadImage";
-				this.rbtnUploadImage.Text = "Insert Image";
 				this.rbtnUploadImage.ShortcutKeyDisplayString = "Ctrl+I";
 				this.rbtnUploadImage.ShortcutKeys = System.Windows.Forms.Keys.I | System.Windows.Forms.Keys.Control;
 				this.rbtnUploadImage.SmallImage = global::BaseForms.Properties.Resources.image;

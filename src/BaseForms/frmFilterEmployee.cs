@@ -203,6 +203,7 @@ namespace BaseForms
                 dsEmployee.AcceptChanges();
             }
         }
+
         private void setFilterString()
         {
             // If the employee grid was never loaded, it is loaded first from the current tree

@@ -90,7 +90,6 @@ namespace BrironexControls
         {
         }
 
-
         /// <summary>
         /// Searches the rows of a grid; the base has no search window.
         /// </summary>

@@ -915,9 +915,9 @@ namespace Trekker07.Inventory
                     dsUniqueID = objwsUniqueID.wsGetUniqeIDList(ProductIds);
                     frmUniqueMaster FrmUIDList = new frmUniqueMaster();
 
-                    foreach (string ProdID in ProductIds.Split(','))
+                    foreach (string strProdID in ProductIds.Split(','))
                     {
-                        FrmUIDList.SetUniqueIdEditor(dsUniqueID.Tables[0], BrironexConvert.ToInt64(ProdID.Trim()));
+                        FrmUIDList.SetUniqueIdEditor(dsUniqueID.Tables[0], BrironexConvert.ToInt64(strProdID.Trim()));
                     }
                 }
 

@@ -58,9 +58,6 @@ namespace C1.Win.C1Input
             editor.TextChanged += (s, e) => OnTextChanged(e);
         }
 
-        /// <summary>Raised when Value changes.</summary>
-        public event EventHandler ValueChanged;
-
         /// <summary>The date (a DateTime), or DBNull when empty. Strings are parsed; null means DBNull.</summary>
         public object Value
         {
@@ -77,10 +74,8 @@ namespace C1.Win.C1Input
                 {
                     v = v == null || v == DBNull.Value ? DBNull.Value : (object)Convert.ToDateTime(v, CultureInfo.CurrentCulture);
                 }
-                bool changed = !Equals(this.value, v);
                 this.value = v;
                 Refresh();
-                if (changed) ValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

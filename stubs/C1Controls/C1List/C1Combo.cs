@@ -77,7 +77,6 @@ namespace C1.Win.C1List
 
         /// <summary>Raised when the selected row (and so SelectedValue) changes.</summary>
         public event EventHandler SelectedValueChanged;
-        public event EventHandler RowChange;
 
         /// <summary>Raised when the user changes the text.</summary>
         public event EventHandler Change;
@@ -387,7 +386,6 @@ namespace C1.Win.C1List
 
         private void OnSelectionChanged()
         {
-            RowChange?.Invoke(this, EventArgs.Empty);
             SelectedValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
