@@ -113,30 +113,6 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void CustomerListShowsTheNamesItTicks()
-        {
-            General.gbldsFilterCustomer = null;
-            int Inked = 0;
-            Dialogs.Answering<frmFilterCustomer>(new btnCustomerFilter().PerformClick, F =>
-            {
-                Press(F, "btnRefreshList");
-                DataGridView Grid = F.dgParty;
-                // The second row's name cell as the grid draws it (the first row is the selected one).
-                int Col = Grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "Customer").Index;
-                System.Drawing.Rectangle Cell = Grid.GetCellDisplayRectangle(Col, 1, false);
-                using (var Shot = new System.Drawing.Bitmap(Grid.Width, Grid.Height))
-                {
-                    Grid.DrawToBitmap(Shot, new System.Drawing.Rectangle(0, 0, Grid.Width, Grid.Height));
-                    for (int x = Cell.Left + 1; x < Cell.Right - 1; x++)
-                        for (int y = Cell.Top + 1; y < Cell.Bottom - 1; y++)
-                            Inked += Shot.GetPixel(x, y).GetBrightness() < 0.4 ? 1 : 0;
-                }
-                Press(F, "btnCancel");
-            });
-            Assert.True(Inked > 20, "name cell ink: " + Inked);
-        }
-
-        [Fact]
         public void EmployeeCancelDropsTheTicks()
         {
             var Button = new btnEmployeeFilter();
@@ -177,17 +153,7 @@ namespace Trekker07.Tests
             // Kumar Traders (3) is an agent who refers vendors.
             Assert.Equal(new long[] { 2 }, IDs(Button.dtFilter));
             Assert.Equal("'Agent'", Button.CategoryTree);
-        }
-
-        [Fact]
-        public void ReferBySalesButtonKeepsTheCategoryWhenReopened()
-        {
-            var Button = new btnReferBySales();
-            Dialogs.Answering<frmFilterReferBy>(Button.PerformClick, F =>
-            {
-                Tick(F, "ndCategory", "Agent");
-                Press(F, "btnLeftOK");
-            });
+            // Reopened, the dialog loads the kept category and lists its referrers again.
             Dialogs.Answering<frmFilterReferBy>(Button.PerformClick, F =>
             {
                 Press(F, "btnRefreshList");

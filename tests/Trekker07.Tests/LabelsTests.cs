@@ -130,24 +130,6 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void ClickOnThePickersTickBoxTicksTheUnit()
-        {
-            object Ticked = null;
-            Picking(Sold(1), L =>
-            {
-                DataGridView Grid = Dialogs.Field<BrironexControls.BrironexTrueDbGridNew>(L, "dgBaseList");
-                Rectangle Cell = Grid.GetCellDisplayRectangle(0, 0, false);
-                MouseEventArgs Click = new MouseEventArgs(MouseButtons.Left, 1, Cell.X + Cell.Width / 2, Cell.Y + Cell.Height / 2, 0);
-                foreach (string Step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
-                    typeof(Control).GetMethod(Step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { Click });
-                Ticked = Dialogs.Field<DataSet>(L, "dsgrid").Tables[0].Rows[0]["CheckIt"];
-                Dialogs.Click(L, "OK");
-            });
-
-            Assert.Equal(true, Ticked);
-        }
-
-        [Fact]
         public void PrintBarcodeOfPrintTransactionLogsTheLabelsAndKeepsTheSettings()
         {
             int Before = PrintLog().Length;

@@ -29,7 +29,7 @@ namespace Trekker07.Tests
                 Assert.True(Mail.PathExist);
                 Mail.txtTo.Text = "asha@example.com";
                 Dialogs.Field<BrironexRichTextBox>(Mail, "txtSubject").Text = "Invoice 12";
-                Assert.Equal(new[] { "Mail sent." }, Send(Mail));
+                Assert.Equal("Mail sent.\n", Send(Mail));
 
                 string Raw = Server.Mails.Single();
                 Assert.Contains("From: billing@trekker.example", Raw);
@@ -49,7 +49,7 @@ namespace Trekker07.Tests
             using (frmMail Mail = new frmMail())
             {
                 Mail.txtTo.Text = "city@example.com";
-                Assert.Equal(new[] { "Mail sent." }, Send(Mail, null, First, Second));
+                Assert.Equal("Mail sent.\n", Send(Mail, null, First, Second));
                 string Raw = Server.Mails.Single();
                 Assert.Equal(new[] { "Rate list" }, Attachments(Raw, "Rates.txt"));
                 Assert.Equal(new[] { "Terms of sale" }, Attachments(Raw, "Terms.txt"));
@@ -63,7 +63,7 @@ namespace Trekker07.Tests
             using (frmMail Mail = new frmMail("Please call back.", "desk@trekker.example", "Feedback"))
             {
                 Mail.txtTo.Text = "city@example.com";
-                Assert.Equal(new[] { "Mail sent." }, Send(Mail));
+                Assert.Equal("Mail sent.\n", Send(Mail));
                 string Raw = Server.Mails.Single();
                 Assert.Contains("From: desk@trekker.example", Raw);
                 Assert.Contains("Please call back.", Raw);
@@ -122,7 +122,7 @@ namespace Trekker07.Tests
                 Mail.txtTo.Text = "asha@example.com;city@example.com";
                 Dialogs.Field<BrironexRichTextBox>(Mail, "txtSubject").Text = "Statement";
                 // A semicolon in an address list stops the queueing.
-                Assert.Equal(new[] { "Invalid character." }, Send(Mail, "asha@example.com", File));
+                Assert.Equal("Invalid character.\n", Send(Mail, "asha@example.com", File));
             }
             DataRow Queued = new wsGeneralService().wsGetList("tblMailSchedule", new[] { "MailTo", "Subject", "Message", "FileName", "Attachment", "Status" },
                 "Subject = 'Statement'", "").Tables[0].Rows.Cast<DataRow>().Single();
@@ -135,21 +135,17 @@ namespace Trekker07.Tests
         [Fact]
         public void SpellCheckCountsTheMisspelledWords()
         {
-            string Shown = null;
+            string Shown;
             using (frmMail Mail = new frmMail("Helo wrld teh invoice", "desk@trekker.example", "Feedback"))
             {
-                Dialogs.Answering<BrironexMessageBox>(() =>
+                Shown = Dialogs.Messages(() =>
                     Dialogs.Answering<frmMail>(() => Mail.ShowDialog(), Open =>
                     {
                         Dialogs.Click(Open, "Spell Checking");
                         Open.Close();
-                    }), Box =>
-                    {
-                        Shown = Dialogs.Text(Box);
-                        Dialogs.Click(Box, "OK");
-                    });
+                    }));
             }
-            Assert.Equal("Spelling check complete. 3", Shown);
+            Assert.Equal("Spelling check complete. 3\n", Shown);
         }
 
         /// <summary>A key released in a box, as the keyboard raises it.</summary>
@@ -163,10 +159,9 @@ namespace Trekker07.Tests
         /// Send (again with To set to RetryTo when the form stays open) and closes it. Returns
         /// the messages it showed.
         /// </summary>
-        private static List<string> Send(frmMail Mail, string RetryTo = null, params string[] Files)
+        private static string Send(frmMail Mail, string RetryTo = null, params string[] Files)
         {
-            List<string> Shown = new List<string>();
-            Dialogs.Answering<BrironexMessageBox>(() =>
+            return Dialogs.Messages(() =>
                 Dialogs.Answering<Form>(() =>
                     Dialogs.Answering<frmMail>(() => Mail.ShowDialog(), Open =>
                     {
@@ -184,12 +179,7 @@ namespace Trekker07.Tests
                     {
                         if (FileDialog.Text == "Select Attachment")
                             Pick(FileDialog, Files);
-                    }), Box =>
-                {
-                    Shown.Add(Dialogs.Text(Box));
-                    Dialogs.Click(Box, "OK");
-                });
-            return Shown;
+                    }));
         }
 
         /// <summary>Picks files in the open-file dialog, as typed into its file name box.</summary>

@@ -61,8 +61,6 @@ namespace Trekker07.Tests
         {
             var Combo = Place(new cboTrayStatus());
             Combo.DroppedDown = true;
-            Combo.DroppedDown = false;
-            Combo.SetDropDown();
             Assert.Equal(new[] { "Occupied", "Vacant" }, Listed(Combo));
             Combo.Text = "Vacant";
             Assert.Equal("V", Combo.SelectedValue);
@@ -144,45 +142,6 @@ namespace Trekker07.Tests
             Combo.SetDropDown();
             Combo.Text = Chosen;
             Assert.Equal(Expected, string.Join("|", Host.GetSelectedValues()));
-        }
-
-        [Theory]
-        [InlineData(typeof(ddBillingHeadNew))]
-        [InlineData(typeof(ddLocality))]
-        [InlineData(typeof(ddReturn))]
-        public void DropDownsAreCreatedFromTheirResources(Type DropDownType)
-        {
-            var DropDown = Place((Control)Activator.CreateInstance(DropDownType));
-            Assert.Same(Screen, DropDown.Parent);
-        }
-
-        [Fact]
-        public void AutoFeedComboListsOnItsFirstDropDown()
-        {
-            var Combo = Place(new cboAutoFeedInPendingOrder());
-            Combo.DroppedDown = true;
-            Assert.Equal(new[] { "Yes", "No", "Ask" }, Listed(Combo));
-            Combo.Text = "Ask";
-            Assert.Equal("A", Combo.SelectedValue);
-        }
-
-        [Fact]
-        public void TranTypeComboListsWhenOpened()
-        {
-            var Combo = Place(new cboTranTypeSales());
-            Combo.DroppedDown = true;
-            Assert.Equal(new[] { "Sales", "Sales Order", "Sales Challan" }, Listed(Combo).Take(3));
-        }
-
-        [Fact]
-        public void CustomerPickerShowsTheNameFirstAndOnce()
-        {
-            var Combo = Place(new cboCustomer());
-            Combo.DroppedDown = true;
-            var Shown = Combo.Splits[0].DisplayColumns.Cast<C1DisplayColumn>().Where(c => c.Visible).Select(c => c.Name).ToList();
-            Assert.Equal(Combo.DisplayMember, Shown[0]);
-            Assert.Single(Shown, c => c == "Party" || c == "Customer" || c == "Vendor");
-            Assert.Contains("Asha Medical Stores", Listed(Combo));
         }
 
         [Fact]

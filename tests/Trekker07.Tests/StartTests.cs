@@ -26,13 +26,7 @@ namespace Trekker07.Tests
                 Assert.Equal(901, Screen.Tag);
                 Assert.Equal("Print Transaction", Screen.Text);
 
-                string Shown = null;
-                Dialogs.Answering<BrironexMessageBox>(() => Assert.Null(Main.GetFormInfoByID("999")), Box =>
-                {
-                    Shown = Dialogs.Text(Box);
-                    Dialogs.Click(Box, "OK");
-                });
-                Assert.Contains("Not found.", Shown);
+                Assert.Contains("Not found.", Dialogs.Messages(() => Assert.Null(Main.GetFormInfoByID("999"))));
                 Assert.Single(Main.MdiChildren);
             }
         }
@@ -45,14 +39,10 @@ namespace Trekker07.Tests
                 Main.Show();
                 DataRow Right = General.gbldsRights.Tables[0].Rows.Find(901);
                 Right["RightNoAccess"] = true;
-                string Shown = null;
+                string Shown;
                 try
                 {
-                    Dialogs.Answering<BrironexMessageBox>(() => Assert.Null(Main.GetFormInfoByID("901")), Box =>
-                    {
-                        Shown = Dialogs.Text(Box);
-                        Dialogs.Click(Box, "OK");
-                    });
+                    Shown = Dialogs.Messages(() => Assert.Null(Main.GetFormInfoByID("901")));
                 }
                 finally
                 {
