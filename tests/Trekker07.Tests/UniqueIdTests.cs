@@ -60,6 +60,16 @@ namespace Trekker07.Tests
             typeof(Control).GetMethod(Key == Keys.Delete ? "OnKeyDown" : "OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Grid, new object[] { new KeyEventArgs(Key) });
         }
 
+        /// <summary>The user types Text into Column of the grid's add-new row and presses Enter.</summary>
+        static void TypeNew(BrironexTrueDbGridNew Grid, string Column, string Text)
+        {
+            DataGridView View = Grid;
+            View.CurrentCell = View.Rows[View.NewRowIndex].Cells[Grid.Splits[0].DisplayColumns.IndexOf(Grid.Splits[0].DisplayColumns[Column])];
+            View.BeginEdit(true);
+            View.EditingControl.Text = Text;
+            typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(View.EditingControl, new object[] { Keys.Enter });
+        }
+
         /// <summary>The row (of the table, and of the grid bound to it) of a thermometer's unit.</summary>
         static int RowOf(DataTable Units, string Serial)
         {
@@ -98,20 +108,15 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void IDTypedIntoTheNewRowIsKept()
+        public void IDTypedIntoTheNewRowIsKeptAndEnterAddsNoEmptyRow()
         {
             dsPurchase Purchase = Document("PINV", 2, 4);
             using (frmUniqueMaster Form = new frmUniqueMaster())
             {
                 Dialogs.Answering<frmUniqueMaster>(() => Form.ReadUniqueMaster("Digital Thermometer", 3, "4", "Main Store", 1, 5, 1, Purchase, false, Purchase.ProdUniqueMas, Purchase.Detail, null), U =>
                 {
-                    BrironexTrueDbGridNew Grid = Dialogs.Field<BrironexTrueDbGridNew>(U, "dgUniqueID");
-                    DataGridView View = Grid;
-                    View.CurrentCell = View.Rows[View.NewRowIndex].Cells[Grid.Splits[0].DisplayColumns.IndexOf(Grid.Splits[0].DisplayColumns["PromptVal1"])];
-                    View.BeginEdit(true);
-                    View.EditingControl.Text = "TH00000009";
-                    View.EndEdit();
-                    Press(U, "btnDone");
+                    TypeNew(Dialogs.Field<BrironexTrueDbGridNew>(U, "dgUniqueID"), "PromptVal1", "TH00000009");
+                    Assert.Equal("", Messages(() => Press(U, "btnDone")));
                 });
             }
 
