@@ -108,7 +108,7 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void IDTypedIntoTheNewRowIsKeptAndEnterAddsNoEmptyRow()
+        public void IDTypedIntoTheNewRowIsKeptOnItsLineAndEnterAddsNoEmptyRow()
         {
             dsPurchase Purchase = Document("PINV", 2, 4);
             using (frmUniqueMaster Form = new frmUniqueMaster())
@@ -120,7 +120,7 @@ namespace Trekker07.Tests
                 });
             }
 
-            Assert.Contains("Serial:TH00000009;Model:      ", IDs(Purchase.ProdUniqueMas));
+            Assert.Contains("Serial:TH00000009;Model:      ", IDs(Purchase.ProdUniqueMas, "InTrnSrNo = 1"));
         }
 
         [Fact]
@@ -289,7 +289,7 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void PanelOfAnInwardLineSavesTheImportedIDsOfTheLine()
+        public void PanelOfAnInwardLineSavesTheImportedAndTypedIDsOfTheLine()
         {
             wsTran Tran = new wsTran("PINV");
             Tran.wsGetData(2, 4);
@@ -300,12 +300,15 @@ namespace Trekker07.Tests
                 Host.Controls.Add(Panel);
                 Host.Show();
                 Messages(() => Dialogs.ChoosingFile(() => Press(Panel, "btnImport"), Book));
-                Panel.OnDone();
+                TypeNew(Dialogs.Field<BrironexTrueDbGridNew>(Panel, "dgUniqueID"), "UniqueID", "PCM-B101-0002");
+                Messages(Panel.OnDone);
             }
             File.Delete(Book);
 
-            // Paracetamol (line 2) has no prompts: the first column is the whole ID.
+            // Paracetamol (line 2) has no prompts: the first column is the whole ID. The
+            // transaction's own copy ties the IDs to the line, as the saved one does.
             Assert.Contains("PCM-B101-0001", IDs(Document("PINV", 2, 4).ProdUniqueMas, "FKProdID = 1 AND InTrnSrNo = 2"));
+            Assert.Empty(new[] { "PCM-B101-0001", "PCM-B101-0002" }.Except(IDs(Tran.dsInvoice.ProdUniqueMas, "InTrnSrNo = 2")));
         }
 
         [Fact]

@@ -668,6 +668,7 @@ namespace BaseForms.UserControls
                 dgUniqueID.Columns["FKLocationID"].Value = GeneralClass.BrironexConvert.ToInt64(this.txtLocation.Tag);
                 dgUniqueID.Columns["ModeForm"].Value = 0;
                 dgUniqueID.Columns["NoOfPrompt"].Value = NoOfPrompt;
+                dgUniqueID.Columns["InTrnSrNo"].Value = GlobalSrNo;
                 rCount++;
             }
             catch (Exception ex)
@@ -868,6 +869,8 @@ namespace BaseForms.UserControls
                                         newRow["FKLocationID"] = GeneralClass.BrironexConvert.ToInt64(this.txtLocation.Tag);
                                     if (dtUnique.Columns.Contains("FKUserID"))
                                         newRow["FKUserID"] = GeneralClass.BrironexConvert.ToInt64(SystemClass.General.objSystemDef.UserID);
+                                    if (dtUnique.Columns.Contains("InTrnSrNo"))
+                                        newRow["InTrnSrNo"] = GlobalSrNo;
                                     dtUnique.Rows.Add(newRow);
                                 }
                             }

@@ -150,6 +150,7 @@ namespace Trekker07.Inventory
                 dgUniqueID.Columns["FKLocationID"].Value = GeneralClass.BrironexConvert.ToInt64(txtLocation.Tag);
                 dgUniqueID.Columns["ModeForm"].Value = 0;
                 dgUniqueID.Columns["NoOfPrompt"].Value = NoOfPrompt;
+                dgUniqueID.Columns["InTrnSrNo"].Value = GlobalSrNo;
                 rCount++;
 
             }
