@@ -197,7 +197,7 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void ExportToTextWritesTheGridRows()
+        public void ExportsWriteTheGridRowsWhole()
         {
             using (RibbonScreen Screen = new RibbonScreen("frmExport", 0))
             {
@@ -214,6 +214,17 @@ namespace Trekker07.Tests
                 Opening(() => Screen.BaseExportToText(Grid(2)));
                 Assert.Equal(new[] { "Product,Qty", "Item 1,1", "Item 2,2" }, System.IO.File.ReadAllLines(File));
             }
+
+            // The RTF and PDF exports hold a value wider than its column whole.
+            BrironexTrueDbGridNew Shop = Grid(1);
+            ((DataTable)Shop.DataSource).Rows[0]["Product"] = "Asha Medical Stores";
+            string Rtf = System.IO.Path.Combine(Setup.Files, "shop.rtf"), Pdf = System.IO.Path.Combine(Setup.Files, "shop.pdf");
+            System.IO.File.Delete(Rtf);
+            System.IO.File.Delete(Pdf);
+            Dialogs.ChoosingFile(() => ExportData.ExportToRTF(Shop, "Shop"), Rtf);
+            Dialogs.ChoosingFile(() => ExportData.ExportToPDF(Shop, "Shop"), Pdf);
+            Assert.Contains("Asha Medical Stores", System.IO.File.ReadAllText(Rtf));
+            Assert.Contains("Asha Medical Stores", System.IO.File.ReadAllText(Pdf));
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -53,16 +54,16 @@ namespace C1.Win.Common
             File.WriteAllText(path, ReportWriter.Html(Name, Lines(false)), Encoding.UTF8);
         }
 
-        /// <summary>Writes an RTF document with one paragraph per row, the columns padded to their widths.</summary>
+        /// <summary>Writes an RTF document in Courier New with one paragraph per row, the columns padded to their widths.</summary>
         public void WriteRtf(string path)
         {
-            File.WriteAllText(path, ReportWriter.Rtf(Lines(true)), Encoding.ASCII);
+            File.WriteAllText(path, ReportWriter.Rtf(Lines(true), "Courier New"), Encoding.ASCII);
         }
 
-        /// <summary>Writes a PDF with the rows as lines of text, as many pages as needed.</summary>
+        /// <summary>Writes a PDF with the rows as lines of Courier text, the columns padded to their widths, as many pages as needed.</summary>
         public void WritePdf(string path)
         {
-            File.WriteAllBytes(path, ReportWriter.Pdf(Lines(true), false));
+            File.WriteAllBytes(path, ReportWriter.Pdf(Lines(true), false, "Courier"));
         }
 
         /// <summary>
@@ -71,6 +72,10 @@ namespace C1.Win.Common
         /// </summary>
         private List<RenderedLine> Lines(bool Padded)
         {
+            // Each column is as wide as its longest value, so no value is cut.
+            foreach (string[] row in Rows.Prepend(Headers.ToArray()))
+                for (int i = 0; i < row.Length && i < Widths.Count; i++)
+                    Widths[i] = Math.Max(Widths[i], (row[i] ?? "").Length * 7);
             List<RenderedLine> lines = new List<RenderedLine>();
             lines.Add(new RenderedLine(SectionTypeEnum.PageHeader, Padded ? new List<string> { Line(Headers.ToArray()) } : new List<string>(Headers)));
             foreach (string[] row in Rows)
@@ -111,7 +116,7 @@ namespace C1.Win.Common
             {
                 int chars = Math.Max(4, (Widths.Count > i ? Widths[i] : 100) / 7);
                 string f = (fields[i] ?? "").Replace("\r", " ").Replace("\n", " ");
-                sb.Append((f.Length > chars ? f.Substring(0, chars) : f.PadRight(chars)) + " ");
+                sb.Append(f.PadRight(chars) + " ");
             }
             return sb.ToString().TrimEnd();
         }

@@ -34,10 +34,10 @@ namespace C1.C1Report
                     File.WriteAllText(fileName, ReportWriter.Html(ReportName, lines), Encoding.UTF8);
                     break;
                 case FileFormatEnum.RTF:
-                    File.WriteAllText(fileName, ReportWriter.Rtf(lines), Encoding.ASCII);
+                    File.WriteAllText(fileName, ReportWriter.Rtf(lines, "Arial"), Encoding.ASCII);
                     break;
                 case FileFormatEnum.PDF:
-                    File.WriteAllBytes(fileName, ReportWriter.Pdf(lines, Layout.Orientation == OrientationEnum.Landscape));
+                    File.WriteAllBytes(fileName, ReportWriter.Pdf(lines, Layout.Orientation == OrientationEnum.Landscape, "Helvetica"));
                     break;
                 case FileFormatEnum.Excel:
                     ReportWriter.Workbook(fileName, lines);
@@ -100,9 +100,9 @@ namespace C1.C1Report
             return html.Append("</table></body></html>\r\n").ToString();
         }
 
-        public static string Rtf(List<RenderedLine> lines)
+        public static string Rtf(List<RenderedLine> lines, string font)
         {
-            StringBuilder rtf = new StringBuilder("{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}}\\f0\\fs18\r\n");
+            StringBuilder rtf = new StringBuilder("{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 " + font + ";}}\\f0\\fs18\r\n");
             foreach (RenderedLine line in lines)
             {
                 foreach (char c in line.Text)
@@ -122,10 +122,10 @@ namespace C1.C1Report
         }
 
         /// <summary>
-        /// A PDF of Letter pages, 60 lines of 9 pt Helvetica each. Characters outside Latin-1
-        /// print as '?'.
+        /// A PDF of Letter pages, 60 lines of 9 pt text each in a standard Type 1 font (e.g. Helvetica,
+        /// Courier). Characters outside Latin-1 print as '?'.
         /// </summary>
-        public static byte[] Pdf(List<RenderedLine> lines, bool landscape)
+        public static byte[] Pdf(List<RenderedLine> lines, bool landscape, string font)
         {
             List<string> text = lines.SelectMany(l => l.Text.Replace("\r", "").Split('\n')).ToList();
             int pageCount = Math.Max(1, (text.Count + PdfLinesPerPage - 1) / PdfLinesPerPage);
@@ -134,7 +134,7 @@ namespace C1.C1Report
             {
                 "<< /Type /Catalog /Pages 2 0 R >>",
                 "<< /Type /Pages /Kids [" + string.Join(" ", Enumerable.Range(0, pageCount).Select(p => (4 + 2 * p) + " 0 R")) + "] /Count " + pageCount + " >>",
-                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>"
+                "<< /Type /Font /Subtype /Type1 /BaseFont /" + font + " /Encoding /WinAnsiEncoding >>"
             };
             for (int p = 0; p < pageCount; p++)
             {

@@ -114,7 +114,7 @@ namespace C1.C1Report
             if (expression.Length >= 2 && expression[0] == '"' && expression[expression.Length - 1] == '"')
                 return expression.Substring(1, expression.Length - 2);
             // A name that is neither a column nor a parameter is empty, as an unset script variable is.
-            if (Regex.IsMatch(name, @"^\w+$"))
+            if (Regex.IsMatch(name, @"^[A-Za-z_]\w*$"))
                 return null;
             return text;
         }
