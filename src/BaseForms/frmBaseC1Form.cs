@@ -1282,8 +1282,8 @@ namespace BaseForms
 			{
 				objAddTab.dsRibbonLayout.AcceptChanges();
 				RibbonXML = objAddTab.dsRibbonLayout.GetXml(); 
-				objwsGeneral.wsSetRibbonLayout(RibbonXML, FormName, "Ribbon", objAddTab.SetAsDefault, objAddTab.strFilterRole);
-				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objAddTab.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm", objAddTab.SetAsDefault, objAddTab.strFilterRole);
+				objwsGeneral.wsSetRibbonLayout(RibbonXML, FormName, "Ribbon");
+				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objAddTab.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm");
 				objAddTab.Cursor = Cursors.Default;
 				MessageClass.Show("RibbonTabProp", "Set Ribbon Layout");
 			}

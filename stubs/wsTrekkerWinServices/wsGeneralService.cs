@@ -376,14 +376,16 @@ namespace wsTrekkerWinServices
 
         /// <summary>
         /// Saves a layout under form and key, replacing the one before: as a default (IsDefault),
-        /// for each role ID of Roles (comma-separated, -1 for all users), otherwise for all users.
+        /// for each role ID of Roles (comma-separated, -1 for all users), otherwise as the layout
+        /// the user gets (wsGetGridLayouts): the user's role's where one is set, else all users'.
         /// </summary>
         public void wsSaveGridLayouts(string GridXMLFile, string FormName, string GridName, bool IsDefault, string Roles)
         {
             lock (Store.Sync)
             {
                 DataTable table = Store.Table("tblGridLayouts");
-                string[] roles = IsDefault && !string.IsNullOrWhiteSpace(Roles) ? Roles.Split(',') : new[] { "-1" };
+                DataTable given = wsGetGridLayouts(FormName, GridName).Tables[0];
+                string[] roles = IsDefault && !string.IsNullOrWhiteSpace(Roles) ? Roles.Split(',') : new[] { given.Rows.Count > 0 ? Convert.ToString(given.Rows[0]["FKRoleID"]) : "-1" };
                 foreach (string role in roles)
                 {
                     long roleID = Convert.ToInt64(role.Trim());
@@ -421,9 +423,9 @@ namespace wsTrekkerWinServices
             return rows.Rows.Count > 0 ? Convert.ToString(rows.Rows[0]["GridXMLFile"]) : "";
         }
 
-        public void wsSetRibbonLayout(string Value, string FormName, string Kind, bool IsDefault, string Roles)
+        public void wsSetRibbonLayout(string Value, string FormName, string Kind)
         {
-            wsSaveGridLayouts(Value, FormName, Kind, IsDefault, Roles);
+            wsSaveGridLayouts(Value, FormName, Kind, false, "");
         }
 
         #endregion

@@ -277,7 +277,7 @@ namespace Trekker07.Tests
         [Fact]
         public void RestoringTheRibbonLayoutNeedsTheStoredPassword()
         {
-            new wsGeneralService().wsSetRibbonLayout("<NewDataSet />", "frmRestore", "Ribbon", false, "");
+            new wsGeneralService().wsSetRibbonLayout("<NewDataSet />", "frmRestore", "Ribbon");
             string Password = Convert.ToString(new wsGeneralService().wsGetSystemDefault(1).Tables[0].Select("SysDefKey = 'DBSysPswdSGL'")[0]["SysDefValue"]);
             using (RibbonScreen Screen = new RibbonScreen("frmRestore", 0))
             {
@@ -443,23 +443,15 @@ namespace Trekker07.Tests
         }
 
         [Fact]
-        public void ALayoutSetForOneRoleIsGivenToThatRoleAlone()
+        public void AGridLayoutSetForOneRoleIsGivenToThatRoleWhichKeepsItsPlainSave()
         {
-            // Set For All Users with only Billing (role 2, the clerk's) ticked: the Reports tab,
-            // and the Qty column hidden.
+            // Set For All Users with only Billing (role 2, the clerk's) ticked: the Qty column hidden.
             using (ListScreen Screen = new ListScreen("frmRoleLayout", 905, Grid(2)))
             {
                 Screen.CreateRibbonTabs();
-                Dialogs.Answering<BrironexMessageBox>(() => Dialogs.Answering<frmMultiSelectionBase>(() => Dialogs.Answering<frmPrintOptionWindow>(() =>
+                Dialogs.Answering<frmMultiSelectionBase>(() => Dialogs.Answering<frmPrintOptionWindow>(() => Screen.rbtnSetGridLayout.PerformClick(), Window =>
                 {
-                    Screen.BaseSetRibbonLayout();
-                    Screen.rbtnSetGridLayout.PerformClick();
-                }, Window =>
-                {
-                    if (Window.Text == "Ribbon Layout")
-                        Dialogs.Field<TreeView>(Window, "tvRibbon").Nodes[4].Checked = true;
-                    else
-                        Dialogs.Field<DataTable>(Window, "dtColList").Rows[1]["Visible"] = false;
+                    Dialogs.Field<DataTable>(Window, "dtColList").Rows[1]["Visible"] = false;
                     Dialogs.Click(Window, "Set For All Users");
                 }), Roles =>
                 {
@@ -467,19 +459,26 @@ namespace Trekker07.Tests
                     List.Select("PKID = -1")[0]["CheckIt"] = false;
                     List.Select("RoleName = 'Billing'")[0]["CheckIt"] = true;
                     Dialogs.Click(Roles, "OK");
-                }), Box => Dialogs.Click(Box, "OK"));
+                });
             }
             try
             {
-                foreach (long User in new long[] { 1, 2 })
+                // The clerk then shows Qty again with a plain Save, and gets that on the next pass.
+                foreach (long User in new long[] { 1, 2, 2 })
                 {
+                    bool Saved = General.objSystemDef.UserID == 2;
                     General.objSystemDef.UserID = User;
                     using (ListScreen Screen = new ListScreen("frmRoleLayout", 905, Grid(2)))
                     {
                         Screen.CreateRibbonTabs();
                         UIGeneral.LoadLayout((BrironexTrueDbGridNew)Screen.MainGrid, Screen.Name);
-                        Assert.Equal(User == 2, Screen.rbnBase.Tabs.Any(t => t.Text == "&7.Reports"));
-                        Assert.Equal(User != 2, ((BrironexTrueDbGridNew)Screen.MainGrid).Splits[0].DisplayColumns[1].Visible);
+                        Assert.Equal(User != 2 || Saved, ((BrironexTrueDbGridNew)Screen.MainGrid).Splits[0].DisplayColumns[1].Visible);
+                        if (User == 2 && !Saved)
+                            Dialogs.Answering<frmPrintOptionWindow>(() => Screen.rbtnSetGridLayout.PerformClick(), Window =>
+                            {
+                                Dialogs.Field<DataTable>(Window, "dtColList").Rows[1]["Visible"] = true;
+                                Dialogs.Click(Window, "Save");
+                            });
                     }
                 }
             }
