@@ -104,6 +104,7 @@ namespace Trekker07.Tests
             Assert.Equal("TH00000002|DT-100", Shown);
             Assert.Equal(new[] { "Serial:TH00000005;Model:      ", "Serial:TH00000021;Model:DT-200", "Serial:TH00000022;Model:DT-200" },
                 IDs(Purchase.ProdUniqueMas).Except(Before));
+            Assert.Contains("Serial:TH00000021;Model:DT-200", IDs(Purchase.ProdUniqueMas, "InTrnSrNo = 1"));
             Assert.Contains("longer than the column width", Warned);
         }
 
@@ -121,24 +122,6 @@ namespace Trekker07.Tests
             }
 
             Assert.Contains("Serial:TH00000009;Model:      ", IDs(Purchase.ProdUniqueMas, "InTrnSrNo = 1"));
-        }
-
-        [Fact]
-        public void ImportedIDsAreLinkedToTheirPurchaseLine()
-        {
-            dsPurchase Purchase = Document("PINV", 2, 4);
-            string Book = Workbook("TH00000031", "DT-300");
-            using (frmUniqueMaster Form = new frmUniqueMaster())
-            {
-                Dialogs.Answering<frmUniqueMaster>(() => Form.ReadUniqueMaster("Digital Thermometer", 3, "4", "Main Store", 1, 5, 1, Purchase, false, Purchase.ProdUniqueMas, Purchase.Detail, null), U =>
-                {
-                    Messages(() => Dialogs.ChoosingFile(() => Press(U, "btnImport"), Book));
-                    Press(U, "btnDone");
-                });
-            }
-            File.Delete(Book);
-
-            Assert.Contains("Serial:TH00000031;Model:DT-300", IDs(Purchase.ProdUniqueMas, "InTrnSrNo = 1"));
         }
 
         [Theory]
