@@ -755,6 +755,7 @@ namespace BaseForms
 		public string MethodPrint(string TableName,string IDColumnName,long IDColumnValue,long FKSeriesID,int NoOfCopies,short PageLength,string PrinterPort,int CopyNo,bool ReturnString,bool Collate,bool TwoCopies,bool ShowPrintDialog = false)
 		{
 			string PrintString="";
+			bool IsPreviewed = false;
 			try 
 			{
 				this.TableName=TableName;
@@ -830,6 +831,7 @@ namespace BaseForms
 							if (this.Visible == false)
 							{
 								this.ShowDialog();
+								IsPreviewed = true;
 							}
 						}
 						catch
@@ -848,7 +850,10 @@ namespace BaseForms
 				}
 				catch
 				{ }
-				this.Close();
+				// After a preview the form stays, hidden, while a range has documents to come: a
+				// closed modal form is only hidden, so the next document shows it again.
+				if (IsPreviewed == false || IsMultiple == false || LastTime == true)
+					this.Close();
 			}
 			catch(Exception)
 			{

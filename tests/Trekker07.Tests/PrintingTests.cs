@@ -180,6 +180,24 @@ namespace Trekker07.Tests
         }
 
         [Fact]
+        public void LaserRangePreviewsEachDocumentItCannotPrint()
+        {
+            KeepingParameters("SINV", () =>
+            {
+                using (FrmPrintInput Screen = OpenScreen(1))
+                {
+                    ChooseOptions(Screen, false, "0", "1");
+                    Range(Screen, "1", "2");
+                    string Text = "";
+                    Assert.Equal("", Messages(() => Text = Previewed(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick())));
+                    Assert.Matches(new Regex("TAX INVOICE SI/1 .*TAX INVOICE SI/2 ", RegexOptions.Singleline), Text);
+                    // After the last document the report is closed, so the next print builds it anew.
+                    Assert.True(Dialogs.Field<Report>(Screen, "objReport").IsDisposed);
+                }
+            });
+        }
+
+        [Fact]
         public void PrintOptionsComeBackNextTime()
         {
             KeepingParameters("PINV", () =>

@@ -40,22 +40,26 @@ namespace Trekker07.Tests
     }
 
     /// <summary>
-    /// Answers the modal dialogs a piece of UI work opens: while Run runs, each new visible form
-    /// of type T is handed to Answer, which must close it.
+    /// Answers the modal dialogs a piece of UI work opens: while Run runs, each form of type T
+    /// that becomes visible is handed to Answer, which must close it. A dialog closed and shown
+    /// again is answered again.
     /// </summary>
     public static class Dialogs
     {
         public static List<T> Answering<T>(Action Run, Action<T> Answer) where T : Form
         {
             List<T> Seen = new List<T>();
+            List<T> Showing = new List<T>();
             Exception Failure = null;
             using (Timer Watch = new Timer { Interval = 50 })
             {
                 Watch.Tick += delegate
                 {
-                    foreach (T Dialog in Application.OpenForms.OfType<T>().Where(f => f.Visible && !Seen.Contains(f)).ToList())
+                    foreach (T Dialog in Application.OpenForms.OfType<T>().Where(f => f.Visible && !Showing.Contains(f)).ToList())
                     {
                         Seen.Add(Dialog);
+                        Showing.Add(Dialog);
+                        Dialog.VisibleChanged += delegate { Showing.Remove(Dialog); };
                         // A failing answer closes the dialog and fails the test instead of hanging it.
                         try { Answer(Dialog); }
                         catch (Exception Ex) { Failure = Failure ?? Ex; Dialog.Close(); }
