@@ -644,6 +644,7 @@ namespace BaseForms
                     // again without a duplicate-column error.
                     if (dsPrintData != null && dsPrintData.Tables[0].Columns.Contains("CopyNo") == false)
                     { dsPrintData.Tables[0].Columns.Add("CopyNo", typeof(System.Int32)); }
+                    bool IsLastDoc = objReport.LastTime;
                     for (int i = 1; i <= NoOfCopies; i++)
                     {
                         PrinterPort1 = PrinterPort;
@@ -733,6 +734,7 @@ namespace BaseForms
                         }
                         // Each pass prints exactly one copy and passes i as the copy index;
                         // strRetVal keeps only the result of the last copy.
+                        objReport.LastTime = IsLastDoc && i == NoOfCopies;
                         strRetVal = objReport.MethodPrint(TableName, IdentityFieldName, nUID, FKSeriesID, 1, PageLength, PrinterPort1, i, ReturnString, Collate,TwoCopies, false);
                     }
                 }

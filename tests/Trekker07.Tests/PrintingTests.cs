@@ -180,6 +180,34 @@ namespace Trekker07.Tests
         }
 
         [Fact]
+        public void DotMatrixBatchEndsAfterTheLastCopyOfTheLastDocument()
+        {
+            // No printer here, so the send fails and the spool keeps the batch. The zero-tear feed
+            // of one line goes after the job marked last.
+            General.objSystemDef.UseZeroTearFacility = true;
+            General.objSystemDef.NoOfLinesToMoveForward = 1;
+            try
+            {
+                KeepingParameters("SINV", () =>
+                {
+                    using (FrmPrintInput Screen = OpenScreen(1))
+                    {
+                        ChooseOptions(Screen, true, "0", "2");
+                        Range(Screen, "1", "2");
+                        Dialogs.Field<Button>(Screen, "btnOK").PerformClick();
+                    }
+                });
+                Assert.Matches(new Regex("SI/1 [^\f]*\f\r\nTAX INVOICE SI/1 [^\f]*\f\r\nTAX INVOICE SI/2 [^\f]*\f\r\nTAX INVOICE SI/2 [^\f]*\f\r\n\\z"),
+                    File.ReadAllText(General.gblstrExecutableDir + "\\Print.PRN"));
+            }
+            finally
+            {
+                General.objSystemDef.UseZeroTearFacility = false;
+                General.objSystemDef.NoOfLinesToMoveForward = 0;
+            }
+        }
+
+        [Fact]
         public void LaserRangePreviewsEachDocumentItCannotPrint()
         {
             KeepingParameters("SINV", () =>
