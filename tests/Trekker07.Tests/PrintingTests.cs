@@ -111,11 +111,12 @@ namespace Trekker07.Tests
             using (FrmPrintInput Screen = OpenScreen(1))
             {
                 Dialogs.Field<C1.Win.C1Input.C1DateEdit>(Screen, "dtpFromDate").Value = new DateTime(2024, 4, 1);
-                Dialogs.Field<C1.Win.C1Input.C1DateEdit>(Screen, "dtpToDate").Value = new DateTime(2024, 4, 30);
+                // Typed with a one-digit month, in the box's day-first format: 11 April.
+                Dialogs.Field<C1.Win.C1Input.C1DateEdit>(Screen, "dtpToDate").Text = "11/4/2024";
                 Assert.Equal("", Previewed(() => Dialogs.Field<Button>(Screen, "btnPreview").PerformClick()));
 
                 BrironexControls.BrironexTrueDbGridNew List = Dialogs.Field<BrironexControls.BrironexTrueDbGridNew>(Screen, "dgTranList");
-                Assert.Equal(3, List.RowCount);
+                Assert.Equal(2, List.RowCount);
                 Assert.Equal("Entry No.", List.Columns["InvoiceNo"].Caption);
                 List.Row = 1;
                 string Text = Previewed(Screen.DisplayPreview);
@@ -192,9 +193,14 @@ namespace Trekker07.Tests
                 {
                     using (FrmPrintInput Screen = OpenScreen(1))
                     {
+                        // A laser range of drafts only leaves its report open; the new printer
+                        // type must not print through it.
+                        ChooseOptions(Screen, false, "0", "1");
+                        Range(Screen, "3", "3");
+                        Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
                         ChooseOptions(Screen, true, "0", "2");
                         Range(Screen, "1", "2");
-                        Dialogs.Field<Button>(Screen, "btnOK").PerformClick();
+                        Assert.Equal("", Previewed(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick()));
                     }
                 });
                 Assert.Matches(new Regex("SI/1 [^\f]*\f\r\nTAX INVOICE SI/1 [^\f]*\f\r\nTAX INVOICE SI/2 [^\f]*\f\r\nTAX INVOICE SI/2 [^\f]*\f\r\n\\z"),
@@ -215,6 +221,9 @@ namespace Trekker07.Tests
                 using (FrmPrintInput Screen = OpenScreen(1))
                 {
                     ChooseOptions(Screen, false, "0", "1");
+                    // A range of drafts only prints nothing, and the next range prints as in a fresh run.
+                    Range(Screen, "3", "3");
+                    Assert.Contains("draft", Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick()));
                     Range(Screen, "1", "2");
                     string Text = "";
                     Assert.Equal("", Messages(() => Text = Previewed(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick())));

@@ -276,22 +276,33 @@ namespace Trekker07.Tests
         {
             wsTran Tran = new wsTran("PINV");
             Tran.wsGetData(2, 4);
-            string Book = Workbook("PCM-B101-0001");
+            string Book = Workbook("TH00000051", "DT-500", "TH00000052", "DT-500");
             using (Form Host = new Form())
-            using (ucUniqueID Panel = UniqueIdTests.Panel(Tran, 1, 4))
+            using (ucUniqueID Panel = UniqueIdTests.Panel(Tran, 0, 4))
             {
                 Host.Controls.Add(Panel);
                 Host.Show();
                 Messages(() => Dialogs.ChoosingFile(() => Press(Panel, "btnImport"), Book));
-                TypeNew(Dialogs.Field<BrironexTrueDbGridNew>(Panel, "dgUniqueID"), "UniqueID", "PCM-B101-0002");
-                Messages(Panel.OnDone);
+                TypeNew(Dialogs.Field<BrironexTrueDbGridNew>(Panel, "dgUniqueID"), "PromptVal1", "TH00000041");
+                Assert.Equal("", Messages(Panel.OnDone));
             }
             File.Delete(Book);
-
-            // Paracetamol (line 2) has no prompts: the first column is the whole ID. The
-            // transaction's own copy ties the IDs to the line, as the saved one does.
-            Assert.Contains("PCM-B101-0001", IDs(Document("PINV", 2, 4).ProdUniqueMas, "FKProdID = 1 AND InTrnSrNo = 2"));
-            Assert.Empty(new[] { "PCM-B101-0001", "PCM-B101-0002" }.Except(IDs(Tran.dsInvoice.ProdUniqueMas, "InTrnSrNo = 2")));
+            try
+            {
+                // The transaction's own copy holds each ID of line 1 once, tied to the line as the
+                // saved one is.
+                string[] Imported = { "Serial:TH00000051;Model:DT-500", "Serial:TH00000052;Model:DT-500" };
+                Assert.Empty(Imported.Except(IDs(Document("PINV", 2, 4).ProdUniqueMas, "FKProdID = 3 AND InTrnSrNo = 1")));
+                Assert.Equal(new[] { "Serial:TH00000001;Model:DT-100", "Serial:TH00000002;Model:DT-100", "Serial:TH00000003;Model:DT-100", "Serial:TH00000004;Model:DT-100", "Serial:TH00000041;Model:      " }.Concat(Imported).OrderBy(i => i),
+                    IDs(Tran.dsInvoice.ProdUniqueMas, "InTrnSrNo = 1").OrderBy(i => i));
+            }
+            finally
+            {
+                // The new units are deleted again, so the other tests see the seed's thermometers.
+                foreach (DataRow Unit in Tran.dsInvoice.ProdUniqueMas.Select("UniqueID LIKE '%DT-500' OR UniqueID LIKE 'Serial:TH00000041*'"))
+                    Unit["ModeForm"] = 2;
+                Tran.wsSetUniqueIDData(Tran.dsInvoice.Detail[0], Tran.dsInvoice.ProdUniqueMas);
+            }
         }
 
         [Fact]

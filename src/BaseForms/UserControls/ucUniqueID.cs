@@ -168,8 +168,8 @@ namespace BaseForms.UserControls
         }
         /// <summary>
         /// Commits any pending cell edit before validating. Once closeReason is set, the service's
-        /// table is replaced with this panel's rows and merged into the transaction's table. The
-        /// line's IDs are sent on only while SetUniqueID is set.
+        /// table and the transaction's table are each replaced with this panel's rows. The line's
+        /// IDs are sent on only while SetUniqueID is set.
         /// </summary>
         public void OnDone()
         {
@@ -182,9 +182,11 @@ namespace BaseForms.UserControls
             if (closeReason)
             {
                 // Clearing first keeps rows of a previously opened line out of the service's
-                // table.
+                // table, and keeps the transaction's own rows, which the panel copied, from being
+                // added twice.
                 objwsBase.dsUniqueID.ProdUniqueMas.Rows.Clear();
                 objwsBase.dsUniqueID.ProdUniqueMas.Merge(dtUnique);
+                dtProdUnique.Clear();
                 dtProdUnique.Merge(dtUnique);
                 objwsBase.dsUniqueID.AcceptChanges();
 
@@ -858,7 +860,8 @@ namespace BaseForms.UserControls
                                 if (isValid == true)
                                 {
                                     // Imported rows get ModeForm 0, like rows added in the grid,
-                                    // together with the product, lot, location and user keys.
+                                    // together with the product, lot, location and user keys, the
+                                    // line's serial and the prompt count that builds their ID.
                                     if (dtUnique.Columns.Contains("ModeForm"))
                                         newRow["ModeForm"] = 0;
                                     if (dtUnique.Columns.Contains("FKProdID"))
@@ -871,6 +874,7 @@ namespace BaseForms.UserControls
                                         newRow["FKUserID"] = GeneralClass.BrironexConvert.ToInt64(SystemClass.General.objSystemDef.UserID);
                                     if (dtUnique.Columns.Contains("InTrnSrNo"))
                                         newRow["InTrnSrNo"] = GlobalSrNo;
+                                    newRow["NoOfPrompt"] = NoOfPrompt;
                                     dtUnique.Rows.Add(newRow);
                                 }
                             }

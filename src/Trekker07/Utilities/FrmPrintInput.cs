@@ -210,6 +210,7 @@ namespace Trekker07.Utilities
             this.IsThermal = objfrmPrintoption.IsThermal;
             this.PrinterName = objfrmPrintoption.PrinterName;
             objfrmPrintoption = null;
+            objReport = null;
         }
 
         private void btnPreview_Click(System.Object sender, System.EventArgs e)
@@ -611,10 +612,7 @@ namespace Trekker07.Utilities
                 }
                 foreach (DataRow dr in dsTemp.Tables[0].Rows)
                 {
-                    if (dsTemp.Tables[0].Rows.IndexOf(dr) == LastRow)
-                    {
-                        objReport.LastTime = true;
-                    }
+                    objReport.LastTime = (dsTemp.Tables[0].Rows.IndexOf(dr) == LastRow);
                     long ID = BrironexConvert.ToInt64(dr["ID"]);
                     long FKSeriesID = BrironexConvert.ToInt64(dr["FKSeriesID"]);
                     // wsGetData refills objwsTran.dsInvoice, which dsPrintData points to.

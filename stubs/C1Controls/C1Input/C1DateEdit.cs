@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using C1.Win.Common;
 
@@ -123,11 +124,13 @@ namespace C1.Win.C1Input
             base.Refresh();
         }
 
+        /// <summary>Reads the text in the box's formats, also with a one-digit day or month (5/1/2024 in dd/MM/yyyy), before the culture's own order.</summary>
         private bool TryParse(string text, out DateTime d)
         {
             text = text.Trim();
             return DateTime.TryParseExact(text, DisplayFormat.Pattern, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d)
                 || DateTime.TryParseExact(text, EditFormat.Pattern, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d)
+                || DateTime.TryParseExact(text, Regex.Replace(EditFormat.Pattern, "(?<![dM])([dM])\\1(?![dM])", "$1"), CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d)
                 || DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d);
         }
 
