@@ -138,6 +138,9 @@ namespace BaseForms
                     form = Assembly.GetExecutingAssembly().CreateInstance(FormInfo, true, BindingFlags.Default, null, parms, null, null);
                 }
 
+                if (form == null)
+                    return;
+
 
                 // Only forms deriving from frmBaseC1Form or frmBaseBrironexForm are shown. An
                 // instance of any other type is created but never displayed.
