@@ -147,6 +147,11 @@ namespace BaseForms
                     form = Assembly.GetExecutingAssembly().CreateInstance(FormInfo, true, BindingFlags.Default, null, parms, null, null);
                 }
 
+                if (form == null)
+                {
+                    return;
+                }
+
                 if (form.GetType().IsSubclassOf(typeof(frmBaseC1Form)) == true)
                 {
                     frmBaseC1Form masterForm = (frmBaseC1Form)form;
