@@ -523,7 +523,7 @@ namespace BaseForms
         /// </summary>
         private static void SetHeaderDataToWorkSheet(string strHeader, Worksheet worksheet)
         {
-            ((dynamic)worksheet.Rows[1]).Interior.Color = Color.LightGray;
+            ((dynamic)worksheet.Rows[1]).Interior.Color = ColorTranslator.ToOle(Color.LightGray);
             Excel.Range cellData = ((Excel.Range)worksheet.Cells[1, 1]);
             cellData.Font.Bold = true;
             cellData.ColumnWidth = 100;
@@ -550,7 +550,7 @@ namespace BaseForms
             {
                 // A typed DataSet source is read through DataMember. Otherwise the source is used
                 // as a DataTable.
-                if (dgToExport.DataSource.GetType().IsSubclassOf(typeof(DataSet)))
+                if (dgToExport.DataSource is DataSet)
                 {
                     // Copy takes a snapshot, so edits made in the grid after this call do not
                     // change the stored XML.
@@ -1023,7 +1023,7 @@ namespace BaseForms
                     {
                         string sFileName = oOFE.FileName;
                         DataSet dsToImport = new DataSet();
-                        if (dgToImport.DataSource.GetType().IsSubclassOf(typeof(DataSet)))
+                        if (dgToImport.DataSource is DataSet)
                         {
                             // Clone copies only the schema, so the imported rows are read into the
                             // same columns, types and constraints as the target.
@@ -1041,7 +1041,7 @@ namespace BaseForms
                             // check passes whenever no exception was thrown.
                             if ((dsToImport != null) && (dsToImport.Tables.Count > 0))
                             {
-                                if (dgToImport.DataSource.GetType().IsSubclassOf(typeof(DataSet)))
+                                if (dgToImport.DataSource is DataSet)
                                 {
                                     ((DataSet)dgToImport.DataSource).Tables[dgToImport.DataMember].Merge(dsToImport.Tables[0]);
                                 }
@@ -1076,7 +1076,7 @@ namespace BaseForms
                 DataSet dsToImport = new DataSet();
                 try
                 {
-                    if (dgToImport.DataSource.GetType().IsSubclassOf(typeof(DataSet)))
+                    if (dgToImport.DataSource is DataSet)
                     {
                         dsToImport.Tables.Add(((DataSet)dgToImport.DataSource).Tables[dgToImport.DataMember].Clone());
                     }
@@ -1092,7 +1092,7 @@ namespace BaseForms
                     // data comes from a copy of a table, exporting from a grid bound to the same
                     // table name is what lines the rows up.
                     dsToImport.ReadXml(StreamXML, XmlReadMode.Auto);
-                    if (dgToImport.DataSource.GetType().IsSubclassOf(typeof(DataSet)))
+                    if (dgToImport.DataSource is DataSet)
                     {
                         ((DataSet)dgToImport.DataSource).Tables[dgToImport.DataMember].Merge(dsToImport.Tables[0]);
                     }

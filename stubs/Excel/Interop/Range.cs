@@ -442,9 +442,8 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// The fill colour as an OLE colour number (0xBBGGRR; white when unfilled). Takes an OLE
-        /// colour number or a System.Drawing.Color. In an .xls file it becomes the nearest palette
-        /// colour.
+        /// The fill colour as an OLE colour number (0xBBGGRR; white when unfilled). In an .xls
+        /// file it becomes the nearest palette colour.
         /// </summary>
         public object Color
         {
@@ -455,7 +454,7 @@ namespace Microsoft.Office.Interop.Excel
             }
             set
             {
-                System.Drawing.Color color = value is System.Drawing.Color given ? given : ColorTranslator.FromOle(Convert.ToInt32(value));
+                System.Drawing.Color color = ColorTranslator.FromOle(Convert.ToInt32(value));
                 int rgb = (color.R << 16) | (color.G << 8) | color.B;
                 range.ApplyLook(look =>
                 {
