@@ -331,6 +331,7 @@ namespace BaseForms
             if (IsValidDataSet)
             {
                 SetDataToReport(objReport, dsPrintData);
+                Prefix = "";
 
                 strDetails = SetPrint(dsPrintData, objReport, TranAlias, NoOfCopies,
                   PageLength, CheckAmt, PrinterPort, Collate, TwoCopies);
@@ -462,6 +463,7 @@ namespace BaseForms
             if (IsValidDataSet)
             {
                 SetDataToReport(objReport, dsPrintData);
+                Prefix = "";
 
                 bResult = SetPrint(dsPrintData, objReport, IsPrintPreview, TranAlias, NoOfCopies,
                     PageLength, CheckAmt, PrinterPort, AttachmentType, false,true,false);
@@ -520,9 +522,11 @@ namespace BaseForms
             }
             else if (dsGetData != null)
             {
-                // Here dsPrintData is null, so ids come from dsGetData's PKID column, and no
-                // report table name is set.
+                // Here dsPrintData is null, so ids come from dsGetData's PKID column, and the
+                // first GetData table drives the report.
                 SetFieldsToPrint(dsPrintData, TranAlias, out setDocument, out strTableName, out strIdentityFieldName, out nFKSeriesID, out nUID, dsGetData);
+                strReportTableName = dsGetData.Tables[0].TableName;
+                dsPrintData = dsGetData;
             }
 
 
@@ -1357,6 +1361,7 @@ namespace BaseForms
             if (IsValidDataSet)
             {
                 SetDataToReport(objReport, dsPrintData, dsGetData, dsGridData);
+                Prefix = "";
 
                 bResult = SetPrint(dsPrintData, objReport, IsPrintPreview, TranAlias, NoOfCopies,
                     PageLength, CheckAmt, PrinterPort, AttachmentType, false, true, false, dsGetData);
