@@ -1038,9 +1038,11 @@ namespace BaseForms
 					// after it.
 					if (linesPrinted < lines.Length && lines[linesPrinted].Contains("\x0C"))
 					{
-						// Consume the page-break. And if we're at the end of the document
-						// then do not set 'HasMorePages'.
-						linesPrinted++;
+						// Consume the page-break, and the line too when nothing else is on it.
+						// And if we're at the end of the document then do not set 'HasMorePages'.
+						lines[linesPrinted] = lines[linesPrinted].Replace("\x0C", "");
+						if (lines[linesPrinted].Length == 0)
+							linesPrinted++;
 						if (linesPrinted == lines.Length)
 							e.HasMorePages = false;
 						else
