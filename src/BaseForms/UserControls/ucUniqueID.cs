@@ -280,11 +280,11 @@ namespace BaseForms.UserControls
                 {
                     // On a return the ID columns are locked, so only the tick can change.
                     dgUniqueID.Splits[0].DisplayColumns["UniqueID"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt1))
+                    if (dtUnique.Columns.Contains("PromptVal1"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal1"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt2))
+                    if (dtUnique.Columns.Contains("PromptVal2"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal2"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt3))
+                    if (dtUnique.Columns.Contains("PromptVal3"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal3"].Locked = true;
                 }
                 else
@@ -1005,9 +1005,9 @@ namespace BaseForms.UserControls
             }
             try
             {
-                // Rows are compared pairwise, skipping blank and deleted ones. A pair clashes only
-                // when both the trimmed UniqueID and the PKProdUniqueID are equal. The scan grows
-                // with the square of the row count.
+                // Rows are compared pairwise, skipping blank and deleted ones. A pair clashes when
+                // their trimmed UniqueIDs are equal. The scan grows with the square of the row
+                // count.
                 foreach (DataRow dr1 in dtUnique.Rows)
                 {
                     if (dr1["UniqueID"].ToString() != "" && dr1["ModeForm"].ToString() != "2")
@@ -1018,7 +1018,7 @@ namespace BaseForms.UserControls
                             {
                                 if (dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2))
                                 {
-                                    if (dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim() && dr1["PKProdUniqueID"].ToString().Trim() == dr2["PKProdUniqueID"].ToString().Trim())
+                                    if (dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim())
                                     {
                                         SystemClass.MessageClass.Show("DupUniqID");
                                         return false;
