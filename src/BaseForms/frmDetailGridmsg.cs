@@ -595,7 +595,7 @@ namespace BaseForms
         /// </summary>
         public bool Show ( DataTable dt, string messege, string Caption, BrironexMessageBoxButtons buttons, Object Owner )
             {
-            dsGrid.Clear ();
+            dsGrid = new DataSet ();
             dsGrid.Tables.Add ( dt.Copy () );
             DisplayMess = messege;
             this.Text = Caption;
