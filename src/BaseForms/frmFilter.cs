@@ -661,6 +661,7 @@ namespace BaseForms
             dsFilterXml.Tables[0].Columns.Add("PKID",typeof(Int64));
             DataRow[] drFilter;
             DataRow drRowFilter;
+            IsAllProduct = false;
 
             // IsAllProduct is set true only when no row is unticked and no child is ticked under a
             // ticked tree node; an empty list also counts as all ticked.
