@@ -864,7 +864,7 @@ namespace BaseForms
                                 {
                                     //Set Checked Values in Global Dataset  
                                     TableName = "Marketing";
-                                    if (SystemClass.General.gbldsFilterProdAttribute.Tables.Contains(TableName) == true)
+                                    if (VendorID == 0 && SystemClass.General.gbldsFilterProdAttribute.Tables.Contains(TableName) == true)
                                     {
                                         SystemClass.General.gbldsFilterProdAttribute.Tables[TableName].Rows[i]["Selected"] = ndTag.Checked;
                                     }
