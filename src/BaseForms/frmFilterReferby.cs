@@ -223,6 +223,16 @@ namespace BaseForms
 
 
         /// <summary>
+        /// Returns the saved Category row behind child node j, skipping blank rows as
+        /// SetCategoryNodes does.
+        /// </summary>
+        private DataRow CategoryRow(int j)
+        {
+            return SystemClass.General.gbldsFilterReferbyAttribute.Tables["Category"].Rows.Cast<DataRow>()
+                .Where(r => GeneralClass.BrironexConvert.ToString(r[0]) != "").ElementAt(j);
+        }
+
+        /// <summary>
         /// IsFromLeftClick is ignored; every refresh rebuilds the lists from the tree and queries
         /// again.
         /// </summary>
@@ -255,9 +265,9 @@ namespace BaseForms
                             if (i == 0)
                             {
                                 RegionIDs = RegionIDs + "," + tvParty.Nodes[i].Nodes[j].Tag?.ToString();
-                                // Child node j is matched to row j of the saved attribute table,
-                                // so nodes must be built in row order with none skipped. The flag
-                                // carries the check state into the saved table.
+                                // Child node j is matched to row j of the saved attribute table
+                                // (Category skips blank rows), so nodes must be built in row
+                                // order. The flag carries the check state into the saved table.
                                 SystemClass.General.gbldsFilterReferbyAttribute.Tables["Region"].Rows[j]["Selected"] = true;
                             }
                             else if (i == 1)
@@ -281,7 +291,7 @@ namespace BaseForms
                                 // with embedded quotes doubled: O'Hara and Rail give
                                 // 'O''Hara','Rail'.
                                 Category = Category + ",'" + tvParty.Nodes[i].Nodes[j].Text.Replace("'","''") + "'";
-                                SystemClass.General.gbldsFilterReferbyAttribute.Tables["Category"].Rows[j]["Selected"] = true;
+                                CategoryRow(j)["Selected"] = true;
                             }
                         }
                         else
@@ -304,7 +314,7 @@ namespace BaseForms
                             }
                             else if (i == 4)
                             {
-                                SystemClass.General.gbldsFilterReferbyAttribute.Tables["Category"].Rows[j]["Selected"] = false;
+                                CategoryRow(j)["Selected"] = false;
                             }
                         }
                     }
