@@ -75,7 +75,7 @@ namespace BaseForms
             if (gridFlag == 1)
             {
                 int rowNo = 0;
-                if (findGrid.Col == -2)
+                if (findGrid.Col == -1)
                 {
                     SystemClass.MessageClass.Show("ValidCol", this.Text);
                 }
