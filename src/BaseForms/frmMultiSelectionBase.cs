@@ -197,6 +197,10 @@ namespace BaseForms
                             dsgrid.Tables[0].Rows[i][0] = dsList.Tables[0].Rows[i][0];
                         }
                     }
+                    if (TextVisible == true)
+                    {
+                        txtNoOfChecked.Text = BrironexConvert.ToString(dsgrid.Tables[0].Rows.Cast<DataRow>().Count(r => BrironexConvert.ToBoolean(r[0])));
+                    }
                 }
                 else
                 {
@@ -246,7 +250,10 @@ namespace BaseForms
                 // UpdateData then commits the last edit.
                 dgBaseList.Row = i;
 
-                dgBaseList.Columns[0].Value = true;
+                if (!(TranAlias == "CHDP" && BrironexConvert.ToString(dgBaseList.Columns["ChequeStatus"].Value) == "H"))
+                {
+                    dgBaseList.Columns[0].Value = true;
+                }
             }
 
             dgBaseList.UpdateData();
@@ -299,7 +306,7 @@ namespace BaseForms
                     return;
                 }
                 DataTable dt = dsgrid.Tables[0].Clone();
-                DataRow[] view = dsgrid.Tables[0].Select("CheckIt = True ");
+                DataRow[] view = dsgrid.Tables[0].Columns.Contains("CheckIt") ? dsgrid.Tables[0].Select("CheckIt = True ") : new DataRow[0];
                 foreach (DataRow r in view)
                 {
                     dt.Rows.Add(r.ItemArray);
@@ -358,17 +365,18 @@ namespace BaseForms
                 // every row's tick, not the view.
                 if (strFilterColumn != "" && IsCancel== false)
                 {
+                    strFilter = "";
                     for (int i = 0; i < dsList.Tables[0].Rows.Count; i++)
                     {
                         if (BrironexConvert.ToBoolean((dsList.Tables[0].Rows[i]["CheckIt"])))
                         {
-                            // strFilter is static and is appended to here, not reset.
+                            // strFilter is static. It is reset above and appended to here.
                             strFilter = strFilter + "," + dsList.Tables[0].Rows[i][strFilterColumn].ToString();
                         }
                     }
                 }
             }
-            if (strFilter != "" && strFilter != null)
+            if (strFilterColumn != "" && IsCancel == false && dsList.Tables.Count > 0 && strFilter != "" && strFilter != null)
             {
                 // This drops the leading comma added by each append, for example ",12,15" becomes
                 // "12,15".
