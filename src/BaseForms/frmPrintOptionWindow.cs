@@ -465,6 +465,7 @@ namespace BaseForms
         {
             bool IsDecimal = false;
             bool IsValid = true;
+            Array.Clear(ExpressionList, 0, ExpressionList.Length);
             if (txtFirstCaption.Text != "")
             {
                 if (GeneralClass.BrironexConvert.ToString(cboFirstColOne.Columns["DataType"].Value) != GeneralClass.BrironexConvert.ToString(cboFirstColTwo.Columns["DataType"].Value))
