@@ -61,11 +61,13 @@ namespace Trekker07.Custom_Controls
                 // The PKStatusID column has width zero, so the ID is carried along but not shown.
                 string[,] strColumn = new string[,] { { "PKStatusID", "PKStatusID", "0" }, { "Name", "Name", "265" } };
                 DataSet ds = BaseForms.UIGeneral.FilterData(dsDeliveryStatus, strColumn, ref IsRefreshList, "Name", "PKStatusID", true);
-                // dtFilter is replaced even when nothing is chosen, while strFilterDeliveryStatus
-                // keeps its old XML.
+                // dtFilter is replaced even when nothing is chosen, and strFilterDeliveryStatus
+                // is cleared in that case.
                 dtFilter = ds.Tables[0];
                 if (ds.Tables[0].Rows.Count > 0)
                     strFilterDeliveryStatus = ds.GetXml();
+                else
+                    strFilterDeliveryStatus = null;
             }
 
             FirstTimeDeliveryStatusFill = false;
