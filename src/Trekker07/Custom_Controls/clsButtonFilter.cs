@@ -371,15 +371,15 @@ namespace Trekker07.Custom_Controls
             // Builds strFilterRole from whatever dsRole holds. Right after construction dsRole is
             // null, so the filter stays "".
             SetRoleFilter();
+            this.Click += new System.EventHandler(this.btnRoleFilter_Click);
         }
         public btnRole(System.ComponentModel.IContainer container, int x, int y, int width, int height, int TabIndex, bool TabStop, string Text, string Name)
         {
             InitializeComponent();
             SetButtonProperty(container, x, y, width, height, TabIndex, TabStop, Text, Name);
             SetRoleFilter();
-            // Only this constructor attaches the click handler. A button made with the
-            // parameterless constructor, as btnRoleHost does, never opens the role dialog on
-            // click.
+            // This constructor attaches the click handler, as the parameterless constructor
+            // used by btnRoleHost also does.
             this.Click += new System.EventHandler(this.btnRoleFilter_Click);
         }
         private void btnRoleFilter_Click(object sender, EventArgs e)
