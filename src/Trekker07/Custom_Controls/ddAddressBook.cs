@@ -25,9 +25,9 @@ namespace Trekker07.Custom_Controls
 
         public override void SetddProperties()
         {
-            // This method starts IsNewRequired at false, and the rights check below can only clear
+            // This method starts IsNewRequired at true, and the rights check below can only clear
             // it, never set it.
-            this.IsNewRequired = false;
+            this.IsNewRequired = true;
             this.Tag = 222;
             this.FormInfo = "Trekker07.CommonUI.AddressBookMaster";
             objwsAddrBook = new wsAddressBook();
