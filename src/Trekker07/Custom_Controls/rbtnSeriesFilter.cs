@@ -90,11 +90,25 @@ namespace Trekker07.Custom_Controls
                     TempstrFilterTransaction = TranAlias;
                 }
 
-                // Read as a comma-separated ID list. For example, "3,7," ticks series 3 and 7, and
-                // the empty item after the trailing comma is skipped.
+                // Read as the stored PKID XML, or else as a comma-separated ID list. For example,
+                // "3,7," ticks series 3 and 7, and the empty item after the trailing comma is skipped.
                 if (!string.IsNullOrEmpty(strFilterSeries))
                 {
-                    string[] str = strFilterSeries.Split(',');
+                    string[] str;
+                    if (strFilterSeries.TrimStart().StartsWith("<"))
+                    {
+                        DataSet dsFilter = new DataSet();
+                        dsFilter.ReadXml(new System.IO.StringReader(strFilterSeries));
+                        str = new string[dsFilter.Tables.Count > 0 ? dsFilter.Tables[0].Rows.Count : 0];
+                        for (int j = 0; j < str.Length; j++)
+                        {
+                            str[j] = BrironexConvert.ToString(dsFilter.Tables[0].Rows[j]["PKID"]);
+                        }
+                    }
+                    else
+                    {
+                        str = strFilterSeries.Split(',');
+                    }
                     foreach (DataRow dr in dsSeries.Tables[0].Rows)
                     {
                         // Clears every tick first, so only the listed IDs end up ticked.
