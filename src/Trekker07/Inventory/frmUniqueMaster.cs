@@ -305,14 +305,14 @@ namespace Trekker07.Inventory
                 foreach (DataRow dr1 in dtUnique.Rows)
                 {
                     
-                    // Two live rows count as duplicates only when both the trimmed UniqueID and
-                    // the PKProdUniqueID are equal. IndexOf keeps a row from matching itself. This
+                    // Two live rows count as duplicates when their trimmed UniqueIDs are equal.
+                    // IndexOf keeps a row from matching itself. This
                     // is an O(n²) scan, which is acceptable for the number of units on one line.
                     if (dr1["UniqueID"].ToString() != "" && dr1["ModeForm"].ToString() != 2.ToString())
                     {
                         foreach (DataRow dr2 in dtUnique.Rows)
                         {
-                            if (dr2["UniqueID"].ToString() != "" && dr2["ModeForm"].ToString() != 2.ToString() && dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2) && dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim() && dr1["PKProdUniqueID"].ToString().Trim() == dr2["PKProdUniqueID"].ToString().Trim() )
+                            if (dr2["UniqueID"].ToString() != "" && dr2["ModeForm"].ToString() != 2.ToString() && dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2) && dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim())
                             {
                                 SystemClass.MessageClass.Show("DupUniqID");
                                 return false;
@@ -1175,11 +1175,11 @@ namespace Trekker07.Inventory
                 {
                     // For returns the identifiers are locked, so only ticking is possible.
                     dgUniqueID.Splits[0].DisplayColumns["UniqueID"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt1))
+                    if (dtUnique.Columns.Contains("PromptVal1"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal1"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt2))
+                    if (dtUnique.Columns.Contains("PromptVal2"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal2"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt3))
+                    if (dtUnique.Columns.Contains("PromptVal3"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal3"].Locked = true;
                 }
                 else
