@@ -327,6 +327,35 @@ namespace Trekker07.Tests
             Assert.Equal("5           ,4           ", Button.strFilterSeries);
         }
 
+        [Fact]
+        public void RibbonDayBookSeriesShowTheirTicksAgain()
+        {
+            using (var Screen = new Form())
+            {
+                var Ribbon = new C1.Win.C1Ribbon.C1Ribbon();
+                var Tab = new C1.Win.C1Ribbon.RibbonTab();
+                var Group = new C1.Win.C1Ribbon.RibbonGroup();
+                var Button = new rbtnSeriesFilter { TranAlias = "DayBook" };
+                Ribbon.Tabs.Add(Tab);
+                Tab.Groups.Add(Group);
+                Group.Items.Add(Button);
+                Screen.Controls.Add(Ribbon);
+                Screen.Show();
+                string[] Reopened = null;
+                Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
+                {
+                    UserTick(Grid(F), "Series", "RC", true);
+                    Press(F, "btnOk");
+                });
+                Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
+                {
+                    Reopened = Ticked(F, "Series");
+                    Press(F, "btnCancel");
+                });
+                Assert.Equal(new[] { "RC" }, Reopened);
+            }
+        }
+
         [Theory]
         [InlineData(typeof(btnStation), "Mumbai", new long[] { 2 })]
         [InlineData(typeof(btnDeliveryStatusFilter), null, new long[] { 1, 2, 3 })]
@@ -361,7 +390,7 @@ namespace Trekker07.Tests
         public void RoleButtonGivesThePaddedRoleIDsWithTheDefault()
         {
             var Button = new btnRole { AddDefault = true };
-            Dialogs.Answering<frmMultiSelectionBase>(Button.GetRoleFilter, F =>
+            Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
             {
                 UserTick(Grid(F), "RoleName", "Billing", true);
                 Press(F, "btnOk");
@@ -444,13 +473,15 @@ namespace Trekker07.Tests
         public void RightsModeRefusesMoreThanThirtyTicks()
         {
             frmMultiSelectionBase.dsList = new DataSet();
+            frmMultiSelectionBase.dsList.Tables.Add().Columns.Add("CheckIt", typeof(bool));
+            frmMultiSelectionBase.dsList.Tables[0].Rows.Add(true);
             using (var F = new frmMultiSelectionBase(Rows(31, ""), new[,] { { "Name", "Name", "100" } }, "Rights", 300, 400, new System.Drawing.Point(0, 0), false))
             {
                 string Said = null;
                 bool StayedOpen = false;
                 Dialogs.Answering<frmMultiSelectionBase>(() => F.ShowDialog(), D =>
                 {
-                    for (int i = 1; i <= 31; i++)
+                    for (int i = 2; i <= 31; i++)
                         UserTick(Grid(D), "Name", "R" + i.ToString("00"), true);
                     Dialogs.Answering<BrironexMessageBox>(() => Press(D, "btnOk"), Box =>
                     {
@@ -474,12 +505,14 @@ namespace Trekker07.Tests
             DataSet Cheques = Rows(3, "H");
             Cheques.Tables[0].Columns.Add("CheckIt", typeof(bool));
             Cheques.Tables[0].Rows[0]["CheckIt"] = true;
+            Cheques.Tables[0].Rows[2]["ChequeStatus"] = "H";
             frmMultiSelectionBase.dsList = new DataSet();
             using (var F = new frmMultiSelectionBase(Cheques, new[,] { { "Name", "Name", "100" } }, "CHDP", 300, 300, new System.Drawing.Point(0, 0), false))
             {
                 bool Edited = true;
                 Dialogs.Answering<frmMultiSelectionBase>(() => F.ShowDialog(), D =>
                 {
+                    Press(D, "btnSelectAll");
                     Edited = UserTick(Grid(D), "Name", "R01", false);
                     Press(D, "btnDeselectAll");
                     Press(D, "btnInvertAll");

@@ -125,9 +125,10 @@ namespace Trekker07.Tests
         }
 
         [Theory]
-        [InlineData("", "Enter the unique ID.")]
-        [InlineData("TH00000005", "This unique ID is already entered.")]
-        public void DoneRefusesAnEmptyOrRepeatedID(string Typed, string Message)
+        [InlineData("", "", "Enter the unique ID.")]
+        [InlineData("TH00000005", "", "This unique ID is already entered.")]
+        [InlineData("TH00000001", "DT-100", "This unique ID is already entered.")]
+        public void DoneRefusesAnEmptyOrRepeatedID(string Typed, string Model, string Message)
         {
             dsPurchase Purchase = Document("PINV", 2, 4);
             int Count = Purchase.ProdUniqueMas.Rows.Count;
@@ -140,6 +141,7 @@ namespace Trekker07.Tests
                     Press(U, "btnAutoGenerate");
                     Grid.Row = Grid.RowCount - 1;
                     Grid.Columns["PromptVal1"].Value = Typed;
+                    Grid.Columns["PromptVal2"].Value = Model;
                     Grid.UpdateData();
                     Refused = Messages(() => Press(U, "btnDone"));
                     Press(U, "btnExit");
