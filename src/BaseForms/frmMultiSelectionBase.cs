@@ -82,40 +82,34 @@ namespace BaseForms
             dgBaseList.Height = this.Height - this.btnCancel.Height * 4;
             dgBaseList.Width = this.Width - 20;
 
-            int i = btnSelectAll.Location.Y;
-            int k = btnDeselectAll.Location.Y;
-            int p = btnInvertAll.Location.Y;
-            int t = btnOk.Location.Y;
-            int u = btnCancel.Location.Y;
-
             // This centres the buttons. For example, with width 293 and button width 71:
             // (293-213)/2 = 40, which puts the three bulk buttons at 40, 111 and 182. OK and
             // Cancel go at (293-142)/2 = 75 and 146.
-            int a = (this.Width - this.btnSelectAll.Width * 3) / 2;
-            int b = (this.Width - this.btnSelectAll.Width * 3) / 2 + this.btnSelectAll.Width ;
-            int c = (this.Width - this.btnSelectAll.Width * 3) / 2 + this.btnSelectAll.Width  + this.btnSelectAll.Width;
-            int d = (this.Width - this.btnSelectAll.Width * 2) / 2;
-            int d1 = (this.Width - this.btnSelectAll.Width * 2) / 2 + this.btnSelectAll.Width ;
+            int selectAllX = (this.Width - this.btnSelectAll.Width * 3) / 2;
+            int deselectAllX = (this.Width - this.btnSelectAll.Width * 3) / 2 + this.btnSelectAll.Width ;
+            int invertAllX = (this.Width - this.btnSelectAll.Width * 3) / 2 + this.btnSelectAll.Width  + this.btnSelectAll.Width;
+            int okX = (this.Width - this.btnSelectAll.Width * 2) / 2;
+            int cancelX = (this.Width - this.btnSelectAll.Width * 2) / 2 + this.btnSelectAll.Width ;
 
-            i = dgBaseList.Location.Y + dgBaseList.Height;
-            k = dgBaseList.Location.Y + dgBaseList.Height;
-            p = dgBaseList.Location.Y + dgBaseList.Height;
+            int selectAllY = dgBaseList.Location.Y + dgBaseList.Height;
+            int deselectAllY = dgBaseList.Location.Y + dgBaseList.Height;
+            int invertAllY = dgBaseList.Location.Y + dgBaseList.Height;
             // OK and Cancel sit one button height below the bulk-button row, which sits directly
             // under the grid.
-            t = dgBaseList.Location.Y + dgBaseList.Height + btnCancel.Height;
-            u = dgBaseList.Location.Y + dgBaseList.Height + btnCancel.Height;
+            int okY = dgBaseList.Location.Y + dgBaseList.Height + btnCancel.Height;
+            int cancelY = dgBaseList.Location.Y + dgBaseList.Height + btnCancel.Height;
 
-            Point P = new Point(a, i);
-            Point p1 = new Point(b, k);
-            Point p2 = new Point(c, p);
-            Point p3 = new Point(d, t);
-            Point p4 = new Point(d1, u);
+            Point selectAllPos = new Point(selectAllX, selectAllY);
+            Point deselectAllPos = new Point(deselectAllX, deselectAllY);
+            Point invertAllPos = new Point(invertAllX, invertAllY);
+            Point okPos = new Point(okX, okY);
+            Point cancelPos = new Point(cancelX, cancelY);
 
-            this.btnSelectAll.Location = P;
-            this.btnDeselectAll.Location = p1; ;
-            this.btnInvertAll.Location = p2;
-            this.btnOk.Location = p3;
-            this.btnCancel.Location = p4;
+            this.btnSelectAll.Location = selectAllPos;
+            this.btnDeselectAll.Location = deselectAllPos; ;
+            this.btnInvertAll.Location = invertAllPos;
+            this.btnOk.Location = okPos;
+            this.btnCancel.Location = cancelPos;
             this.DetaultSelected = DetaultSelected;
 
             // StartPosition is Manual, so this origin is honoured.
