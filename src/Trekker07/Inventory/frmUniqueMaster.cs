@@ -889,16 +889,16 @@ namespace Trekker07.Inventory
                             Marshal.ReleaseComObject(myexcel);
                         if (ds != null && ds.Tables.Count > 0)
                         {
-                            int tmpSize1 = 0; int tmpSize2 = 0; int tmpSize3 = 0;
+                            int lastPromptLen1 = 0; int lastPromptLen2 = 0; int lastPromptLen3 = 0;
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
-                                    bool flg = false;
+                                    bool rowHasValue = false;
                                     DataRow drUniq = dtUnique.NewRow();
                                     if (ds.Tables[0].Columns.Count > 0 && NoOfPrompt == 0 && dr[0].ToString().Trim().Length > 0)
                                     {
                                         // Capped at 255 characters.
                                         drUniq["UniqueID"] = dr[0].ToString().Substring(0, Math.Min(dr[0].ToString().Length, 255));
-                                        flg = true;
+                                        rowHasValue = true;
                                     }
                                     else
                                     {
@@ -906,31 +906,31 @@ namespace Trekker07.Inventory
 
                                         if (ds.Tables[0].Columns.Count > 0 && NoOfPrompt >= 1 && dr[0].ToString().Trim().Length > 0)
                                         {
-                                            // tmpSize1..3 keep the length of the last non-empty
+                                            // lastPromptLen1..3 keep the length of the last non-empty
                                             // cell read in each column. The width warning below is
                                             // based on those lengths.
-                                            tmpSize1 = dr[0].ToString().Length;
+                                            lastPromptLen1 = dr[0].ToString().Length;
                                             // Values longer than the prompt width are cut to that
                                             // width, so the built UniqueID keeps its fixed layout.
-                                            drUniq["PromptVal1"] = dr[0].ToString().Substring(0, Math.Min(tmpSize1, WidthPrompt1));
-                                            flg = true;
+                                            drUniq["PromptVal1"] = dr[0].ToString().Substring(0, Math.Min(lastPromptLen1, WidthPrompt1));
+                                            rowHasValue = true;
                                         }
 
                                         if (ds.Tables[0].Columns.Count > 1 && NoOfPrompt >= 2 && dr[1].ToString().Trim().Length > 0)
                                         {
-                                            tmpSize2 = dr[1].ToString().Length;
-                                            drUniq["PromptVal2"] = dr[1].ToString().Substring(0, Math.Min(tmpSize2, WidthPrompt2));
-                                            flg = true;
+                                            lastPromptLen2 = dr[1].ToString().Length;
+                                            drUniq["PromptVal2"] = dr[1].ToString().Substring(0, Math.Min(lastPromptLen2, WidthPrompt2));
+                                            rowHasValue = true;
                                         }
 
                                         if (ds.Tables[0].Columns.Count > 2 && NoOfPrompt == 3 && dr[2].ToString().Trim().Length > 0)
                                         {
-                                            tmpSize3 = dr[2].ToString().Length;
-                                            drUniq["PromptVal3"] = dr[2].ToString().Substring(0, Math.Min(tmpSize3, WidthPrompt3));
-                                            flg = true;
+                                            lastPromptLen3 = dr[2].ToString().Length;
+                                            drUniq["PromptVal3"] = dr[2].ToString().Substring(0, Math.Min(lastPromptLen3, WidthPrompt3));
+                                            rowHasValue = true;
                                         }
                                     }
-                                    if (flg)
+                                    if (rowHasValue)
                                     {
                                         // Imported rows are treated like generated rows: new
                                         // (ModeForm 0) and stamped with the form's product, lot,
@@ -965,11 +965,11 @@ namespace Trekker07.Inventory
                             }
 
                             String errMsg = "";
-                            if (tmpSize1 > 0 && tmpSize1 > WidthPrompt1)
+                            if (lastPromptLen1 > 0 && lastPromptLen1 > WidthPrompt1)
                                 errMsg = "," + Prompt1;
-                            if (tmpSize2 > 0 && tmpSize2 > WidthPrompt2)
+                            if (lastPromptLen2 > 0 && lastPromptLen2 > WidthPrompt2)
                                 errMsg = errMsg + "," + Prompt2;
-                            if (tmpSize3 > 0 && tmpSize3 > WidthPrompt3)
+                            if (lastPromptLen3 > 0 && lastPromptLen3 > WidthPrompt3)
                                 errMsg = errMsg + "," + Prompt3;
                             if (errMsg.Trim().Length > 0)
                             {
@@ -1238,15 +1238,15 @@ namespace Trekker07.Inventory
             {
                 // Without a dialog, ticks the first intQty units that are free or already on this
                 // line, in table order.
-                int tmpCoun1Iimes = 0;
+                int tickedCount = 0;
                 for (int i = 0; i < dtUnique.Rows.Count; i++)
                 {
-                    if (tmpCoun1Iimes < intQty)
+                    if (tickedCount < intQty)
                     {
                         if (GeneralClass.BrironexConvert.ToInt32(dtUnique.Rows[i]["OutTrnSrNo"]) == 0 || GeneralClass.BrironexConvert.ToInt32(dtUnique.Rows[i]["OutTrnSrNo"]) == rowId)
                         {
                             dtUnique.Rows[i]["Sold"] = true;
-                            tmpCoun1Iimes +=1;
+                            tickedCount +=1;
                         }
                     }
                 }
