@@ -799,10 +799,10 @@ namespace Trekker07.Custom_Controls
             dsFilterXml.Tables.Add();
             dsFilterXml.Tables[0].Columns.Add("FormNo", Type.GetType("System.String"));
             DataRow dr;
-            DataRow[] drCustomer = dsFormNo.Tables[0].Select("CheckIt=true");
-            if (drCustomer.Length > 0)
+            DataRow[] drFormNos = dsFormNo.Tables[0].Select("CheckIt=true");
+            if (drFormNos.Length > 0)
             {
-                foreach (DataRow objdr in drCustomer)
+                foreach (DataRow objdr in drFormNos)
                 {
                     dr = dsFilterXml.Tables[0].NewRow();
                     dr["FormNo"] = objdr["FormNo"];
@@ -939,16 +939,16 @@ namespace Trekker07.Custom_Controls
                     // true.
                     dr["CheckIt"] = 0;
                 }
-                DataSet dsState1 = new DataSet();
-                dsState1.ReadXml(new System.IO.StringReader(strFilterInvProdAttr));
-                foreach (DataRow dr in dsState1.Tables[0].Rows)
+                DataSet dsStoredAttr = new DataSet();
+                dsStoredAttr.ReadXml(new System.IO.StringReader(strFilterInvProdAttr));
+                foreach (DataRow dr in dsStoredAttr.Tables[0].Rows)
                 {
                     // The match is on the text of PKID. If several rows share a PKID, all of them
                     // are checked.
-                    DataRow[] drCustomer = dsInvProdAttr.Tables[0].Select("PKID='" + dr["PKID"].ToString() + "'");
-                    if (drCustomer.Length > 0)
+                    DataRow[] drAttrs = dsInvProdAttr.Tables[0].Select("PKID='" + dr["PKID"].ToString() + "'");
+                    if (drAttrs.Length > 0)
                     {
-                        foreach (DataRow objdr in drCustomer)
+                        foreach (DataRow objdr in drAttrs)
                         {
                             objdr["CheckIt"] = 1;
                         }
@@ -1012,10 +1012,10 @@ namespace Trekker07.Custom_Controls
             dsReportXML.Tables.Add();
             dsReportXML.Tables[0].Columns.Add("PKID", Type.GetType("System.Int64"));
             DataRow dr;
-            DataRow[] drCustomer = dsInvProdAttr.Tables[0].Select("CheckIt=true");
-            if (drCustomer.Length > 0)
+            DataRow[] drAttrs = dsInvProdAttr.Tables[0].Select("CheckIt=true");
+            if (drAttrs.Length > 0)
             {
-                foreach (DataRow objdr in drCustomer)
+                foreach (DataRow objdr in drAttrs)
                 {
                     dr = dsReportXML.Tables[0].NewRow();
                     dr["PKID"] = objdr["PKID"];
