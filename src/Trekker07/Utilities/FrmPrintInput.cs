@@ -396,23 +396,23 @@ namespace Trekker07.Utilities
             #region" Removed From Join Receipt and Payment "
             // These aliases are taken out of the dropdown list. Only the first matching row for
             // each is removed.
-            DataRow[] draPrevRCPT = new DataRow[0];
-            draPrevRCPT = ds.Tables[0].Select("TranAlias = 'CHDH'");
-            if (draPrevRCPT.Length > 0)
+            DataRow[] drsExcluded = new DataRow[0];
+            drsExcluded = ds.Tables[0].Select("TranAlias = 'CHDH'");
+            if (drsExcluded.Length > 0)
             {
-                ds.Tables[0].Rows.Remove(draPrevRCPT[0]);
+                ds.Tables[0].Rows.Remove(drsExcluded[0]);
             }
 
-            draPrevRCPT = ds.Tables[0].Select("TranAlias = 'CSTK'");
-            if (draPrevRCPT.Length > 0)
+            drsExcluded = ds.Tables[0].Select("TranAlias = 'CSTK'");
+            if (drsExcluded.Length > 0)
             {
-                ds.Tables[0].Rows.Remove(draPrevRCPT[0]);
+                ds.Tables[0].Rows.Remove(drsExcluded[0]);
             }
 
-            draPrevRCPT = ds.Tables[0].Select("TranAlias = 'UPDP'");
-            if (draPrevRCPT.Length > 0)
+            drsExcluded = ds.Tables[0].Select("TranAlias = 'UPDP'");
+            if (drsExcluded.Length > 0)
             {
-                ds.Tables[0].Rows.Remove(draPrevRCPT[0]);
+                ds.Tables[0].Rows.Remove(drsExcluded[0]);
             }
             #endregion
 
