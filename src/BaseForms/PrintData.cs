@@ -1285,12 +1285,12 @@ namespace BaseForms
                                     objSectionLvl2.Fields[strExtraField].Subreport.DataSource.ConnectionString = strConn;
                                 }
 
-                                foreach (C1.C1Report.Field oblFieldLvl2 in objSectionLvl2.Fields)
+                                foreach (C1.C1Report.Field objFieldLvl2 in objSectionLvl2.Fields)
                                 {
 
-                                    if ((oblFieldLvl2.Subreport != null))
+                                    if ((objFieldLvl2.Subreport != null))
                                     {
-                                        foreach (C1.C1Report.Section objSectionLvl3 in oblFieldLvl2.Subreport.Sections)
+                                        foreach (C1.C1Report.Section objSectionLvl3 in objFieldLvl2.Subreport.Sections)
                                         {
 
                                             if ((objSectionLvl3.Fields.Contains(strExtraField) == true))
@@ -1298,11 +1298,11 @@ namespace BaseForms
                                                 objSectionLvl3.Fields[strExtraField].Subreport.DataSource.ConnectionString = strConn;
                                             }
 
-                                            foreach (C1.C1Report.Field oblFieldLvl3 in objSectionLvl3.Fields)
+                                            foreach (C1.C1Report.Field objFieldLvl3 in objSectionLvl3.Fields)
                                             {
-                                                if ((oblFieldLvl3.Subreport != null))
+                                                if ((objFieldLvl3.Subreport != null))
                                                 {
-                                                    foreach (C1.C1Report.Section objSectionLvl4 in oblFieldLvl3.Subreport.Sections)
+                                                    foreach (C1.C1Report.Section objSectionLvl4 in objFieldLvl3.Subreport.Sections)
                                                     {
 
                                                         if ((objSectionLvl4.Fields.Contains(strExtraField) == true))
