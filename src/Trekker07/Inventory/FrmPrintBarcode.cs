@@ -404,16 +404,16 @@ namespace Trekker07.Inventory
 
                 DataSet dsSave = dsInsert.Clone();
 
-                StreamWriter swBate;
-                swBate = new StreamWriter(SystemClass.General.gblstrExecutableDir + "\\Print.Bat");
+                StreamWriter swPrintFile;
+                swPrintFile = new StreamWriter(SystemClass.General.gblstrExecutableDir + "\\Print.Bat");
                 // The batch file always sends BarFormat.PRN to the configured barcode port, or to
                 // LPT1 when none is set.
-                swBate.WriteLine("Type \"" + SystemClass.General.gblstrExecutableDir + "\\BarFormat.PRN\" >" + (SystemClass.General.gblstrBarcodePort == "" ? "LPT1" : SystemClass.General.gblstrBarcodePort));
-                swBate.Close();
+                swPrintFile.WriteLine("Type \"" + SystemClass.General.gblstrExecutableDir + "\\BarFormat.PRN\" >" + (SystemClass.General.gblstrBarcodePort == "" ? "LPT1" : SystemClass.General.gblstrBarcodePort));
+                swPrintFile.Close();
 
                 // This writer stays open until the end of the method, so BarFormat.PRN is complete
                 // only after the Close below.
-                swBate = new StreamWriter(SystemClass.General.gblstrExecutableDir + "\\BarFormat.PRN");
+                swPrintFile = new StreamWriter(SystemClass.General.gblstrExecutableDir + "\\BarFormat.PRN");
 
                 DataTable dtResult = new DataTable();
                 NoOfLable = BrironexConvert.ToInt32(txtNoOfLable.Text);
@@ -581,11 +581,11 @@ namespace Trekker07.Inventory
                     // BarFormat.PRN so the batch file sends plain text to the port.
                     c1Report1.RenderToFile(SystemClass.General.gblstrExecutableDir + "\\tmpPrint.PRN", FileFormatEnum.TextPaged);
 
-                    StreamReader swTmp = new StreamReader(SystemClass.General.gblstrExecutableDir + "\\tmpPrint.PRN");
-                    string Str1 = swTmp.ReadToEnd();
-                    swTmp.Close();
+                    StreamReader srTmpPrint = new StreamReader(SystemClass.General.gblstrExecutableDir + "\\tmpPrint.PRN");
+                    string strRendered = srTmpPrint.ReadToEnd();
+                    srTmpPrint.Close();
 
-                    swBate.Write(Str1);
+                    swPrintFile.Write(strRendered);
                     dsSave.AcceptChanges();
                 }
                 else
@@ -594,7 +594,7 @@ namespace Trekker07.Inventory
                     txtNoOfLable.Focus();
                 }
 
-                swBate.Close();
+                swPrintFile.Close();
                 // With "Save To File", BarFormat.PRN is only written: the batch file is not run
                 // and nothing is logged.
                 if (!SaveToFile)
