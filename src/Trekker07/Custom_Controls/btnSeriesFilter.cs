@@ -178,9 +178,9 @@ namespace Trekker07.Custom_Controls
                             DataRow[] drPart = dsSeries.Tables[0].Select("PKSeriesID='" + dr["PKID"] + "'");
                             if (drPart.Length > 0)
                             {
-                                foreach (DataRow drart in drPart)
+                                foreach (DataRow seriesRow in drPart)
                                 {
-                                    drart["CheckIt"] = 1;
+                                    seriesRow["CheckIt"] = 1;
                                 }
                             }
                         }
@@ -255,9 +255,9 @@ namespace Trekker07.Custom_Controls
                                     DataRow[] drPart = dsSeries.Tables[0].Select("PKSeriesID='" + dr["PKID"] + "'");
                                     if (drPart.Length > 0)
                                     {
-                                        foreach (DataRow drart in drPart)
+                                        foreach (DataRow seriesRow in drPart)
                                         {
-                                            drart["CheckIt"] = 1;
+                                            seriesRow["CheckIt"] = 1;
                                         }
                                     }
                                 }
