@@ -172,16 +172,16 @@ namespace BaseForms
 		#region LoadLayout
 		public void LoadLayout(BrironexControls.BrironexTrueDbGridNew dgDtl, string GridName)
 		{
-            int RowHeigth = 15; decimal diff1, diff2, diff3; float difff;
+            int rowHeight = 15; decimal fontFactor, captionFactor, footerFactor; float fontSize;
             object oBreakFields = null;
             DataSet dsGridLayout = objwsGeneral.wsGetGridLayouts("frmFilter", "dgPartyfont", oBreakFields);
             if(dsGridLayout.Tables[0].Rows.Count>0)
             {
                 // The row height is kept as text in the GridXMLFile column under the "dgPartyfont"
                 // key that SaveLayout writes; with no saved row it stays at 15.
-                RowHeigth = BrironexConvert.ToInt16(dsGridLayout.Tables[0].Rows[0]["GridXMLFile"]);
+                rowHeight = BrironexConvert.ToInt16(dsGridLayout.Tables[0].Rows[0]["GridXMLFile"]);
             }
-            dgParty.RowHeight = RowHeigth;
+            dgParty.RowHeight = rowHeight;
             // Font and header heights are scaled only above the default 15, so a height of 15 or
             // less keeps the designer font.
             if (dgParty.RowHeight > 15)
@@ -189,13 +189,13 @@ namespace BaseForms
 				// These decimals are 0.50, 1.50 and 0.85, each a value of 50, 150 or 85 with scale
 				// 2. For a row height of 20 the font becomes 10 points, the caption 30 pixels and
 				// the footer 17 pixels.
-				diff1 = (new decimal(50,0,0,false,2));
-                diff2 = (new decimal(150, 0, 0, false, 2));
-                diff3 = (new decimal(85, 0, 0, false, 2));
-                difff= (float)BrironexConvert.ToDecimal(dgParty.RowHeight * diff1); 
-                dgParty.Style.Font=new Font(dgParty.Style.Font.FontFamily.Name,difff);
-                dgParty.Splits[0].ColumnCaptionHeight =(int) BrironexConvert.ToInt16(diff2 * dgParty.RowHeight);
-                dgParty.Splits[0].ColumnFooterHeight = (int)BrironexConvert.ToInt16(diff3 * dgParty.RowHeight);
+				fontFactor = (new decimal(50,0,0,false,2));
+                captionFactor = (new decimal(150, 0, 0, false, 2));
+                footerFactor = (new decimal(85, 0, 0, false, 2));
+                fontSize= (float)BrironexConvert.ToDecimal(dgParty.RowHeight * fontFactor); 
+                dgParty.Style.Font=new Font(dgParty.Style.Font.FontFamily.Name,fontSize);
+                dgParty.Splits[0].ColumnCaptionHeight =(int) BrironexConvert.ToInt16(captionFactor * dgParty.RowHeight);
+                dgParty.Splits[0].ColumnFooterHeight = (int)BrironexConvert.ToInt16(footerFactor * dgParty.RowHeight);
 			}
 
 		}
