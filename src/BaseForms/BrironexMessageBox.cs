@@ -626,41 +626,37 @@ namespace BaseForms
 
             this.txtMsgBoxText.ForeColor = System.Drawing.Color.Black;
             this.txtMsgBoxText.WordWrap = false;
-            int t = 0, i = 0;
+            int longestLine = 0;
 
             txtMsgBoxText.ScrollBars = RichTextBoxScrollBars.None;
             this.txtMsgBoxText.BorderStyle = BorderStyle.None;
             this.txtMsgBoxText.BackColor = this.BackColor;
 
-            // Lines splits on line breaks only, so t is the longest logical line in characters.
+            // Lines splits on line breaks only, so longestLine is the longest logical line in characters.
             // Rows produced by wrapping are not counted.
             foreach (string line in this.txtMsgBoxText.Lines)
             {
-                if (line.Length == 0)
+                if (longestLine < line.Length)
                 {
-                    i = i + 1;
-                }
-                if (t < line.Length)
-                {
-                    t = line.Length;
+                    longestLine = line.Length;
                 }
             }
 
             // Lines longer than 50 characters wrap.
-            if (t > 50)
+            if (longestLine > 50)
             {
                 this.txtMsgBoxText.WordWrap = true;
                 this.txtMsgBoxText.ShowSelectionMargin = true;
             }
 
-            if (t > 22)
+            if (longestLine > 22)
             {
-                // Width grows with the longest line and is capped at 500. For example, t = 40 with
+                // Width grows with the longest line and is capped at 500. For example, longestLine = 40 with
                 // the text box at x = 50 gives 40*7 + 50 + 5 = 335.
-                this.Width = Math.Min(t * 7 + this.txtMsgBoxText.Location.X + 5, 500);
+                this.Width = Math.Min(longestLine * 7 + this.txtMsgBoxText.Location.X + 5, 500);
 
                 // Past 71 characters the estimate exceeds 500, so wrapping is switched on.
-                if (t * 7 > 500)
+                if (longestLine * 7 > 500)
                 {
                     this.txtMsgBoxText.BorderStyle = BorderStyle.None;
                     this.txtMsgBoxText.WordWrap = true;
