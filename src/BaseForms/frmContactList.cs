@@ -112,23 +112,23 @@ namespace BaseForms
                     // Each party row is marked Selected on its first contact row with the same
                     // FKPartyID and Flag. Non-matching contact rows clear it only until that first
                     // match, so a row with no match at all ends up unselected.
-                    foreach (DataRow Dr in dsParty.Tables[0].Rows)
+                    foreach (DataRow drParty in dsParty.Tables[0].Rows)
                     {
-                        bool Chkflag1 = true;
-                        foreach (DataRow Dr1 in dsContact.Tables[0].Rows)
+                        bool firstMatchPending = true;
+                        foreach (DataRow drContact in dsContact.Tables[0].Rows)
                         {
-                            if (GeneralClass.BrironexConvert.ToString(Dr["FKPartyID"]) == GeneralClass.BrironexConvert.ToString(Dr1["FKPartyID"])
-                                && GeneralClass.BrironexConvert.ToString(Dr["Flag"]) == GeneralClass.BrironexConvert.ToString(Dr1["Flag"]))
+                            if (GeneralClass.BrironexConvert.ToString(drParty["FKPartyID"]) == GeneralClass.BrironexConvert.ToString(drContact["FKPartyID"])
+                                && GeneralClass.BrironexConvert.ToString(drParty["Flag"]) == GeneralClass.BrironexConvert.ToString(drContact["Flag"]))
                             {
-                                if (Chkflag1)
+                                if (firstMatchPending)
                                 {
-                                    Dr["Selected"] = true;
-                                    Chkflag1 = false;
+                                    drParty["Selected"] = true;
+                                    firstMatchPending = false;
                                 }
                             }
-                            else if (Chkflag1)
+                            else if (firstMatchPending)
                             {
-                                Dr["Selected"] = false;
+                                drParty["Selected"] = false;
                             }
 
                         }
