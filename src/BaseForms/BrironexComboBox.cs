@@ -352,8 +352,8 @@ namespace BaseForms
             {
                 if (Parent is BrironexControls.ComboBoxRibbon)
                 {
-                    wsTrekkerWinServices.wsGeneralService objUBFWebService = new wsTrekkerWinServices.wsGeneralService();
-                    DataSet dsRows = objUBFWebService.wsGetGridLayouts("RibbonHost", Name);
+                    wsTrekkerWinServices.wsGeneralService objwsGeneral = new wsTrekkerWinServices.wsGeneralService();
+                    DataSet dsRows = objwsGeneral.wsGetGridLayouts("RibbonHost", Name);
                     if (dsRows.Tables[0].Rows.Count > 0)
                     {
                         msLayout = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(dsRows.Tables[0].Rows[0]["GridXMLFile"].ToString()));
@@ -361,8 +361,8 @@ namespace BaseForms
                 }
                 else
                 {
-                    wsTrekkerWinServices.wsGeneralService objUBFWebService = new wsTrekkerWinServices.wsGeneralService();
-                    DataSet dsRows = objUBFWebService.wsGetGridLayouts("ComboBox", Name);
+                    wsTrekkerWinServices.wsGeneralService objwsGeneral = new wsTrekkerWinServices.wsGeneralService();
+                    DataSet dsRows = objwsGeneral.wsGetGridLayouts("ComboBox", Name);
                     if (dsRows.Tables[0].Rows.Count > 0)
                     {
                         msLayout = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(dsRows.Tables[0].Rows[0]["GridXMLFile"].ToString()));
