@@ -51,14 +51,14 @@ namespace Trekker07.Custom_Controls
         public void SetFilter()
         {
              strFilterSalesMan = null;
-             wsGeneralService objSW = new wsGeneralService();
+             wsGeneralService objwsGeneral = new wsGeneralService();
 
             // The employee list is fetched from the service only while IsRefreshList is true.
             // FilterData receives that flag by ref and can switch it off so later clicks reuse
             // dsFilterSalesMan.
             if (IsRefreshList == true)
             {
-                dsFilterSalesMan = objSW.wsGetList("tblEmp_Mas", "PKEmpID", "Employee", false);
+                dsFilterSalesMan = objwsGeneral.wsGetList("tblEmp_Mas", "PKEmpID", "Employee", false);
             };
 
             // This assumes dsFilterSalesMan is not null. That holds once the first fetch has run,
