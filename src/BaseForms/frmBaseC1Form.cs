@@ -1275,18 +1275,18 @@ namespace BaseForms
 			RibbonXML = objwsGeneral.wsGetRibbonLayout(FormName, "Ribbon");
 			FormID = objwsGeneral.wsGetRibbonLayout(FormName, "UserDefinedForm");
 
-			frmPrintOptionWindow objAddTab = new frmPrintOptionWindow(RibbonXML,FormID);
-			objAddTab.ShowDialog(this);
-			if (objAddTab.IsSave)
+			frmPrintOptionWindow objRibbonLayoutWindow = new frmPrintOptionWindow(RibbonXML,FormID);
+			objRibbonLayoutWindow.ShowDialog(this);
+			if (objRibbonLayoutWindow.IsSave)
 			{
-				objAddTab.dsRibbonLayout.AcceptChanges();
-				RibbonXML = objAddTab.dsRibbonLayout.GetXml(); 
+				objRibbonLayoutWindow.dsRibbonLayout.AcceptChanges();
+				RibbonXML = objRibbonLayoutWindow.dsRibbonLayout.GetXml(); 
 				objwsGeneral.wsSetRibbonLayout(RibbonXML, FormName, "Ribbon");
-				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objAddTab.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm");
-				objAddTab.Cursor = Cursors.Default;
+				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objRibbonLayoutWindow.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm");
+				objRibbonLayoutWindow.Cursor = Cursors.Default;
 				MessageClass.Show("RibbonTabProp", "Set Ribbon Layout");
 			}
-			else if (objAddTab.IsRestore)
+			else if (objRibbonLayoutWindow.IsRestore)
 			{
 				DataSet dsTemp = objwsGeneral.wsGetGridLayouts(FormName, "Ribbon");
 				if (dsTemp.Tables.Count > 0 && dsTemp.Tables[0].Rows.Count > 0)
@@ -1296,7 +1296,7 @@ namespace BaseForms
 				}
 				MessageClass.Show("ReopenGetLay", "Set Ribbon Layout");
 			}
-			objAddTab.Dispose();
+			objRibbonLayoutWindow.Dispose();
 		}
 
 		public virtual void BaseOptions1Click()
