@@ -425,30 +425,30 @@ namespace BaseForms.UserControls
                             // Each value is cut at its fixed width right after the first colon,
                             // then the string is moved past the next semicolon. A stored ID with
                             // no colon gives IndexOf -1, so the cut starts at position 0.
-                            string strPwork1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
-                            dr["PromptVal1"] = strPwork1;
+                            string strPromptVal1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
+                            dr["PromptVal1"] = strPromptVal1;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
-                            string strPwork2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
-                            dr["PromptVal2"] = strPwork2;
+                            string strPromptVal2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
+                            dr["PromptVal2"] = strPromptVal2;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
-                            string strPwork3 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt3);
-                            dr["PromptVal3"] = strPwork3;
+                            string strPromptVal3 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt3);
+                            dr["PromptVal3"] = strPromptVal3;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
                         }
                         else if (GeneralClass.BrironexConvert.ToInt16(dr["NoOfPrompt"]) == 2)
                         {
-                            string strPwork1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
-                            dr["PromptVal1"] = strPwork1;
+                            string strPromptVal1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
+                            dr["PromptVal1"] = strPromptVal1;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
-                            string strPwork2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
-                            dr["PromptVal2"] = strPwork2;
+                            string strPromptVal2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
+                            dr["PromptVal2"] = strPromptVal2;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
                             dr["PromptVal3"] = "";
                         }
                         else if (GeneralClass.BrironexConvert.ToInt16(dr["NoOfPrompt"]) == 1)
                         {
-                            string strPwork1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
-                            dr["PromptVal1"] = strPwork1;
+                            string strPromptVal1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
+                            dr["PromptVal1"] = strPromptVal1;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
                             dr["PromptVal2"] = "";
                             dr["PromptVal3"] = "";
