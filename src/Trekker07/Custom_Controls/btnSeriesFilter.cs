@@ -120,7 +120,7 @@ namespace Trekker07.Custom_Controls
         /// <summary>
         /// Alias the current list was loaded for. A different TranAlias forces a reload.
         /// </summary>
-        private string TempstrFilterTransaction = "";
+        private string strLoadedTranAlias = "";
 
         public DataSet dsSeries = new DataSet();
         public string DocType = "B";
@@ -137,7 +137,7 @@ namespace Trekker07.Custom_Controls
                 wsTrekkerWinServices.wsGeneralService oGenService = new wsTrekkerWinServices.wsGeneralService();
                 // Reload when there is no list, the list is empty, or the alias has changed since
                 // the last load.
-                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || TempstrFilterTransaction != TranAlias)
+                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = oGenService.wsGetAccountsSeriesList();
                     if (!General.objSystemDef.IsAdmin)
@@ -155,7 +155,7 @@ namespace Trekker07.Custom_Controls
                     // that it shows first and so that dr[0] in GetFilter refers to it.
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
                 if (strFilterSeries != null && strFilterSeries != string.Empty)
                 {
@@ -217,7 +217,7 @@ namespace Trekker07.Custom_Controls
             else
             {
                 wsTrekkerWinServices.wsReports oGenService = new wsTrekkerWinServices.wsReports();
-                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || TempstrFilterTransaction != TranAlias)
+                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = oGenService.wsGetAllSeries(strFilterLocation, TranAlias, IsPostInAcc, General.objSystemDef.RestrictedSeries,
                                     DocType, true, false, InclOpSeries);
@@ -324,7 +324,7 @@ namespace Trekker07.Custom_Controls
                         }
                     }
 
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
             }
         }
@@ -337,7 +337,7 @@ namespace Trekker07.Custom_Controls
             if (TranAlias == "DayBook")
             {
                 wsTrekkerWinServices.wsGeneralService oGenService = new wsTrekkerWinServices.wsGeneralService();
-                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || TempstrFilterTransaction != TranAlias)
+                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = oGenService.wsGetAccountsSeriesList();
                     if (!General.objSystemDef.IsAdmin)
@@ -350,7 +350,7 @@ namespace Trekker07.Custom_Controls
                     }
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
                 foreach (DataRow dr in dsSeries.Tables[0].Rows)
                 {
@@ -361,7 +361,7 @@ namespace Trekker07.Custom_Controls
             else
             {
                 wsTrekkerWinServices.wsReports oGenService = new wsTrekkerWinServices.wsReports();
-                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || TempstrFilterTransaction != TranAlias)
+                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = oGenService.wsGetAllSeries(strFilterLocation, TranAlias, IsPostInAcc, General.objSystemDef.RestrictedSeries,
                                     DocType, true, false, InclOpSeries);
@@ -375,7 +375,7 @@ namespace Trekker07.Custom_Controls
                     }
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
 
                 foreach (DataRow dr in dsSeries.Tables[0].Rows)

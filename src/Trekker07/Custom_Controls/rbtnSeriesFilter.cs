@@ -31,7 +31,7 @@ namespace Trekker07.Custom_Controls
         /// Alias that the cached dsSeries was loaded for. It is compared with TranAlias to decide
         /// whether to reload.
         /// </summary>
-        private string TempstrFilterTransaction = "";
+        private string strLoadedTranAlias = "";
         public char DocType = 'B';
         private IContainer components;
 
@@ -67,7 +67,7 @@ namespace Trekker07.Custom_Controls
             {
                 wsTrekkerWinServices.wsGeneralService objGService = new wsTrekkerWinServices.wsGeneralService();
                 if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 ||
-                    TempstrFilterTransaction != TranAlias)
+                    strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objGService.wsGetAccountsSeriesList();
                     if (!SystemClass.General.objSystemDef.IsAdmin)
@@ -87,7 +87,7 @@ namespace Trekker07.Custom_Controls
                     // to one table throws.
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
 
                 // Read as the stored PKID XML, or else as a comma-separated ID list. For example,
@@ -142,7 +142,7 @@ namespace Trekker07.Custom_Controls
             {
                 wsTrekkerWinServices.wsReports objReport = new wsTrekkerWinServices.wsReports();
                 if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 ||
-                    TempstrFilterTransaction != TranAlias)
+                    strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objReport.wsGetAllSeries(strFilterLocation, TranAlias, DocType,SystemClass.General.objSystemDef.RestrictedSeries);
                     if (!SystemClass.General.objSystemDef.IsAdmin)
@@ -163,7 +163,7 @@ namespace Trekker07.Custom_Controls
                         dsSeries.Tables[0].Rows[i][0] = dsSeries.Tables[0].Rows[i]["PostInAc"];
                     }
 
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
             }
 
@@ -216,7 +216,7 @@ namespace Trekker07.Custom_Controls
             {
                 wsTrekkerWinServices.wsGeneralService objGService = new wsTrekkerWinServices.wsGeneralService();
                 if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 ||
-                    TempstrFilterTransaction != TranAlias)
+                    strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objGService.wsGetAccountsSeriesList();
                     if (!SystemClass.General.objSystemDef.IsAdmin)
@@ -230,7 +230,7 @@ namespace Trekker07.Custom_Controls
 
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
 
                 // Overwrites any earlier choice: every series is ticked.
@@ -242,7 +242,7 @@ namespace Trekker07.Custom_Controls
             else
             {
                 wsTrekkerWinServices.wsReports objReport = new wsTrekkerWinServices.wsReports();
-                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || TempstrFilterTransaction != TranAlias)
+                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objReport.wsGetAllSeries(strFilterLocation, TranAlias,SystemClass.General.objSystemDef.RestrictedSeries);
 
@@ -257,7 +257,7 @@ namespace Trekker07.Custom_Controls
 
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
 
                 for (int i = 0; i < dsSeries.Tables[0].Rows.Count; i++)
