@@ -31,7 +31,7 @@ namespace BaseForms
                 // Maximizing is turned into a normal window sized to the main form's client area
                 // less 20 by 90 pixels, placed at 10,60, so the dialog stays inside the main
                 // window. A 1280 by 800 client area gives 1260 by 710.
-                this.Size = new Size(((Form)SystemClass.General.gblMainForm).ClientSize.Width-20, ((Form)SystemClass.General.gblMainForm).ClientSize.Height-90);
+                this.Size = new Size(SystemClass.General.gblMainForm.ClientSize.Width-20, SystemClass.General.gblMainForm.ClientSize.Height-90);
                 this.Location = new Point(10, 60);
                 // Going back to Normal raises Resize again, but the Maximized test then fails, so
                 // the handler does not loop.
@@ -119,7 +119,7 @@ namespace BaseForms
                     // The saved size is capped at the main form's outer Width and Height less 20
                     // by 90, not its client size as in the Resize handler. A saved 1400 by 900
                     // against a 1280 by 800 main form gives 1260 by 710.
-                    this.Size = new Size(Math.Min(width, ((Form)SystemClass.General.gblMainForm).Width - 20), Math.Min(height, ((Form)SystemClass.General.gblMainForm).Height - 90));
+                    this.Size = new Size(Math.Min(width, SystemClass.General.gblMainForm.Width - 20), Math.Min(height, SystemClass.General.gblMainForm.Height - 90));
                     this.Location = new Point(10, 60);
                 }
             }
@@ -194,8 +194,8 @@ namespace BaseForms
                 footerFactor = (new decimal(85, 0, 0, false, 2));
                 fontSize= (float)BrironexConvert.ToDecimal(dgParty.RowHeight * fontFactor); 
                 dgParty.Style.Font=new Font(dgParty.Style.Font.FontFamily.Name,fontSize);
-                dgParty.Splits[0].ColumnCaptionHeight =(int) BrironexConvert.ToInt16(captionFactor * dgParty.RowHeight);
-                dgParty.Splits[0].ColumnFooterHeight = (int)BrironexConvert.ToInt16(footerFactor * dgParty.RowHeight);
+                dgParty.Splits[0].ColumnCaptionHeight = BrironexConvert.ToInt16(captionFactor * dgParty.RowHeight);
+                dgParty.Splits[0].ColumnFooterHeight = BrironexConvert.ToInt16(footerFactor * dgParty.RowHeight);
 			}
 
 		}
