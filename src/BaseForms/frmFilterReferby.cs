@@ -61,10 +61,10 @@ namespace BaseForms
                 // hidden, and the Selected and Referby columns must exist in the table or the
                 // lookups fail.
                 this.dgParty.SetDataBinding(dsParty, dsParty.Tables[0].TableName, false);
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns[0].Visible = false;
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Columns["Selected"].ValueItems.Presentation = C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox;
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns["Referby"].AutoSize();
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns["Selected"].AutoSize();
+                this.dgParty.Splits[0].DisplayColumns[0].Visible = false;
+                this.dgParty.Columns["Selected"].ValueItems.Presentation = C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox;
+                this.dgParty.Splits[0].DisplayColumns["Referby"].AutoSize();
+                this.dgParty.Splits[0].DisplayColumns["Selected"].AutoSize();
                 UIGeneral.SetColumns(dgParty, this.Name);
             }
 
@@ -363,10 +363,10 @@ namespace BaseForms
             if (dsParty.Tables.Count > 0)
             {
                 this.dgParty.SetDataBinding(dsParty, dsParty.Tables[0].TableName, false);
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns[0].Visible = false;
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Columns["Selected"].ValueItems.Presentation = C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox;
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns["Selected"].AutoSize();
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns["Referby"].AutoSize();
+                this.dgParty.Splits[0].DisplayColumns[0].Visible = false;
+                this.dgParty.Columns["Selected"].ValueItems.Presentation = C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox;
+                this.dgParty.Splits[0].DisplayColumns["Selected"].AutoSize();
+                this.dgParty.Splits[0].DisplayColumns["Referby"].AutoSize();
                 UIGeneral.SetColumns(dgParty, this.Name);
             }
 
