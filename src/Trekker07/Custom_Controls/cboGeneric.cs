@@ -37,7 +37,7 @@ namespace Trekker07.Custom_Controls
             objwsGeneric = new wsTrekkerWinServices.wsGenericMaster();
             objwsBase = objwsGeneric;
             dtList = objwsGeneric.dsGenericList.Generic_Mas;
-            UniqueColumn = ((wsTrekkerWinServices.wsMaster)objwsGeneric).UniqueColumn;
+            UniqueColumn = objwsGeneric.UniqueColumn;
             DisplayMem = UniqueColumn;
             ValueMem = "PKID";
             // FormInfo is a plain string, so renaming or moving the master form is not caught by

@@ -42,7 +42,7 @@ namespace Trekker07.Custom_Controls
             objwsGenericSchedule = new wsTrekkerWinServices.wsGenericScheduleMaster();
             objwsBase = objwsGenericSchedule;
             dtList = objwsGenericSchedule.dsGenericScheduleList.Generic_Mas;
-            UniqueColumn = ((wsTrekkerWinServices.wsMaster)objwsGenericSchedule).UniqueColumn;
+            UniqueColumn = objwsGenericSchedule.UniqueColumn;
             DisplayMem = UniqueColumn;
             ValueMem = "PKID";
             // A plain string, so a rename of the form is not caught by the compiler.

@@ -35,7 +35,7 @@ namespace Trekker07.Custom_Controls
             objwsHSN = new wsTrekkerWinServices.wsHsn();
             objwsBase = objwsHSN;
             dtList = objwsHSN.dsHSNList.HSN_Mas;
-            UniqueColumn = ((wsTrekkerWinServices.wsMaster)objwsHSN).UniqueColumn;
+            UniqueColumn = objwsHSN.UniqueColumn;
             DisplayMem = UniqueColumn;
             ValueMem = "PKID";
             FormInfo = "Trekker07.Inventory.HSNMaster";

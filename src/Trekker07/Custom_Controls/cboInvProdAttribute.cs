@@ -35,7 +35,7 @@ namespace Trekker07.Custom_Controls
             objwsInvProdAttr = new wsTrekkerWinServices.wsInvProdAttr();
             objwsBase = objwsInvProdAttr;
             dtList = objwsInvProdAttr.dsInvProdAttrList.InvProdAttr_Mas;
-            UniqueColumn = ((wsTrekkerWinServices.wsMaster)objwsInvProdAttr).UniqueColumn;
+            UniqueColumn = objwsInvProdAttr.UniqueColumn;
             DisplayMem = UniqueColumn;
             ValueMem = "PKID";
             FormInfo = "Trekker07.Inventory.InvProdAttr";

@@ -40,8 +40,7 @@ namespace Trekker07.Custom_Controls
 			// objwsBase and objwsNextStep point to the same service instance.
 			objwsBase=objwsNextStep;
 			dtList = objwsNextStep.dsStatusList.Status_Mas;
-			// This cast needs wsStatus to be a wsMaster, or it fails.
-			UniqueColumn=((wsMaster)objwsNextStep).UniqueColumn;
+			UniqueColumn=objwsNextStep.UniqueColumn;
 			// The text shown comes from the service's unique column, and PKID is the value.
 			DisplayMem=UniqueColumn;
 			ValueMem="PKID";

@@ -19,7 +19,7 @@ namespace Trekker07.Custom_Controls
 			this.objwsBase = objwsCustAttributeServices;
 			dtList = objwsCustAttributeServices.dsCustAttributeList.CustAttribute_Mas;
 			// The key column name comes from the service, so display and value follow it.
-			UniqueColumn = ((wsTrekkerWinServices.wsMaster)objwsCustAttributeServices).UniqueColumn;
+			UniqueColumn = objwsCustAttributeServices.UniqueColumn;
 			DisplayMem = UniqueColumn;
 			ValueMem = UniqueColumn;
 			FillOnKeyPress = false;

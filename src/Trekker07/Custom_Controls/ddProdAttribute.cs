@@ -35,7 +35,7 @@ namespace Trekker07.Custom_Controls
 			objwsBase = objwsProdAttributeServices;
 			// SetData never reassigns dtList, so the list stays bound to this service table.
 			dtList = objwsProdAttributeServices.dsProdAttributeList.ProdAttribute_Mas;
-			UniqueColumn = ((wsTrekkerWinServices.wsMaster)objwsProdAttributeServices).UniqueColumn;
+			UniqueColumn = objwsProdAttributeServices.UniqueColumn;
 			// The unique column is both display and value, so the shown text is the stored value.
 			DisplayMem = UniqueColumn;
 			ValueMem = UniqueColumn;
