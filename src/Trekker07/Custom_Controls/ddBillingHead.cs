@@ -69,7 +69,7 @@ namespace Trekker07.Custom_Controls
                 base.DisplayColumns["PKID"].Visible = false;
 
 
-                base.SetDataBinding((object)ds, ds.Tables[0].TableName, true);
+                base.SetDataBinding(ds, ds.Tables[0].TableName, true);
                 base.DisplayMember = "BillingHead";
                 // With ValueTranslate, the cell shows BillingHead while the value stored is PKID.
                 base.ValueMember = "PKID";

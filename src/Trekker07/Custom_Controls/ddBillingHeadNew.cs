@@ -41,7 +41,7 @@ namespace Trekker07.Custom_Controls
             for (int i = 0; i < dr.Length; i++)
                 objDsBillingHead.BillingHead_Mas.Rows.Add(dr[i].ItemArray);
 
-            base.SetDataBinding((object)objDsBillingHead,
+            base.SetDataBinding(objDsBillingHead,
                 objDsBillingHead.BillingHead_Mas.TableName, true);
             base.DisplayMember = "BillingHead";
             // The value is the charge name, not its PKID.
