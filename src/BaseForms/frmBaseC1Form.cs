@@ -367,7 +367,7 @@ namespace BaseForms
 		private void rbnBase_SelectedTabChanged(object sender, System.EventArgs e)
 		{
 			if (rbnBase.SelectedTab.Groups.Count == 0)
-				CreateButtonsOfTab((RibbonTab)rbnBase.SelectedTab);
+				CreateButtonsOfTab(rbnBase.SelectedTab);
 			
 		}
 
