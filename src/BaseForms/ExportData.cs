@@ -49,7 +49,7 @@ namespace BaseForms
 
             // Read after ShowDialog, so on Cancel this holds whatever default name was put in the
             // dialog, not a chosen file.
-            Path = oSFD.FileName.ToString();
+            Path = oSFD.FileName;
             if (Path != null )
             {
                 

@@ -2313,7 +2313,7 @@ namespace BaseForms
 						if (BrironexConvert.ToBoolean(dsRpt.Tables[i].Columns[j].ExtendedProperties["Visible"]) == true)
 						{
 							string cptn= BrironexConvert.ToString(dsRpt.Tables[i].Columns[j].ExtendedProperties["Caption"]);
-							fld = objSubReport.Fields.Add(cptn,cptn.ToString(),Pos, 20,(BrironexConvert.ToInt64(dsRpt.Tables[i].Columns[j].ExtendedProperties["Width"]) * 20),300);
+							fld = objSubReport.Fields.Add(cptn,cptn,Pos, 20,(BrironexConvert.ToInt64(dsRpt.Tables[i].Columns[j].ExtendedProperties["Width"]) * 20),300);
 							fld.CanGrow=true;
 							fld.WordWrap =true;
 							fld.Font.Bold=true;
@@ -2474,7 +2474,7 @@ namespace BaseForms
 			SvFileDlg.Filter="Excel Files(*.xls)|*.xls";
 			if(SvFileDlg.ShowDialog(this)==System.Windows.Forms.DialogResult.OK)
 			{
-				c1Report1.RenderToFile(SvFileDlg.FileName.ToString(),FileFormatEnum.Excel);
+				c1Report1.RenderToFile(SvFileDlg.FileName,FileFormatEnum.Excel);
 			}
 			SvFileDlg.Dispose();
 		}

@@ -545,8 +545,8 @@ namespace BaseForms
 					// button has no image.
 					imgName = TabName + (imgNo + 5).ToString();
 					rgbOptions.Items.Add(rBtn);
-					rBtn.ShortcutKeyDisplayString = GeneralClass.BrironexConvert.ToString("Ctrl+" + (imgNo + 5).ToString());
-					rBtn.ToolTip = GeneralClass.BrironexConvert.ToString("Ctrl+" + (imgNo + 5).ToString());
+					rBtn.ShortcutKeyDisplayString = "Ctrl+" + (imgNo + 5).ToString();
+					rBtn.ToolTip = "Ctrl+" + (imgNo + 5).ToString();
 				}
 				else if(TabName == "Reports")
 				{

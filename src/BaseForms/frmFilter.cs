@@ -332,70 +332,70 @@ namespace BaseForms
             // ticks stays empty. Tags are not quoted here, unlike in SetTreeFilterString.
             if (Regions.Length > 0)
             {
-                if (Regions.Substring(0, 1).ToString() == ",")
+                if (Regions.Substring(0, 1) == ",")
                 {
                     Regions = Regions.Remove(0, 1);
                 }
             }
             if (Areas.Length > 0)
             {
-                if (Areas.Substring(0, 1).ToString() == ",")
+                if (Areas.Substring(0, 1) == ",")
                 {
                     Areas = Areas.Remove(0, 1);
                 }
             }
             if (Stations.Length > 0)
             {
-                if (Stations.Substring(0, 1).ToString() == ",")
+                if (Stations.Substring(0, 1) == ",")
                 {
                     Stations = Stations.Remove(0, 1);
                 }
             }
             if (Localitys.Length > 0)
             {
-                if (Localitys.Substring(0, 1).ToString() == ",")
+                if (Localitys.Substring(0, 1) == ",")
                 {
                     Localitys = Localitys.Remove(0, 1);
                 }
             }
             if (Accounts.Length > 0)
             {
-                if (Accounts.Substring(0, 1).ToString() == ",")
+                if (Accounts.Substring(0, 1) == ",")
                 {
                     Accounts = Accounts.Remove(0, 1);
                 }
             }            
             if (ReferBys.Length > 0)
             {
-                if (ReferBys.Substring(0, 1).ToString() == ",")
+                if (ReferBys.Substring(0, 1) == ",")
                 {
                     ReferBys = ReferBys.Remove(0, 1);
                 }
             }
             if (ReferBysRegion.Length > 0)
             {
-                if (ReferBysRegion.Substring(0, 1).ToString() == ",")
+                if (ReferBysRegion.Substring(0, 1) == ",")
                 {
                     ReferBysRegion = ReferBysRegion.Remove(0, 1);
                 }
             }
             if (ReferBysArea.Length > 0)
             {
-                if (ReferBysArea.Substring(0, 1).ToString() == ",")
+                if (ReferBysArea.Substring(0, 1) == ",")
                 {
                     ReferBysArea = ReferBysArea.Remove(0, 1);
                 }
             }
             if (ReferBysLocality.Length > 0)
             {
-                if (ReferBysLocality.Substring(0, 1).ToString() == ",")
+                if (ReferBysLocality.Substring(0, 1) == ",")
                 {
                     ReferBysLocality = ReferBysLocality.Remove(0, 1);
                 }
             }
             if (AccGroups.Length > 0)
             {
-                if (AccGroups.Substring(0, 1).ToString() == ",")
+                if (AccGroups.Substring(0, 1) == ",")
                 {
                     AccGroups = AccGroups.Remove(0, 1);
                 }

@@ -247,19 +247,19 @@ namespace BaseForms
             }
             // Drops the single leading comma, so ",3,7" becomes "3,7". An empty list stays "".
             if (Region.Length > 0)
-                if (Region.Substring(0, 1).ToString() == ",") Region = Region.Remove(0, 1);
+                if (Region.Substring(0, 1) == ",") Region = Region.Remove(0, 1);
 
             if (Area.Length > 0)
-                if (Area.Substring(0, 1).ToString() == ",") Area = Area.Remove(0, 1);
+                if (Area.Substring(0, 1) == ",") Area = Area.Remove(0, 1);
 
             if (Station.Length > 0)
-                if (Station.Substring(0, 1).ToString() == ",") Station = Station.Remove(0, 1);
+                if (Station.Substring(0, 1) == ",") Station = Station.Remove(0, 1);
 
             if (Locality.Length > 0)
-                if (Locality.Substring(0, 1).ToString() == ",") Locality = Locality.Remove(0, 1);
+                if (Locality.Substring(0, 1) == ",") Locality = Locality.Remove(0, 1);
 
             if (AccGroup.Length > 0)
-                if (AccGroup.Substring(0, 1).ToString() == ",") AccGroup = AccGroup.Remove(0, 1);
+                if (AccGroup.Substring(0, 1) == ",") AccGroup = AccGroup.Remove(0, 1);
 
             // Locality is passed after AccGroup, which is the service's parameter order rather
             // than the tree order.

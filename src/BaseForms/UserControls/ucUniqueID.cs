@@ -804,7 +804,7 @@ namespace BaseForms.UserControls
                     }
                     else
                     {
-                        String ExcelFilePath = OpenFileDialog1.FileName.ToString();
+                        String ExcelFilePath = OpenFileDialog1.FileName;
                         Microsoft.Office.Interop.Excel.Application app = new Microsoft.Office.Interop.Excel.Application();
                         Microsoft.Office.Interop.Excel.Workbook wb = app.Workbooks.Open(ExcelFilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         // Only the first worksheet is read.
