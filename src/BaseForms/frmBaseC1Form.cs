@@ -885,7 +885,7 @@ namespace BaseForms
 			this.rbtnOption8.LargeImage = global::BaseForms.Properties.Resources.ExportImportVouchers;;
 			this.rbtnOption8.SmallImage = global::BaseForms.Properties.Resources.ExportImportVouchers;
 			this.rbtnOption8.Click += new System.EventHandler(this.rbtnOption8_Click);
-			this.rbtnOption8.Tag = "EntryLog" + 726.ToString();
+			this.rbtnOption8.Tag = "EntryLog726";
 			this.rgbOptionsDef.Items.Add(this.rbtnOption8);
 
 			DataRow[] drFind = null;
@@ -1314,7 +1314,7 @@ namespace BaseForms
 			// The Entry Log button's tag is "EntryLog726", which keeps it apart from the Log
 			// Reports button tagged 726. It is turned back into "726" here so both buttons open
 			// the same form ID.
-			if (Tag == "EntryLog" + 726.ToString())
+			if (Tag == "EntryLog726")
 				Tag = "726";
 		    // Inside an MDI container the parent window handles the request. A form shown without
 		    // a parent falls back to the global main form.

@@ -267,7 +267,7 @@ namespace Trekker07.Inventory
                 {
                     // Rows soft-deleted with ModeForm 2 may stay empty. Every other row must have
                     // a non-blank UniqueID.
-                    if (dr["UniqueID"].ToString().Trim().Length == 0 && dr["ModeForm"].ToString() != 2.ToString())
+                    if (dr["UniqueID"].ToString().Trim().Length == 0 && dr["ModeForm"].ToString() != "2")
                     {
                         SystemClass.MessageClass.Show("EmptyUnq");
                         return false;
@@ -285,7 +285,7 @@ namespace Trekker07.Inventory
                     // A unit that is sold and linked to an outward transaction cannot be deleted.
                     // The row is put back to ModeForm 1 (live) and committed before the message
                     // returns false, so the user sees it restored.
-                    if (dr["UniqueID"].ToString() != "" && dr["ModeForm"].ToString() == 2.ToString() && GeneralClass.BrironexConvert.ToBoolean(dr["Sold"]) && GeneralClass.BrironexConvert.ToInt64(dr["OutTrnID"]) != 0)
+                    if (dr["UniqueID"].ToString() != "" && dr["ModeForm"].ToString() == "2" && GeneralClass.BrironexConvert.ToBoolean(dr["Sold"]) && GeneralClass.BrironexConvert.ToInt64(dr["OutTrnID"]) != 0)
                     {
                         SystemClass.MessageClass.Show("DeleteUniqIDs", dr["UniqueID"].ToString());
                         dr["ModeForm"] = 1;
@@ -308,11 +308,11 @@ namespace Trekker07.Inventory
                     // Two live rows count as duplicates when their trimmed UniqueIDs are equal.
                     // IndexOf keeps a row from matching itself. This
                     // is an O(n²) scan, which is acceptable for the number of units on one line.
-                    if (dr1["UniqueID"].ToString() != "" && dr1["ModeForm"].ToString() != 2.ToString())
+                    if (dr1["UniqueID"].ToString() != "" && dr1["ModeForm"].ToString() != "2")
                     {
                         foreach (DataRow dr2 in dtUnique.Rows)
                         {
-                            if (dr2["UniqueID"].ToString() != "" && dr2["ModeForm"].ToString() != 2.ToString() && dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2) && dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim())
+                            if (dr2["UniqueID"].ToString() != "" && dr2["ModeForm"].ToString() != "2" && dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2) && dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim())
                             {
                                 SystemClass.MessageClass.Show("DupUniqID");
                                 return false;
@@ -340,7 +340,7 @@ namespace Trekker07.Inventory
             {
                 // The first test is mainly a fallback for tables without ModeForm. When that
                 // column exists, every row that is not soft-deleted gets rebuilt.
-                if (dr["UniqueID"].ToString().Trim().Length == 0 || (dtUnique.Columns.Contains("ModeForm") && dr["ModeForm"].ToString() != 2.ToString()))
+                if (dr["UniqueID"].ToString().Trim().Length == 0 || (dtUnique.Columns.Contains("ModeForm") && dr["ModeForm"].ToString() != "2"))
                 {
                     if (GeneralClass.BrironexConvert.ToInt16(dr["NoOfPrompt"]) == 3)
                     {
@@ -661,7 +661,7 @@ namespace Trekker07.Inventory
         /// </summary>
         private void dgUniqueID_BeforeColumnEdit(object sender, C1.Win.C1TrueDBGrid.BeforeColEditEventArgs e)
         {
-            if (dtUnique.Columns.Contains("ModeForm") && dgUniqueID.Columns["ModeForm"].Value.ToString() == 2.ToString())
+            if (dtUnique.Columns.Contains("ModeForm") && dgUniqueID.Columns["ModeForm"].Value.ToString() == "2")
             {
                 e.Cancel = true;
             }
