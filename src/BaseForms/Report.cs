@@ -555,7 +555,7 @@ namespace BaseForms
 				{
 					if(BrironexConvert.ToString(TranAlias)!="")
 					{
-						DataSet BaseFormatFileds=new DataSet();
+						DataSet BaseFormatFileds;
 						BaseFormatFileds=objwsGeneral.wsGetFormatFileByTranAlias(TranAlias,TransactionFormatFile,"");
 						XmlDocument XMLDoc = new XmlDocument();
 						

@@ -61,7 +61,7 @@ namespace BaseForms
         {
             base.RefreshList(IsFromLeftClick);
 
-            DataSet dsChildFilter = new DataSet();
+            DataSet dsChildFilter;
             // Both arrays align with the top-level nodes: slot i holds the checked Tags and the
             // node text for node i.
             int n = tvParty.Nodes.Count;

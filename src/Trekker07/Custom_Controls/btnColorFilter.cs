@@ -48,7 +48,7 @@ namespace Trekker07.Custom_Controls
             // Acc is always 1, so the colour list is reloaded from tblColor_Mas on every call, and
             // dsColor is never read before it is loaded.
             int Acc = 1;
-            DataSet ds1 = new DataSet();
+            DataSet ds1;
             wsGeneralService objGS = new wsGeneralService();
             if (Acc != 0 || dsColor.Tables.Count == 0 || dsColor.Tables[0].Rows.Count == 0)
             {

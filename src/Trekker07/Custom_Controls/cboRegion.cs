@@ -47,7 +47,7 @@ namespace Trekker07.Custom_Controls
         /// </summary>
         public override void SetData(string Prefix, int RecordCount)
         {
-           System.Data.DataSet objReg = new System.Data.DataSet();
+           System.Data.DataSet objReg;
            objReg=objwsRegion.wsGetDataForZone(Prefix,this.FKZoneID);
            dtList = objReg.Tables[0];
         }

@@ -53,7 +53,7 @@ namespace Trekker07.Custom_Controls
 		/// </summary>
 		public override void SetData()
 		{
-		    DataSet dsAttr = new DataSet();
+		    DataSet dsAttr;
 			dsAttr=objwsAccom.wsGetDataForAdvBooking(this.Prefix,this.FKAccomTypeID,this.IsVacant);
 			this.dtList=dsAttr.Tables[0];
 		}

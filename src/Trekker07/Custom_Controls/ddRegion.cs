@@ -39,7 +39,7 @@ namespace Trekker07.Custom_Controls
 
         public override void SetData()
         {
-            System.Data.DataSet dsTemp = new System.Data.DataSet();
+            System.Data.DataSet dsTemp;
             // objwsRegion is created only in SetddProperties, so that must run before this.
             dsTemp = this.objwsRegion.wsGetDataForZone(this.Prefix, this.FKZoneID);
             // Only the first table of the result is used.

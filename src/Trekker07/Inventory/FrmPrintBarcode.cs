@@ -378,7 +378,7 @@ namespace Trekker07.Inventory
             decimal MulConv;
 
             DataSet dsInsert = new DataSet();
-            DataTable dtInsert = new DataTable();
+            DataTable dtInsert;
 
             if (dtBarDetail != null)
             {
@@ -836,7 +836,7 @@ namespace Trekker07.Inventory
             frmFilter.ShowDialog(this);
             ProductIds = frmFilter.strFilterProduct;
             LocationIds = frmFilter.strFilterLocationIDs;
-            DataSet dsResult = new DataSet();
+            DataSet dsResult;
             dsResult = objWsProduct.wsGetProduct(ProductIds, LocationIds);
 
             // Table 1 is shaped into the barcode table from table 0 before it replaces the current
@@ -1017,7 +1017,7 @@ namespace Trekker07.Inventory
             blnkLabel = BrironexConvert.ToInt16(txtNoOfBlankLabel.Text);
             NoOfLable = BrironexConvert.ToInt32(txtNoOfLable.Text);
             DataSet dsInsert = new DataSet();
-            DataTable dtInsert = new DataTable();
+            DataTable dtInsert;
 
             // Builds the same label rows as the print path and shows them in a preview. The layout
             // settings are saved afterwards, but nothing is logged.

@@ -1133,8 +1133,6 @@ namespace Trekker07.Inventory
         {
             rCount = 0;
 
-            BrironexDataControls.DataSets.dsPurchase dsprch = new BrironexDataControls.DataSets.dsPurchase();
-
 
             this.trnAlias = trnAlias;
 

@@ -381,7 +381,7 @@ namespace Trekker07.Utilities
 
         private void cboTransactionSetDropDown()
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             ds = objwsGeneral.wsGetTransactions(true);
             long maxTranID = BrironexConvert.ToInt64(ds.Tables[0].Compute("Max(PKTranId)", ""));
             DataRow dr = ds.Tables[0].NewRow();
@@ -396,7 +396,7 @@ namespace Trekker07.Utilities
             #region" Removed From Join Receipt and Payment "
             // These aliases are taken out of the dropdown list. Only the first matching row for
             // each is removed.
-            DataRow[] drsExcluded = new DataRow[0];
+            DataRow[] drsExcluded;
             drsExcluded = ds.Tables[0].Select("TranAlias = 'CHDH'");
             if (drsExcluded.Length > 0)
             {
@@ -532,7 +532,7 @@ namespace Trekker07.Utilities
 
 
                 // Setting Printing Parameters For Selected Transaction
-                DataSet dsRpt = new DataSet();
+                DataSet dsRpt;
                 // The saved print settings override the defaults for this transaction. Only the
                 // five names matched below are applied, and any others are ignored. The defaults
                 // are set first, so nothing carries over from the transaction chosen before.
