@@ -787,8 +787,6 @@ namespace BaseForms
         /// <param name="strReportTableName"></param>
         private static void SetOutPutstringForScreen(DataSet dsPrintData, Report objReport, string strReportTableName)
         {
-            var objRptService = new wsTrekkerWinServices.wsBase();
-
             // The "__COM" header field holds "Port_Widths_Expression"; Widths is
             // "labelWidth/valueWidth", e.g. "COM1_20/20_NetAmt" pads the label and the evaluated
             // value to 20 characters each.

@@ -49,7 +49,6 @@ namespace Trekker07.Custom_Controls
 
             if (dsBatch.Tables.Count > 0 && dsBatch.Tables[0].Rows.Count > 0)
             {
-                wsGeneralService objGS = new wsGeneralService();
                 string[,] strColumn = new string[,] { { "Batch", "Batch", "200" } };
                 // frmMultiSelectionBase.dsList is static and shared by every selection form, so
                 // the rows left over from another filter are cleared first.
