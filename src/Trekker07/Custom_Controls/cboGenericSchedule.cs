@@ -38,7 +38,7 @@ namespace Trekker07.Custom_Controls
         public override void SetWS()
         {
 
-            FormTag = 335;
+            FormTag = (int)GeneralClass.enmMenuitem.GenericSchMaster;
             objwsGenericSchedule = new wsTrekkerWinServices.wsGenericScheduleMaster();
             objwsBase = objwsGenericSchedule;
             dtList = objwsGenericSchedule.dsGenericScheduleList.Generic_Mas;

@@ -37,7 +37,7 @@ namespace Trekker07.Custom_Controls
         #region Set Dropdown
         public override void SetWS()
         {
-            this.FormTag = 108;
+            this.FormTag = (int)GeneralClass.enmMenuitem.LocalityMaster;
             this.FormInfo = "Trekker07.CommonUI.LocalityMaster";
 
             objwsLocality = new wsLocality();
