@@ -189,9 +189,9 @@ namespace BaseForms
 				// These decimals are 0.50, 1.50 and 0.85, each a value of 50, 150 or 85 with scale
 				// 2. For a row height of 20 the font becomes 10 points, the caption 30 pixels and
 				// the footer 17 pixels.
-				fontFactor = (new decimal(50,0,0,false,2));
-                captionFactor = (new decimal(150, 0, 0, false, 2));
-                footerFactor = (new decimal(85, 0, 0, false, 2));
+				fontFactor = 0.50m;
+                captionFactor = 1.50m;
+                footerFactor = 0.85m;
                 fontSize= (float)BrironexConvert.ToDecimal(dgParty.RowHeight * fontFactor); 
                 dgParty.Style.Font=new Font(dgParty.Style.Font.FontFamily.Name,fontSize);
                 dgParty.Splits[0].ColumnCaptionHeight = BrironexConvert.ToInt16(captionFactor * dgParty.RowHeight);
