@@ -331,6 +331,7 @@ namespace BaseForms
             if (IsValidDataSet)
             {
                 SetDataToReport(objReport, dsPrintData);
+                Prefix = "";
 
                 strDetails = SetPrint(dsPrintData, objReport, TranAlias, NoOfCopies,
                   PageLength, CheckAmt, PrinterPort, Collate, TwoCopies);
@@ -462,6 +463,7 @@ namespace BaseForms
             if (IsValidDataSet)
             {
                 SetDataToReport(objReport, dsPrintData);
+                Prefix = "";
 
                 bResult = SetPrint(dsPrintData, objReport, IsPrintPreview, TranAlias, NoOfCopies,
                     PageLength, CheckAmt, PrinterPort, AttachmentType, false,true,false);
@@ -520,9 +522,11 @@ namespace BaseForms
             }
             else if (dsGetData != null)
             {
-                // Here dsPrintData is null, so ids come from dsGetData's PKID column, and no
-                // report table name is set.
+                // Here dsPrintData is null, so ids come from dsGetData's PKID column, and the
+                // first GetData table drives the report.
                 SetFieldsToPrint(dsPrintData, TranAlias, out setDocument, out strTableName, out strIdentityFieldName, out nFKSeriesID, out nUID, dsGetData);
+                strReportTableName = dsGetData.Tables[0].TableName;
+                dsPrintData = dsGetData;
             }
 
 
@@ -783,8 +787,6 @@ namespace BaseForms
         /// <param name="strReportTableName"></param>
         private static void SetOutPutstringForScreen(DataSet dsPrintData, Report objReport, string strReportTableName)
         {
-            var objRptService = new wsTrekkerWinServices.wsBase();
-
             // The "__COM" header field holds "Port_Widths_Expression"; Widths is
             // "labelWidth/valueWidth", e.g. "COM1_20/20_NetAmt" pads the label and the evaluated
             // value to 20 characters each.
@@ -1281,12 +1283,12 @@ namespace BaseForms
                                     objSectionLvl2.Fields[strExtraField].Subreport.DataSource.ConnectionString = strConn;
                                 }
 
-                                foreach (C1.C1Report.Field oblFieldLvl2 in objSectionLvl2.Fields)
+                                foreach (C1.C1Report.Field objFieldLvl2 in objSectionLvl2.Fields)
                                 {
 
-                                    if ((oblFieldLvl2.Subreport != null))
+                                    if ((objFieldLvl2.Subreport != null))
                                     {
-                                        foreach (C1.C1Report.Section objSectionLvl3 in oblFieldLvl2.Subreport.Sections)
+                                        foreach (C1.C1Report.Section objSectionLvl3 in objFieldLvl2.Subreport.Sections)
                                         {
 
                                             if ((objSectionLvl3.Fields.Contains(strExtraField) == true))
@@ -1294,11 +1296,11 @@ namespace BaseForms
                                                 objSectionLvl3.Fields[strExtraField].Subreport.DataSource.ConnectionString = strConn;
                                             }
 
-                                            foreach (C1.C1Report.Field oblFieldLvl3 in objSectionLvl3.Fields)
+                                            foreach (C1.C1Report.Field objFieldLvl3 in objSectionLvl3.Fields)
                                             {
-                                                if ((oblFieldLvl3.Subreport != null))
+                                                if ((objFieldLvl3.Subreport != null))
                                                 {
-                                                    foreach (C1.C1Report.Section objSectionLvl4 in oblFieldLvl3.Subreport.Sections)
+                                                    foreach (C1.C1Report.Section objSectionLvl4 in objFieldLvl3.Subreport.Sections)
                                                     {
 
                                                         if ((objSectionLvl4.Fields.Contains(strExtraField) == true))
@@ -1357,6 +1359,7 @@ namespace BaseForms
             if (IsValidDataSet)
             {
                 SetDataToReport(objReport, dsPrintData, dsGetData, dsGridData);
+                Prefix = "";
 
                 bResult = SetPrint(dsPrintData, objReport, IsPrintPreview, TranAlias, NoOfCopies,
                     PageLength, CheckAmt, PrinterPort, AttachmentType, false, true, false, dsGetData);

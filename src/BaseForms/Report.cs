@@ -555,7 +555,7 @@ namespace BaseForms
 				{
 					if(BrironexConvert.ToString(TranAlias)!="")
 					{
-						DataSet BaseFormatFileds=new DataSet();
+						DataSet BaseFormatFileds;
 						BaseFormatFileds=objwsGeneral.wsGetFormatFileByTranAlias(TranAlias,TransactionFormatFile,"");
 						XmlDocument XMLDoc = new XmlDocument();
 						
@@ -1038,9 +1038,11 @@ namespace BaseForms
 					// after it.
 					if (linesPrinted < lines.Length && lines[linesPrinted].Contains("\x0C"))
 					{
-						// Consume the page-break. And if we're at the end of the document
-						// then do not set 'HasMorePages'.
-						linesPrinted++;
+						// Consume the page-break, and the line too when nothing else is on it.
+						// And if we're at the end of the document then do not set 'HasMorePages'.
+						lines[linesPrinted] = lines[linesPrinted].Replace("\x0C", "");
+						if (lines[linesPrinted].Length == 0)
+							linesPrinted++;
 						if (linesPrinted == lines.Length)
 							e.HasMorePages = false;
 						else
@@ -2311,7 +2313,7 @@ namespace BaseForms
 						if (BrironexConvert.ToBoolean(dsRpt.Tables[i].Columns[j].ExtendedProperties["Visible"]) == true)
 						{
 							string cptn= BrironexConvert.ToString(dsRpt.Tables[i].Columns[j].ExtendedProperties["Caption"]);
-							fld = objSubReport.Fields.Add(cptn,cptn.ToString(),Pos, 20,(BrironexConvert.ToInt64(dsRpt.Tables[i].Columns[j].ExtendedProperties["Width"]) * 20),300);
+							fld = objSubReport.Fields.Add(cptn,cptn,Pos, 20,(BrironexConvert.ToInt64(dsRpt.Tables[i].Columns[j].ExtendedProperties["Width"]) * 20),300);
 							fld.CanGrow=true;
 							fld.WordWrap =true;
 							fld.Font.Bold=true;
@@ -2472,7 +2474,7 @@ namespace BaseForms
 			SvFileDlg.Filter="Excel Files(*.xls)|*.xls";
 			if(SvFileDlg.ShowDialog(this)==System.Windows.Forms.DialogResult.OK)
 			{
-				c1Report1.RenderToFile(SvFileDlg.FileName.ToString(),FileFormatEnum.Excel);
+				c1Report1.RenderToFile(SvFileDlg.FileName,FileFormatEnum.Excel);
 			}
 			SvFileDlg.Dispose();
 		}

@@ -367,7 +367,7 @@ namespace BaseForms
 		private void rbnBase_SelectedTabChanged(object sender, System.EventArgs e)
 		{
 			if (rbnBase.SelectedTab.Groups.Count == 0)
-				CreateButtonsOfTab((RibbonTab)rbnBase.SelectedTab);
+				CreateButtonsOfTab(rbnBase.SelectedTab);
 			
 		}
 
@@ -545,8 +545,8 @@ namespace BaseForms
 					// button has no image.
 					imgName = TabName + (imgNo + 5).ToString();
 					rgbOptions.Items.Add(rBtn);
-					rBtn.ShortcutKeyDisplayString = GeneralClass.BrironexConvert.ToString("Ctrl+" + (imgNo + 5).ToString());
-					rBtn.ToolTip = GeneralClass.BrironexConvert.ToString("Ctrl+" + (imgNo + 5).ToString());
+					rBtn.ShortcutKeyDisplayString = "Ctrl+" + (imgNo + 5).ToString();
+					rBtn.ToolTip = "Ctrl+" + (imgNo + 5).ToString();
 				}
 				else if(TabName == "Reports")
 				{
@@ -885,7 +885,7 @@ namespace BaseForms
 			this.rbtnOption8.LargeImage = global::BaseForms.Properties.Resources.ExportImportVouchers;;
 			this.rbtnOption8.SmallImage = global::BaseForms.Properties.Resources.ExportImportVouchers;
 			this.rbtnOption8.Click += new System.EventHandler(this.rbtnOption8_Click);
-			this.rbtnOption8.Tag = "EntryLog" + 726.ToString();
+			this.rbtnOption8.Tag = "EntryLog726";
 			this.rgbOptionsDef.Items.Add(this.rbtnOption8);
 
 			DataRow[] drFind = null;
@@ -1275,18 +1275,18 @@ namespace BaseForms
 			RibbonXML = objwsGeneral.wsGetRibbonLayout(FormName, "Ribbon");
 			FormID = objwsGeneral.wsGetRibbonLayout(FormName, "UserDefinedForm");
 
-			frmPrintOptionWindow objAddTab = new frmPrintOptionWindow(RibbonXML,FormID);
-			objAddTab.ShowDialog(this);
-			if (objAddTab.IsSave)
+			frmPrintOptionWindow objRibbonLayoutWindow = new frmPrintOptionWindow(RibbonXML,FormID);
+			objRibbonLayoutWindow.ShowDialog(this);
+			if (objRibbonLayoutWindow.IsSave)
 			{
-				objAddTab.dsRibbonLayout.AcceptChanges();
-				RibbonXML = objAddTab.dsRibbonLayout.GetXml(); 
+				objRibbonLayoutWindow.dsRibbonLayout.AcceptChanges();
+				RibbonXML = objRibbonLayoutWindow.dsRibbonLayout.GetXml(); 
 				objwsGeneral.wsSetRibbonLayout(RibbonXML, FormName, "Ribbon");
-				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objAddTab.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm");
-				objAddTab.Cursor = Cursors.Default;
+				objwsGeneral.wsSetRibbonLayout(GeneralClass.BrironexConvert.ToString(objRibbonLayoutWindow.cboUserDefineForm.SelectedValue), FormName, "UserDefinedForm");
+				objRibbonLayoutWindow.Cursor = Cursors.Default;
 				MessageClass.Show("RibbonTabProp", "Set Ribbon Layout");
 			}
-			else if (objAddTab.IsRestore)
+			else if (objRibbonLayoutWindow.IsRestore)
 			{
 				DataSet dsTemp = objwsGeneral.wsGetGridLayouts(FormName, "Ribbon");
 				if (dsTemp.Tables.Count > 0 && dsTemp.Tables[0].Rows.Count > 0)
@@ -1296,7 +1296,7 @@ namespace BaseForms
 				}
 				MessageClass.Show("ReopenGetLay", "Set Ribbon Layout");
 			}
-			objAddTab.Dispose();
+			objRibbonLayoutWindow.Dispose();
 		}
 
 		public virtual void BaseOptions1Click()
@@ -1314,7 +1314,7 @@ namespace BaseForms
 			// The Entry Log button's tag is "EntryLog726", which keeps it apart from the Log
 			// Reports button tagged 726. It is turned back into "726" here so both buttons open
 			// the same form ID.
-			if (Tag == "EntryLog" + 726.ToString())
+			if (Tag == "EntryLog726")
 				Tag = "726";
 		    // Inside an MDI container the parent window handles the request. A form shown without
 		    // a parent falls back to the global main form.

@@ -31,7 +31,7 @@ namespace BaseForms
                 // Maximizing is turned into a normal window sized to the main form's client area
                 // less 20 by 90 pixels, placed at 10,60, so the dialog stays inside the main
                 // window. A 1280 by 800 client area gives 1260 by 710.
-                this.Size = new Size(((Form)SystemClass.General.gblMainForm).ClientSize.Width-20, ((Form)SystemClass.General.gblMainForm).ClientSize.Height-90);
+                this.Size = new Size(SystemClass.General.gblMainForm.ClientSize.Width-20, SystemClass.General.gblMainForm.ClientSize.Height-90);
                 this.Location = new Point(10, 60);
                 // Going back to Normal raises Resize again, but the Maximized test then fails, so
                 // the handler does not loop.
@@ -119,7 +119,7 @@ namespace BaseForms
                     // The saved size is capped at the main form's outer Width and Height less 20
                     // by 90, not its client size as in the Resize handler. A saved 1400 by 900
                     // against a 1280 by 800 main form gives 1260 by 710.
-                    this.Size = new Size(Math.Min(width, ((Form)SystemClass.General.gblMainForm).Width - 20), Math.Min(height, ((Form)SystemClass.General.gblMainForm).Height - 90));
+                    this.Size = new Size(Math.Min(width, SystemClass.General.gblMainForm.Width - 20), Math.Min(height, SystemClass.General.gblMainForm.Height - 90));
                     this.Location = new Point(10, 60);
                 }
             }
@@ -172,16 +172,16 @@ namespace BaseForms
 		#region LoadLayout
 		public void LoadLayout(BrironexControls.BrironexTrueDbGridNew dgDtl, string GridName)
 		{
-            int RowHeigth = 15; decimal diff1, diff2, diff3; float difff;
+            int rowHeight = 15; decimal fontFactor, captionFactor, footerFactor; float fontSize;
             object oBreakFields = null;
             DataSet dsGridLayout = objwsGeneral.wsGetGridLayouts("frmFilter", "dgPartyfont", oBreakFields);
             if(dsGridLayout.Tables[0].Rows.Count>0)
             {
                 // The row height is kept as text in the GridXMLFile column under the "dgPartyfont"
                 // key that SaveLayout writes; with no saved row it stays at 15.
-                RowHeigth = BrironexConvert.ToInt16(dsGridLayout.Tables[0].Rows[0]["GridXMLFile"]);
+                rowHeight = BrironexConvert.ToInt16(dsGridLayout.Tables[0].Rows[0]["GridXMLFile"]);
             }
-            dgParty.RowHeight = RowHeigth;
+            dgParty.RowHeight = rowHeight;
             // Font and header heights are scaled only above the default 15, so a height of 15 or
             // less keeps the designer font.
             if (dgParty.RowHeight > 15)
@@ -189,13 +189,13 @@ namespace BaseForms
 				// These decimals are 0.50, 1.50 and 0.85, each a value of 50, 150 or 85 with scale
 				// 2. For a row height of 20 the font becomes 10 points, the caption 30 pixels and
 				// the footer 17 pixels.
-				diff1 = (new decimal(50,0,0,false,2));
-                diff2 = (new decimal(150, 0, 0, false, 2));
-                diff3 = (new decimal(85, 0, 0, false, 2));
-                difff= (float)BrironexConvert.ToDecimal(dgParty.RowHeight * diff1); 
-                dgParty.Style.Font=new Font(dgParty.Style.Font.FontFamily.Name,difff);
-                dgParty.Splits[0].ColumnCaptionHeight =(int) BrironexConvert.ToInt16(diff2 * dgParty.RowHeight);
-                dgParty.Splits[0].ColumnFooterHeight = (int)BrironexConvert.ToInt16(diff3 * dgParty.RowHeight);
+				fontFactor = 0.50m;
+                captionFactor = 1.50m;
+                footerFactor = 0.85m;
+                fontSize= (float)BrironexConvert.ToDecimal(dgParty.RowHeight * fontFactor); 
+                dgParty.Style.Font=new Font(dgParty.Style.Font.FontFamily.Name,fontSize);
+                dgParty.Splits[0].ColumnCaptionHeight = BrironexConvert.ToInt16(captionFactor * dgParty.RowHeight);
+                dgParty.Splits[0].ColumnFooterHeight = BrironexConvert.ToInt16(footerFactor * dgParty.RowHeight);
 			}
 
 		}
@@ -332,70 +332,70 @@ namespace BaseForms
             // ticks stays empty. Tags are not quoted here, unlike in SetTreeFilterString.
             if (Regions.Length > 0)
             {
-                if (Regions.Substring(0, 1).ToString() == ",")
+                if (Regions.Substring(0, 1) == ",")
                 {
                     Regions = Regions.Remove(0, 1);
                 }
             }
             if (Areas.Length > 0)
             {
-                if (Areas.Substring(0, 1).ToString() == ",")
+                if (Areas.Substring(0, 1) == ",")
                 {
                     Areas = Areas.Remove(0, 1);
                 }
             }
             if (Stations.Length > 0)
             {
-                if (Stations.Substring(0, 1).ToString() == ",")
+                if (Stations.Substring(0, 1) == ",")
                 {
                     Stations = Stations.Remove(0, 1);
                 }
             }
             if (Localitys.Length > 0)
             {
-                if (Localitys.Substring(0, 1).ToString() == ",")
+                if (Localitys.Substring(0, 1) == ",")
                 {
                     Localitys = Localitys.Remove(0, 1);
                 }
             }
             if (Accounts.Length > 0)
             {
-                if (Accounts.Substring(0, 1).ToString() == ",")
+                if (Accounts.Substring(0, 1) == ",")
                 {
                     Accounts = Accounts.Remove(0, 1);
                 }
             }            
             if (ReferBys.Length > 0)
             {
-                if (ReferBys.Substring(0, 1).ToString() == ",")
+                if (ReferBys.Substring(0, 1) == ",")
                 {
                     ReferBys = ReferBys.Remove(0, 1);
                 }
             }
             if (ReferBysRegion.Length > 0)
             {
-                if (ReferBysRegion.Substring(0, 1).ToString() == ",")
+                if (ReferBysRegion.Substring(0, 1) == ",")
                 {
                     ReferBysRegion = ReferBysRegion.Remove(0, 1);
                 }
             }
             if (ReferBysArea.Length > 0)
             {
-                if (ReferBysArea.Substring(0, 1).ToString() == ",")
+                if (ReferBysArea.Substring(0, 1) == ",")
                 {
                     ReferBysArea = ReferBysArea.Remove(0, 1);
                 }
             }
             if (ReferBysLocality.Length > 0)
             {
-                if (ReferBysLocality.Substring(0, 1).ToString() == ",")
+                if (ReferBysLocality.Substring(0, 1) == ",")
                 {
                     ReferBysLocality = ReferBysLocality.Remove(0, 1);
                 }
             }
             if (AccGroups.Length > 0)
             {
-                if (AccGroups.Substring(0, 1).ToString() == ",")
+                if (AccGroups.Substring(0, 1) == ",")
                 {
                     AccGroups = AccGroups.Remove(0, 1);
                 }
@@ -661,6 +661,7 @@ namespace BaseForms
             dsFilterXml.Tables[0].Columns.Add("PKID",typeof(Int64));
             DataRow[] drFilter;
             DataRow drRowFilter;
+            IsAllProduct = false;
 
             // IsAllProduct is set true only when no row is unticked and no child is ticked under a
             // ticked tree node; an empty list also counts as all ticked.

@@ -61,7 +61,7 @@ namespace BaseForms
         {
             base.RefreshList(IsFromLeftClick);
 
-            DataSet dsChildFilter = new DataSet();
+            DataSet dsChildFilter;
             // Both arrays align with the top-level nodes: slot i holds the checked Tags and the
             // node text for node i.
             int n = tvParty.Nodes.Count;
@@ -116,9 +116,9 @@ namespace BaseForms
             if (dsParty.Tables.Count > 0)
             {
                 this.dgParty.SetDataBinding(dsParty, dsParty.Tables[0].TableName, false);
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns[0].Visible = false;
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Columns["Selected"].ValueItems.Presentation = C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox;
-                ((C1.Win.C1TrueDBGrid.C1TrueDBGrid)(this.dgParty)).Splits[0].DisplayColumns["Selected"].AutoSize();
+                this.dgParty.Splits[0].DisplayColumns[0].Visible = false;
+                this.dgParty.Columns["Selected"].ValueItems.Presentation = C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox;
+                this.dgParty.Splits[0].DisplayColumns["Selected"].AutoSize();
                 UIGeneral.SetColumns(dgParty, this.Name);
             }
         }

@@ -280,11 +280,11 @@ namespace BaseForms.UserControls
                 {
                     // On a return the ID columns are locked, so only the tick can change.
                     dgUniqueID.Splits[0].DisplayColumns["UniqueID"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt1))
+                    if (dtUnique.Columns.Contains("PromptVal1"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal1"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt2))
+                    if (dtUnique.Columns.Contains("PromptVal2"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal2"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt3))
+                    if (dtUnique.Columns.Contains("PromptVal3"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal3"].Locked = true;
                 }
                 else
@@ -425,30 +425,30 @@ namespace BaseForms.UserControls
                             // Each value is cut at its fixed width right after the first colon,
                             // then the string is moved past the next semicolon. A stored ID with
                             // no colon gives IndexOf -1, so the cut starts at position 0.
-                            string strPwork1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
-                            dr["PromptVal1"] = strPwork1;
+                            string strPromptVal1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
+                            dr["PromptVal1"] = strPromptVal1;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
-                            string strPwork2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
-                            dr["PromptVal2"] = strPwork2;
+                            string strPromptVal2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
+                            dr["PromptVal2"] = strPromptVal2;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
-                            string strPwork3 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt3);
-                            dr["PromptVal3"] = strPwork3;
+                            string strPromptVal3 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt3);
+                            dr["PromptVal3"] = strPromptVal3;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
                         }
                         else if (GeneralClass.BrironexConvert.ToInt16(dr["NoOfPrompt"]) == 2)
                         {
-                            string strPwork1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
-                            dr["PromptVal1"] = strPwork1;
+                            string strPromptVal1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
+                            dr["PromptVal1"] = strPromptVal1;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
-                            string strPwork2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
-                            dr["PromptVal2"] = strPwork2;
+                            string strPromptVal2 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt2);
+                            dr["PromptVal2"] = strPromptVal2;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
                             dr["PromptVal3"] = "";
                         }
                         else if (GeneralClass.BrironexConvert.ToInt16(dr["NoOfPrompt"]) == 1)
                         {
-                            string strPwork1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
-                            dr["PromptVal1"] = strPwork1;
+                            string strPromptVal1 = strWork.Substring(strWork.IndexOf(":") + 1, WidthPrompt1);
+                            dr["PromptVal1"] = strPromptVal1;
                             strWork = strWork.Substring(strWork.IndexOf(";") + 1);
                             dr["PromptVal2"] = "";
                             dr["PromptVal3"] = "";
@@ -804,7 +804,7 @@ namespace BaseForms.UserControls
                     }
                     else
                     {
-                        String ExcelFilePath = OpenFileDialog1.FileName.ToString();
+                        String ExcelFilePath = OpenFileDialog1.FileName;
                         Microsoft.Office.Interop.Excel.Application app = new Microsoft.Office.Interop.Excel.Application();
                         Microsoft.Office.Interop.Excel.Workbook wb = app.Workbooks.Open(ExcelFilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         // Only the first worksheet is read.
@@ -1005,9 +1005,9 @@ namespace BaseForms.UserControls
             }
             try
             {
-                // Rows are compared pairwise, skipping blank and deleted ones. A pair clashes only
-                // when both the trimmed UniqueID and the PKProdUniqueID are equal. The scan grows
-                // with the square of the row count.
+                // Rows are compared pairwise, skipping blank and deleted ones. A pair clashes when
+                // their trimmed UniqueIDs are equal. The scan grows with the square of the row
+                // count.
                 foreach (DataRow dr1 in dtUnique.Rows)
                 {
                     if (dr1["UniqueID"].ToString() != "" && dr1["ModeForm"].ToString() != "2")
@@ -1018,7 +1018,7 @@ namespace BaseForms.UserControls
                             {
                                 if (dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2))
                                 {
-                                    if (dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim() && dr1["PKProdUniqueID"].ToString().Trim() == dr2["PKProdUniqueID"].ToString().Trim())
+                                    if (dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim())
                                     {
                                         SystemClass.MessageClass.Show("DupUniqID");
                                         return false;

@@ -38,11 +38,11 @@ namespace Trekker07.Custom_Controls
         public override void SetWS()
         {
 
-            FormTag = 335;
+            FormTag = (int)GeneralClass.enmMenuitem.GenericSchMaster;
             objwsGenericSchedule = new wsTrekkerWinServices.wsGenericScheduleMaster();
             objwsBase = objwsGenericSchedule;
             dtList = objwsGenericSchedule.dsGenericScheduleList.Generic_Mas;
-            UniqueColumn = ((wsTrekkerWinServices.wsMaster)objwsGenericSchedule).UniqueColumn;
+            UniqueColumn = objwsGenericSchedule.UniqueColumn;
             DisplayMem = UniqueColumn;
             ValueMem = "PKID";
             // A plain string, so a rename of the form is not caught by the compiler.

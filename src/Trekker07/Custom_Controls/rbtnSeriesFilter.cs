@@ -31,7 +31,7 @@ namespace Trekker07.Custom_Controls
         /// Alias that the cached dsSeries was loaded for. It is compared with TranAlias to decide
         /// whether to reload.
         /// </summary>
-        private string TempstrFilterTransaction = "";
+        private string strLoadedTranAlias = "";
         public char DocType = 'B';
         private IContainer components;
 
@@ -67,7 +67,7 @@ namespace Trekker07.Custom_Controls
             {
                 wsTrekkerWinServices.wsGeneralService objGService = new wsTrekkerWinServices.wsGeneralService();
                 if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 ||
-                    TempstrFilterTransaction != TranAlias)
+                    strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objGService.wsGetAccountsSeriesList();
                     if (!SystemClass.General.objSystemDef.IsAdmin)
@@ -87,14 +87,28 @@ namespace Trekker07.Custom_Controls
                     // to one table throws.
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
 
-                // Read as a comma-separated ID list. For example, "3,7," ticks series 3 and 7, and
-                // the empty item after the trailing comma is skipped.
+                // Read as the stored PKID XML, or else as a comma-separated ID list. For example,
+                // "3,7," ticks series 3 and 7, and the empty item after the trailing comma is skipped.
                 if (!string.IsNullOrEmpty(strFilterSeries))
                 {
-                    string[] str = strFilterSeries.Split(',');
+                    string[] str;
+                    if (strFilterSeries.TrimStart().StartsWith("<"))
+                    {
+                        DataSet dsFilter = new DataSet();
+                        dsFilter.ReadXml(new System.IO.StringReader(strFilterSeries));
+                        str = new string[dsFilter.Tables.Count > 0 ? dsFilter.Tables[0].Rows.Count : 0];
+                        for (int j = 0; j < str.Length; j++)
+                        {
+                            str[j] = BrironexConvert.ToString(dsFilter.Tables[0].Rows[j]["PKID"]);
+                        }
+                    }
+                    else
+                    {
+                        str = strFilterSeries.Split(',');
+                    }
                     foreach (DataRow dr in dsSeries.Tables[0].Rows)
                     {
                         // Clears every tick first, so only the listed IDs end up ticked.
@@ -128,7 +142,7 @@ namespace Trekker07.Custom_Controls
             {
                 wsTrekkerWinServices.wsReports objReport = new wsTrekkerWinServices.wsReports();
                 if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 ||
-                    TempstrFilterTransaction != TranAlias)
+                    strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objReport.wsGetAllSeries(strFilterLocation, TranAlias, DocType,SystemClass.General.objSystemDef.RestrictedSeries);
                     if (!SystemClass.General.objSystemDef.IsAdmin)
@@ -149,7 +163,7 @@ namespace Trekker07.Custom_Controls
                         dsSeries.Tables[0].Rows[i][0] = dsSeries.Tables[0].Rows[i]["PostInAc"];
                     }
 
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
             }
 
@@ -202,7 +216,7 @@ namespace Trekker07.Custom_Controls
             {
                 wsTrekkerWinServices.wsGeneralService objGService = new wsTrekkerWinServices.wsGeneralService();
                 if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 ||
-                    TempstrFilterTransaction != TranAlias)
+                    strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objGService.wsGetAccountsSeriesList();
                     if (!SystemClass.General.objSystemDef.IsAdmin)
@@ -216,7 +230,7 @@ namespace Trekker07.Custom_Controls
 
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
 
                 // Overwrites any earlier choice: every series is ticked.
@@ -228,7 +242,7 @@ namespace Trekker07.Custom_Controls
             else
             {
                 wsTrekkerWinServices.wsReports objReport = new wsTrekkerWinServices.wsReports();
-                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || TempstrFilterTransaction != TranAlias)
+                if (dsSeries == null || dsSeries.Tables.Count == 0 || dsSeries.Tables[0].Rows.Count == 0 || strLoadedTranAlias != TranAlias)
                 {
                     dsSeries = objReport.wsGetAllSeries(strFilterLocation, TranAlias,SystemClass.General.objSystemDef.RestrictedSeries);
 
@@ -243,7 +257,7 @@ namespace Trekker07.Custom_Controls
 
                     dsSeries.Tables[0].Columns.Add("CheckIt", typeof(bool));
                     dsSeries.Tables[0].Columns[dsSeries.Tables[0].Columns.Count - 1].SetOrdinal(0);
-                    TempstrFilterTransaction = TranAlias;
+                    strLoadedTranAlias = TranAlias;
                 }
 
                 for (int i = 0; i < dsSeries.Tables[0].Rows.Count; i++)

@@ -267,7 +267,7 @@ namespace Trekker07.Inventory
                 {
                     // Rows soft-deleted with ModeForm 2 may stay empty. Every other row must have
                     // a non-blank UniqueID.
-                    if (dr["UniqueID"].ToString().Trim().Length == 0 && dr["ModeForm"].ToString() != 2.ToString())
+                    if (dr["UniqueID"].ToString().Trim().Length == 0 && dr["ModeForm"].ToString() != "2")
                     {
                         SystemClass.MessageClass.Show("EmptyUnq");
                         return false;
@@ -285,7 +285,7 @@ namespace Trekker07.Inventory
                     // A unit that is sold and linked to an outward transaction cannot be deleted.
                     // The row is put back to ModeForm 1 (live) and committed before the message
                     // returns false, so the user sees it restored.
-                    if (dr["UniqueID"].ToString() != "" && dr["ModeForm"].ToString() == 2.ToString() && GeneralClass.BrironexConvert.ToBoolean(dr["Sold"]) && GeneralClass.BrironexConvert.ToInt64(dr["OutTrnID"]) != 0)
+                    if (dr["UniqueID"].ToString() != "" && dr["ModeForm"].ToString() == "2" && GeneralClass.BrironexConvert.ToBoolean(dr["Sold"]) && GeneralClass.BrironexConvert.ToInt64(dr["OutTrnID"]) != 0)
                     {
                         SystemClass.MessageClass.Show("DeleteUniqIDs", dr["UniqueID"].ToString());
                         dr["ModeForm"] = 1;
@@ -305,14 +305,14 @@ namespace Trekker07.Inventory
                 foreach (DataRow dr1 in dtUnique.Rows)
                 {
                     
-                    // Two live rows count as duplicates only when both the trimmed UniqueID and
-                    // the PKProdUniqueID are equal. IndexOf keeps a row from matching itself. This
+                    // Two live rows count as duplicates when their trimmed UniqueIDs are equal.
+                    // IndexOf keeps a row from matching itself. This
                     // is an O(n²) scan, which is acceptable for the number of units on one line.
-                    if (dr1["UniqueID"].ToString() != "" && dr1["ModeForm"].ToString() != 2.ToString())
+                    if (dr1["UniqueID"].ToString() != "" && dr1["ModeForm"].ToString() != "2")
                     {
                         foreach (DataRow dr2 in dtUnique.Rows)
                         {
-                            if (dr2["UniqueID"].ToString() != "" && dr2["ModeForm"].ToString() != 2.ToString() && dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2) && dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim() && dr1["PKProdUniqueID"].ToString().Trim() == dr2["PKProdUniqueID"].ToString().Trim() )
+                            if (dr2["UniqueID"].ToString() != "" && dr2["ModeForm"].ToString() != "2" && dtUnique.Rows.IndexOf(dr1) != dtUnique.Rows.IndexOf(dr2) && dr1["UniqueID"].ToString().Trim() == dr2["UniqueID"].ToString().Trim())
                             {
                                 SystemClass.MessageClass.Show("DupUniqID");
                                 return false;
@@ -340,7 +340,7 @@ namespace Trekker07.Inventory
             {
                 // The first test is mainly a fallback for tables without ModeForm. When that
                 // column exists, every row that is not soft-deleted gets rebuilt.
-                if (dr["UniqueID"].ToString().Trim().Length == 0 || (dtUnique.Columns.Contains("ModeForm") && dr["ModeForm"].ToString() != 2.ToString()))
+                if (dr["UniqueID"].ToString().Trim().Length == 0 || (dtUnique.Columns.Contains("ModeForm") && dr["ModeForm"].ToString() != "2"))
                 {
                     if (GeneralClass.BrironexConvert.ToInt16(dr["NoOfPrompt"]) == 3)
                     {
@@ -661,7 +661,7 @@ namespace Trekker07.Inventory
         /// </summary>
         private void dgUniqueID_BeforeColumnEdit(object sender, C1.Win.C1TrueDBGrid.BeforeColEditEventArgs e)
         {
-            if (dtUnique.Columns.Contains("ModeForm") && dgUniqueID.Columns["ModeForm"].Value.ToString() == 2.ToString())
+            if (dtUnique.Columns.Contains("ModeForm") && dgUniqueID.Columns["ModeForm"].Value.ToString() == "2")
             {
                 e.Cancel = true;
             }
@@ -889,16 +889,16 @@ namespace Trekker07.Inventory
                             Marshal.ReleaseComObject(myexcel);
                         if (ds != null && ds.Tables.Count > 0)
                         {
-                            int tmpSize1 = 0; int tmpSize2 = 0; int tmpSize3 = 0;
+                            int lastPromptLen1 = 0; int lastPromptLen2 = 0; int lastPromptLen3 = 0;
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
-                                    bool flg = false;
+                                    bool rowHasValue = false;
                                     DataRow drUniq = dtUnique.NewRow();
                                     if (ds.Tables[0].Columns.Count > 0 && NoOfPrompt == 0 && dr[0].ToString().Trim().Length > 0)
                                     {
                                         // Capped at 255 characters.
                                         drUniq["UniqueID"] = dr[0].ToString().Substring(0, Math.Min(dr[0].ToString().Length, 255));
-                                        flg = true;
+                                        rowHasValue = true;
                                     }
                                     else
                                     {
@@ -906,31 +906,31 @@ namespace Trekker07.Inventory
 
                                         if (ds.Tables[0].Columns.Count > 0 && NoOfPrompt >= 1 && dr[0].ToString().Trim().Length > 0)
                                         {
-                                            // tmpSize1..3 keep the length of the last non-empty
+                                            // lastPromptLen1..3 keep the length of the last non-empty
                                             // cell read in each column. The width warning below is
                                             // based on those lengths.
-                                            tmpSize1 = dr[0].ToString().Length;
+                                            lastPromptLen1 = dr[0].ToString().Length;
                                             // Values longer than the prompt width are cut to that
                                             // width, so the built UniqueID keeps its fixed layout.
-                                            drUniq["PromptVal1"] = dr[0].ToString().Substring(0, Math.Min(tmpSize1, WidthPrompt1));
-                                            flg = true;
+                                            drUniq["PromptVal1"] = dr[0].ToString().Substring(0, Math.Min(lastPromptLen1, WidthPrompt1));
+                                            rowHasValue = true;
                                         }
 
                                         if (ds.Tables[0].Columns.Count > 1 && NoOfPrompt >= 2 && dr[1].ToString().Trim().Length > 0)
                                         {
-                                            tmpSize2 = dr[1].ToString().Length;
-                                            drUniq["PromptVal2"] = dr[1].ToString().Substring(0, Math.Min(tmpSize2, WidthPrompt2));
-                                            flg = true;
+                                            lastPromptLen2 = dr[1].ToString().Length;
+                                            drUniq["PromptVal2"] = dr[1].ToString().Substring(0, Math.Min(lastPromptLen2, WidthPrompt2));
+                                            rowHasValue = true;
                                         }
 
                                         if (ds.Tables[0].Columns.Count > 2 && NoOfPrompt == 3 && dr[2].ToString().Trim().Length > 0)
                                         {
-                                            tmpSize3 = dr[2].ToString().Length;
-                                            drUniq["PromptVal3"] = dr[2].ToString().Substring(0, Math.Min(tmpSize3, WidthPrompt3));
-                                            flg = true;
+                                            lastPromptLen3 = dr[2].ToString().Length;
+                                            drUniq["PromptVal3"] = dr[2].ToString().Substring(0, Math.Min(lastPromptLen3, WidthPrompt3));
+                                            rowHasValue = true;
                                         }
                                     }
-                                    if (flg)
+                                    if (rowHasValue)
                                     {
                                         // Imported rows are treated like generated rows: new
                                         // (ModeForm 0) and stamped with the form's product, lot,
@@ -965,11 +965,11 @@ namespace Trekker07.Inventory
                             }
 
                             String errMsg = "";
-                            if (tmpSize1 > 0 && tmpSize1 > WidthPrompt1)
+                            if (lastPromptLen1 > 0 && lastPromptLen1 > WidthPrompt1)
                                 errMsg = "," + Prompt1;
-                            if (tmpSize2 > 0 && tmpSize2 > WidthPrompt2)
+                            if (lastPromptLen2 > 0 && lastPromptLen2 > WidthPrompt2)
                                 errMsg = errMsg + "," + Prompt2;
-                            if (tmpSize3 > 0 && tmpSize3 > WidthPrompt3)
+                            if (lastPromptLen3 > 0 && lastPromptLen3 > WidthPrompt3)
                                 errMsg = errMsg + "," + Prompt3;
                             if (errMsg.Trim().Length > 0)
                             {
@@ -1133,8 +1133,6 @@ namespace Trekker07.Inventory
         {
             rCount = 0;
 
-            BrironexDataControls.DataSets.dsPurchase dsprch = new BrironexDataControls.DataSets.dsPurchase();
-
 
             this.trnAlias = trnAlias;
 
@@ -1175,11 +1173,11 @@ namespace Trekker07.Inventory
                 {
                     // For returns the identifiers are locked, so only ticking is possible.
                     dgUniqueID.Splits[0].DisplayColumns["UniqueID"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt1))
+                    if (dtUnique.Columns.Contains("PromptVal1"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal1"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt2))
+                    if (dtUnique.Columns.Contains("PromptVal2"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal2"].Locked = true;
-                    if (dtUnique.Columns.Contains(Prompt3))
+                    if (dtUnique.Columns.Contains("PromptVal3"))
                         dgUniqueID.Splits[0].DisplayColumns["PromptVal3"].Locked = true;
                 }
                 else
@@ -1238,15 +1236,15 @@ namespace Trekker07.Inventory
             {
                 // Without a dialog, ticks the first intQty units that are free or already on this
                 // line, in table order.
-                int tmpCoun1Iimes = 0;
+                int tickedCount = 0;
                 for (int i = 0; i < dtUnique.Rows.Count; i++)
                 {
-                    if (tmpCoun1Iimes < intQty)
+                    if (tickedCount < intQty)
                     {
                         if (GeneralClass.BrironexConvert.ToInt32(dtUnique.Rows[i]["OutTrnSrNo"]) == 0 || GeneralClass.BrironexConvert.ToInt32(dtUnique.Rows[i]["OutTrnSrNo"]) == rowId)
                         {
                             dtUnique.Rows[i]["Sold"] = true;
-                            tmpCoun1Iimes +=1;
+                            tickedCount +=1;
                         }
                     }
                 }
