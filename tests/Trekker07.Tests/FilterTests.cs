@@ -286,6 +286,19 @@ namespace Trekker07.Tests
             return Dialogs.Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>(F, "dgBaseList");
         }
 
+        /// <summary>Puts the item on a ribbon of the shown screen, which owns the dialogs it opens.</summary>
+        static void ShowOnRibbon(Form Screen, C1.Win.C1Ribbon.RibbonItem Item)
+        {
+            var Ribbon = new C1.Win.C1Ribbon.C1Ribbon();
+            var Tab = new C1.Win.C1Ribbon.RibbonTab();
+            var Group = new C1.Win.C1Ribbon.RibbonGroup();
+            Ribbon.Tabs.Add(Tab);
+            Tab.Groups.Add(Group);
+            Group.Items.Add(Item);
+            Screen.Controls.Add(Ribbon);
+            Screen.Show();
+        }
+
         static string[] Ticked(frmMultiSelectionBase F, string Column)
         {
             DataTable Table = Dialogs.Field<DataSet>(F, "dsgrid").Tables[0];
@@ -332,15 +345,8 @@ namespace Trekker07.Tests
         {
             using (var Screen = new Form())
             {
-                var Ribbon = new C1.Win.C1Ribbon.C1Ribbon();
-                var Tab = new C1.Win.C1Ribbon.RibbonTab();
-                var Group = new C1.Win.C1Ribbon.RibbonGroup();
                 var Button = new rbtnSeriesFilter { TranAlias = "DayBook" };
-                Ribbon.Tabs.Add(Tab);
-                Tab.Groups.Add(Group);
-                Group.Items.Add(Button);
-                Screen.Controls.Add(Ribbon);
-                Screen.Show();
+                ShowOnRibbon(Screen, Button);
                 string[] Reopened = null;
                 Dialogs.Answering<frmMultiSelectionBase>(Button.PerformClick, F =>
                 {
@@ -436,15 +442,8 @@ namespace Trekker07.Tests
         {
             using (var Screen = new Form())
             {
-                var Ribbon = new C1.Win.C1Ribbon.C1Ribbon();
-                var Tab = new C1.Win.C1Ribbon.RibbonTab();
-                var Group = new C1.Win.C1Ribbon.RibbonGroup();
                 var Host = new btnFormNoHost("btnFormNo", "Form No", true) { FromDate = new DateTime(2024, 4, 1), ToDate = new DateTime(2024, 4, 10), FormType = 'C' };
-                Ribbon.Tabs.Add(Tab);
-                Tab.Groups.Add(Group);
-                Group.Items.Add(Host);
-                Screen.Controls.Add(Ribbon);
-                Screen.Show();
+                ShowOnRibbon(Screen, Host);
                 string[] Listed = null;
                 Dialogs.Answering<frmMultiSelectionBase>(((Button)Host.Control).PerformClick, F =>
                 {
