@@ -121,13 +121,13 @@ namespace BaseForms
                 txtMessage.Text = TextMatter;
                 txtSubject.Text = "FeedBack";
             }
-            // Feedback mode uses a fixed recipient, sender and server in place of the user's
-            // stored settings.
+            // Feedback mode uses a fixed recipient, sender and server, and the password of the
+            // FeedbackMailPassword setting, in place of the user's stored settings.
             if (SendDirect)
             {
                 txtTo.Text = "resourcecenter@support.example";
                 txtFrom.Text = "clientmail@notifications.example";
-                objSendEmail.strPass = "YOUR_SMTP_PASSWORD";
+                objSendEmail.strPass = System.Configuration.ConfigurationManager.AppSettings["FeedbackMailPassword"] ?? "";
                 objSendEmail.strMailSer = "smtp.zeptomail.com";
                 objSendEmail.MailFrom = txtFrom.Text;
             }
