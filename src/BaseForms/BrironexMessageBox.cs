@@ -193,6 +193,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = false;
+                    this.CancelButton = btnButton2;
                     break;
                 case BrironexMessageBoxButtons.YesNo:
                     IsbtnButton1 = true;
@@ -203,6 +204,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = false;
+                    this.CancelButton = btnButton2;
                     break;
                 case BrironexMessageBoxButtons.RetryCancel:
                     btnButton1.Text = BrironexDialogResult.Retry.ToString();
@@ -210,6 +212,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = false;
+                    this.CancelButton = btnButton2;
                     break;
                 case BrironexMessageBoxButtons.ContinueDiscard:
                     btnButton1.Text = BrironexDialogResult.Continue.ToString();
@@ -217,6 +220,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = false;
+                    this.CancelButton = btnButton2;
                     break;
                 case BrironexMessageBoxButtons.ContinueDiscardAlreadyPurchased:
                     btnButton1.Text = BrironexDialogResult.Continue.ToString();
@@ -225,6 +229,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = true;
+                    this.CancelButton = btnButton2;
                     break;
                 case BrironexMessageBoxButtons.ContinueDiscardIssueAvailable:
                     btnButton1.Text = BrironexDialogResult.Continue.ToString();
@@ -233,6 +238,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = true;
+                    this.CancelButton = btnButton2;
                     break;
                 case BrironexMessageBoxButtons.Continue:
                     btnButton1.Text = BrironexDialogResult.Continue.ToString();
@@ -258,6 +264,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = true;
+                    this.CancelButton = btnButton3;
                     break;
                 case BrironexMessageBoxButtons.ClearReset:
                     btnButton1.Text = BrironexDialogResult.Clear.ToString();
@@ -273,6 +280,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = true;
+                    this.CancelButton = btnButton3;
                     break;
                 case BrironexMessageBoxButtons.UpdateRemind:
                     btnButton1.Text = "Update Now";
@@ -280,6 +288,7 @@ namespace BaseForms
                     IsbtnButton1 = true;
                     IsbtnButton2 = true;
                     IsbtnButton3 = false;
+                    this.CancelButton = btnButton2;
                     break;
             }
 
@@ -349,8 +358,8 @@ namespace BaseForms
 
         private void btnButton1_Click(object sender, EventArgs e)
         {
-            // btnButton1 is both AcceptButton and CancelButton, so Enter and Esc both choose the
-            // first button.
+            // btnButton1 is the AcceptButton, so Enter chooses it. Esc chooses it too, except where
+            // show makes the cancel or negative button the CancelButton.
             ButtonClick(btnButton1.Text);
         }
 

@@ -130,6 +130,7 @@ namespace Trekker07.Tests
         [InlineData(Box.BrironexMessageBoxButtons.ContinueDiscardIssueAvailable, "btnButton3", Box.BrironexDialogResult.IssueAvailable)]
         [InlineData(Box.BrironexMessageBoxButtons.OkNoTransaction, "btnButton2", Box.BrironexDialogResult.NoTransaction)]
         [InlineData(Box.BrironexMessageBoxButtons.OrdCancelOrdNo, "btnButton2", Box.BrironexDialogResult.Yes)]
+        [InlineData(Box.BrironexMessageBoxButtons.YesNo, "Esc", Box.BrironexDialogResult.No)]
         public void MessageBoxAnswersTheClickedButton(Box.BrironexMessageBoxButtons Buttons, string Clicked, Box.BrironexDialogResult Expected)
         {
             using (Box Message = new Box())
@@ -138,7 +139,10 @@ namespace Trekker07.Tests
                 Dialogs.Answering<Box>(() => Assert.Equal(Expected, Message.show("Go on?", "Stock", Buttons, null)), Open =>
                 {
                     Caption = Open.Text;
-                    Dialogs.Field<Button>(Open, Clicked).PerformClick();
+                    if (Clicked == "Esc")
+                        typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Open, new object[] { Keys.Escape });
+                    else
+                        Dialogs.Field<Button>(Open, Clicked).PerformClick();
                 });
                 Assert.Equal("Stock", Caption);
             }
