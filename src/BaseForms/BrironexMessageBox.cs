@@ -332,10 +332,11 @@ namespace BaseForms
             IsbtnButton1 = false;
             IsbtnButton2 = false;
             IsbtnButton3 = false;
-            // Text over 135 characters widens the box by 50 and sets its height to length/2 + 100.
-            // For example, 200 characters give a height of 200.
+            // Text over 135 characters wraps, widens the box by 50 and sets its height to
+            // length/2 + 100. For example, 200 characters give a height of 200.
             if (text.Length > 135)
             {
+                txtMsgBoxText.WordWrap = true;
                 txtMsgBoxText.Size = new System.Drawing.Size(txtMsgBoxText.Size.Width + 50, text.Length / 2 + 100);
             }
             this.StartPosition = FormStartPosition.CenterParent;
@@ -589,12 +590,14 @@ namespace BaseForms
             if (IsbtnButton2 == false && IsbtnButton3 == false && IsbtnButton1==false)
             {
                 // With no buttons, as in ShowOnlyMessage, all are hidden, the text box becomes 90
-                // high and the form widens by 35.
+                // high and the form widens by 35. The form also grows by the height that
+                // ShowOnlyMessage added to the box for a long text, and the anchored box with it.
                 btnButton1.Visible = false;
                 btnButton2.Visible = false;
                 btnButton3.Visible = false;
+                int AddedHeight = Math.Max(this.txtMsgBoxText.Height - 90, 0);
                 this.txtMsgBoxText.Size = new System.Drawing.Size(235, 90);
-                this.Size = new System.Drawing.Size(this.Width + 35, this.Height);
+                this.Size = new System.Drawing.Size(this.Width + 35, this.Height + AddedHeight);
             }
             else if (IsbtnButton2 == false && IsbtnButton3 == false)
             {

@@ -148,15 +148,21 @@ namespace Trekker07.Tests
             }
         }
 
-        [Fact]
-        public void OnlyMessageShowsNoButtonsAndClosesOnAltX()
+        [Theory]
+        [InlineData("Saving…")]
+        [InlineData("The stock of Paracetamol 500mg Tab in lot B101 is below the reorder level of this location, so the line was saved as pending and is filled from the next purchase.")]
+        public void OnlyMessageShowsNoButtonsAndClosesOnAltX(string Said)
         {
             using (Box Message = new Box())
             {
-                Dialogs.Answering<Box>(() => Assert.Equal(Box.BrironexDialogResult.None, Message.ShowOnlyMessage("Saving…", "Stock", null)), Open =>
+                Dialogs.Answering<Box>(() => Assert.Equal(Box.BrironexDialogResult.None, Message.ShowOnlyMessage(Said, "Stock", null)), Open =>
                 {
                     Assert.DoesNotContain(Dialogs.AllControls(Open).OfType<Button>(), b => b.Visible);
-                    Assert.Contains("Saving…", Dialogs.Text(Open));
+                    Assert.Contains(Said, Dialogs.Text(Open));
+                    // The whole text shows: its last character lies inside the box, and the box inside the form.
+                    RichTextBox Text = Dialogs.Field<RichTextBox>(Open, "txtMsgBoxText");
+                    Point Last = Text.GetPositionFromCharIndex(Text.TextLength - 1);
+                    Assert.True(Text.ClientRectangle.Contains(Last.X, Last.Y + Text.Font.Height - 1) && Text.Bottom <= Open.ClientSize.Height, Last + " in " + Text.Bounds + " of " + Open.ClientSize);
                     typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Open, new object[] { new KeyEventArgs(Keys.Alt | Keys.X) });
                 });
             }
