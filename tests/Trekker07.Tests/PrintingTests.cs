@@ -235,6 +235,38 @@ namespace Trekker07.Tests
         }
 
         [Fact]
+        public void FormatChosenAfterAPrintIsTheOnePrintedNext()
+        {
+            // A second format of the sales invoice, headed BILL OF SUPPLY.
+            DataTable Formats = ((DataSet)typeof(wsGeneralService).Assembly.GetType("wsTrekkerWinServices.Store")
+                .GetProperty("Data", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Tables["tblFormat_Mas"];
+            DataRow Copy = Formats.Rows.Add(Formats.Select("FormatName = 'Sales Invoice'")[0].ItemArray);
+            Copy["PKFormatID"] = 99;
+            Copy["FormatName"] = "Sales Invoice Copy";
+            Copy["Format"] = Copy["Format"].ToString().Replace("Sales Invoice", "Sales Invoice Copy").Replace("TAX INVOICE", "BILL OF SUPPLY");
+            try
+            {
+                KeepingParameters("SINV", () =>
+                {
+                    using (FrmPrintInput Screen = OpenScreen(1))
+                    {
+                        // A range of drafts only leaves the report of the first format open.
+                        ChooseOptions(Screen, false, "0", "1");
+                        Range(Screen, "3", "3");
+                        Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
+                        Dialogs.Field<Control>(Screen, "cboPrintFormatFile").Text = "Sales Invoice Copy";
+                        Range(Screen, "1", "1");
+                        Assert.Contains("BILL OF SUPPLY SI/1 ", Previewed(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick()));
+                    }
+                });
+            }
+            finally
+            {
+                Formats.Rows.Remove(Copy);
+            }
+        }
+
+        [Fact]
         public void PrintOptionsComeBackNextTime()
         {
             KeepingParameters("PINV", () =>

@@ -227,7 +227,7 @@ namespace Trekker07.Utilities
         {
 
             // A new format needs a new Report, so the cached one is dropped.
-            TransactionPrintFileName = cboPrintFormatFile.SelectedItem.ToString();
+            TransactionPrintFileName = cboPrintFormatFile.Text;
             objReport = null;
         }
         
@@ -1304,6 +1304,7 @@ namespace Trekker07.Utilities
             this.cboPrintFormatFile.Size = new System.Drawing.Size(254, 21);
             this.cboPrintFormatFile.SuperBack = true;
             this.cboPrintFormatFile.TabIndex = 1;
+            this.cboPrintFormatFile.ValueChange += new BrironexControls.BrironexComboBox.MyEventHandlerOnValueChange(this.cboPrintFormatFile_ValueChange);
             this.cboPrintFormatFile.PropBag = resources.GetString("cboPrintFormatFile.PropBag");
             // 
             // dgTranList
