@@ -691,8 +691,9 @@ namespace Trekker07.Utilities
             {
                 SystemClass.MessageClass.ErrorHandling("NtConReqField", ex, true, "Format not Contain Required Fields", "FrmPrintInput");
                 // Any failure while printing is reported as a format missing required fields, and
-                // the report is closed.
-                objReport.Close();
+                // the report, when one was built, is closed.
+                if (objReport != null)
+                    objReport.Close();
             }
         }
 
