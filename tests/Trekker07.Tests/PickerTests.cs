@@ -134,6 +134,9 @@ namespace Trekker07.Tests
         [InlineData(typeof(cboTranTypeSalesDtlHost), "Sales + Pending Sales Challan", "SINV|SPSL|False|True|False")]
         [InlineData(typeof(cboTranTypePurchaseDtlHost), "Pending Purchase Challan", "PPSL||False|False|True")]
         [InlineData(typeof(cboTranTypeSalesHost), "Sales Challan", "SPSL")]
+        [InlineData(typeof(cboTranTypeSalesDtlHost), "Pending Performa Invoice", "SORD||False|False|True")]
+        [InlineData(typeof(cboTranTypeSalesDtlHost), "Sample Distribution - Sample Distribution (Return)", "SINV||True|False|False")]
+        [InlineData(typeof(cboTranTypePurchaseDtlHost), "Sample Distribution - Sample Distribution (Return)", "PINV||True|False|False")]
         public void TranTypeHostsGiveTheChosenRowsValues(Type HostType, string Chosen, string Expected)
         {
             var Host = (BrironexControls.BrironexComboBoxHost)Activator.CreateInstance(HostType, "cboTranType", "Type", 60, 200);

@@ -79,12 +79,12 @@ namespace Trekker07.Custom_Controls
                 AddItem("PDRN;Purchase Debit Note;PDRN;;'PINV','PDRN';false;false;false;B;false");
                 AddItem("PDRN;Purchase Debit Note + Pending Purchase Return;PDRN;PRTN;'PINV','PDRN','PRTN';false;true;false;B;false");
                 AddItem("PRSMP;Sample Distribution (Return);PDRN;;'PDRN';false;false;false;M;false");
-                AddItem("PIPRSMP;Sample Distribution - Sample Distribution (Return);PINV;;'PINV','PDRN';false;false;false;M;false");
+                AddItem("PIPRSMP;Sample Distribution - Sample Distribution (Return);PINV;;'PINV','PDRN';true;false;false;M;false");
 
                 if (SystemClass.General.objSystemDef.BranchHandling == true)
                 {                   
                     AddItem("PRBTR;Branch Transfer (Return);PDRN;;'PDRN';false;false;false;T;false");
-                    AddItem("PIPRBTR;Branch Transfer - Branch Transfer (Return);PINV;;'PINV','PDRN';false;false;false;T;false");
+                    AddItem("PIPRBTR;Branch Transfer - Branch Transfer (Return);PINV;;'PINV','PDRN';true;false;false;T;false");
                 }
 
             }

@@ -43,11 +43,11 @@ namespace Trekker07.Custom_Controls
                 // the base one; only the combined rows fill it.
                 this.AddItem("SIPSCSR;Sales + Pending Sales Challan - Sales Return;SINV;SPSL;'SGRN','SINV','SRTN','SCRN','SPSL';true;true;false;B;false");
                 this.AddItem("SSMP;Sample Distribution;SINV;;'SINV';false;false;false;M;false");
-                this.AddItem("SISRSMP;Sample Distribution - Sample Distribution (Return);SINV;;'SINV','SCRN';false;false;false;M;false");
+                this.AddItem("SISRSMP;Sample Distribution - Sample Distribution (Return);SINV;;'SINV','SCRN';true;false;false;M;false");
                 if (General.objSystemDef.BranchHandling)
                 {
                     this.AddItem("SBTR;Branch Transfer;SINV;;'SINV';false;false;false;T;false");
-                    this.AddItem("SISRBTR;Branch Transfer - Branch Transfer (Return);SINV;;'SINV','SCRN';false;false;false;T;false");
+                    this.AddItem("SISRBTR;Branch Transfer - Branch Transfer (Return);SINV;;'SINV','SCRN';true;false;false;T;false");
                 }
             };
             if (TranAlias == "" || TranAlias == "SPSL")
@@ -83,12 +83,12 @@ namespace Trekker07.Custom_Controls
                 this.AddItem("SO;Sales Order;SORD;;'SORD';false;false;false;O;false");
                 this.AddItem("PSO;Pending Sales Order;SORD;;'SORD';false;false;true;O;false");
                 this.AddItem("SOPF;Performa Invoice;SORD;;'SORD';false;false;false;P;false");
-                this.AddItem("PSOPF;Pending Performa Invoice;SORD;;'SORD';false;false;false;P;false");
+                this.AddItem("PSOPF;Pending Performa Invoice;SORD;;'SORD';false;false;true;P;false");
                 this.AddItem("SOST;Standing Order;SORD;;'SORD';false;false;false;S;false");
                 if (General.objSystemDef.BranchHandling)
                 {
                     this.AddItem("SOBR;Branch Transfer(Order)(In);SORD;;'SORD';false;false;false;T;false");
-                    this.AddItem("PSOBR;Pending Branch Transfer(Order)(In);SORD;;'SORD';false;false;false;T;false");
+                    this.AddItem("PSOBR;Pending Branch Transfer(Order)(In);SORD;;'SORD';false;false;true;T;false");
                 }
             }
 
