@@ -137,6 +137,7 @@ namespace Trekker07.Tests
         [InlineData(typeof(cboTranTypeSalesDtlHost), "Pending Performa Invoice", "SORD||False|False|True")]
         [InlineData(typeof(cboTranTypeSalesDtlHost), "Sample Distribution - Sample Distribution (Return)", "SINV||True|False|False")]
         [InlineData(typeof(cboTranTypePurchaseDtlHost), "Sample Distribution - Sample Distribution (Return)", "PINV||True|False|False")]
+        [InlineData(typeof(cboTranTypeHost), "Sales Credit Note + Pending Sales Return", "SCRNSR")]
         public void TranTypeHostsGiveTheChosenRowsValues(Type HostType, string Chosen, string Expected)
         {
             var Host = (BrironexControls.BrironexComboBoxHost)Activator.CreateInstance(HostType, "cboTranType", "Type", 60, 200);

@@ -113,7 +113,7 @@ namespace Trekker07.Custom_Controls
                     AddItem("SC;Sales Challan");
                     AddItem("PSC;Pending Sales Challan");
                     AddItem("SCRN;Sales Credit Note");
-                    AddItem("SCRN;Sales Credit Note + Pending Sales Return");
+                    AddItem("SCRNSR;Sales Credit Note + Pending Sales Return");
 
                     AddItem("SSMP;Sample Distribution");
                     AddItem("SRSMP;Sample Distribution (Return)");
@@ -142,7 +142,7 @@ namespace Trekker07.Custom_Controls
                     AddItem("PC;Purchase Challan");
                     AddItem("PPC;Pending Purchase Challan");
                     AddItem("PDRN;Purchase Debit Note");
-                    AddItem("PDRN;Purchase Debit Note + Pending Purchase Return");
+                    AddItem("PDRNPR;Purchase Debit Note + Pending Purchase Return");
 
 
                     AddItem("PSMP;Sample Distribution");

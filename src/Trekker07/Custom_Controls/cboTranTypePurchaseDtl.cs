@@ -77,7 +77,7 @@ namespace Trekker07.Custom_Controls
                 // The group is chosen by TranAlias, not by column 2. Entries shown under PRTN may
                 // therefore carry PDRN or PINV as their document alias.
                 AddItem("PDRN;Purchase Debit Note;PDRN;;'PINV','PDRN';false;false;false;B;false");
-                AddItem("PDRN;Purchase Debit Note + Pending Purchase Return;PDRN;PRTN;'PINV','PDRN','PRTN';false;true;false;B;false");
+                AddItem("PDRNPR;Purchase Debit Note + Pending Purchase Return;PDRN;PRTN;'PINV','PDRN','PRTN';false;true;false;B;false");
                 AddItem("PRSMP;Sample Distribution (Return);PDRN;;'PDRN';false;false;false;M;false");
                 AddItem("PIPRSMP;Sample Distribution - Sample Distribution (Return);PINV;;'PINV','PDRN';true;false;false;M;false");
 
