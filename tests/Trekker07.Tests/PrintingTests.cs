@@ -65,6 +65,14 @@ namespace Trekker07.Tests
             });
         }
 
+        /// <summary>Prints a laser range of drafts only, which leaves its report open.</summary>
+        static void PrintOnlyDrafts(Form Screen)
+        {
+            ChooseOptions(Screen, false, "0", "1");
+            Range(Screen, "3", "3");
+            Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
+        }
+
         /// <summary>Runs the work and puts a report's saved parameters back as they were.</summary>
         static void KeepingParameters(string RptName, Action Run)
         {
@@ -193,11 +201,8 @@ namespace Trekker07.Tests
                 {
                     using (FrmPrintInput Screen = OpenScreen(1))
                     {
-                        // A laser range of drafts only leaves its report open; the new printer
-                        // type must not print through it.
-                        ChooseOptions(Screen, false, "0", "1");
-                        Range(Screen, "3", "3");
-                        Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
+                        // The new printer type must not print through the report left open.
+                        PrintOnlyDrafts(Screen);
                         ChooseOptions(Screen, true, "0", "2");
                         Range(Screen, "1", "2");
                         Assert.Equal("", Previewed(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick()));
@@ -250,10 +255,8 @@ namespace Trekker07.Tests
                 {
                     using (FrmPrintInput Screen = OpenScreen(1))
                     {
-                        // A range of drafts only leaves the report of the first format open.
-                        ChooseOptions(Screen, false, "0", "1");
-                        Range(Screen, "3", "3");
-                        Messages(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick());
+                        // The report of the first format is left open.
+                        PrintOnlyDrafts(Screen);
                         Dialogs.Field<Control>(Screen, "cboPrintFormatFile").Text = "Sales Invoice Copy";
                         Range(Screen, "1", "1");
                         Assert.Contains("BILL OF SUPPLY SI/1 ", Previewed(() => Dialogs.Field<Button>(Screen, "btnOK").PerformClick()));
